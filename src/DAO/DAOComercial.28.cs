@@ -1,0 +1,71 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.Linq;
+using CamadaDados.Modelos;
+
+namespace CamadaDados.DAO
+{
+    internal class DAOComercial
+    {
+        private List<SC_ClienteInativado> PreencherClienteScriptInativado(
+          IQueryable<VW_CLIENTEINATIVADO> listaCliente, ALTEROEntities alteRoEntities)
+        {
+            try
+            {
+                // The whole projection runs as one SQL query when ToList is called. A customer or
+                // salesperson with no matching row gives null fields instead of an exception.
+                return (from row in listaCliente
+                        select new
+                        {
+                            VIEW = row,
+                            CLIENTE = alteRoEntities.CLIENTEs.FirstOrDefault(cliente => cliente.IDCLIENTE == row.IDCLIENTE),
+                            VENDEDOR = alteRoEntities.VENDEDORs.FirstOrDefault(vendedor => (Int32?)vendedor.IDVEN == row.IDVEN)
+                        } into cliente
+                        select new SC_ClienteInativado
+                        {
+                            IDCLIENTE = cliente.VIEW.IDCLIENTE,
+                            NOMEFANTASIACLIENTE = cliente.CLIENTE.NOMEFANTASIA,
+                            CNPJCPF = cliente.CLIENTE.CNPJCPF,
+                            IDVEN = cliente.VIEW.IDVEN,
+                            NOMEVENDEDOR = cliente.VENDEDOR.NOME,
+                            DATAINATIVACAO = cliente.VIEW.DATAINATIVACAO,
+                            MOTIVO = cliente.VIEW.MOTIVO,
+                            PADRAOCOMPRA = cliente.VIEW.PADRAOCOMPRA,
+                            QUANTIDADEPEDIDOS = cliente.VIEW.QUANTIDADEPEDIDOS,
+                            VALORPEDIDOESPERADO = cliente.VIEW.VALORPEDIDOESPERADO,
+                            DATAULTIMOPEDIDO = cliente.VIEW.DATAULTIMOPEDIDO,
+                            DATAPROXIMOTOLERANCIA = cliente.VIEW.DATAPROXIMOTOLERANCIA
+                        }).ToList();
+            }
+            catch (Exception ex)
+            {
+                throw Excecao.lancarExcecaoInnerException(ex);
+            }
+        }
+
+        public List<SC_ClienteInativado> GetClienteScriptInativadoByPeriodoIdVen(DateTime dataInicio, DateTime dataFim, int idVen)
+        {
+            try
+            {
+                ALTEROEntities alteRoEntities = ConexaoEntity.criarInstanciaALTEROEntities();
+
+                // The date range includes both ends and compares full DateTime values, so an end
+                // date at midnight leaves out inactivations later that day. An idVen of -1 returns
+                // every salesperson.
+                IQueryable<VW_CLIENTEINATIVADO> listaCliente = alteRoEntities.VW_CLIENTEINATIVADO.Where(cliente => cliente.DATAINATIVACAO >= dataInicio &&
+                                                                                                                     cliente.DATAINATIVACAO <= dataFim &&
+                                                                                                                     (idVen == -1 || cliente.IDVEN == idVen));
+
+                // The view query is still deferred here. It runs inside the helper's ToList
+                // against this same context, so both lookups must use this instance.
+                return PreencherClienteScriptInativado(listaCliente, alteRoEntities);
+            }
+            catch (Exception ex)
+            {
+                throw Excecao.lancarExcecao(ex);
+            }
+        }
+    }
+}

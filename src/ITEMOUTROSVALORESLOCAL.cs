@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+
+namespace CamadaDados
+{
+    public partial class ITEMOUTROSVALORESLOCAL
+    {
+        public ITEMOUTROSVALORESLOCAL()
+        {
+            // Starts empty so types can be attached without a null check.
+            this.ITEMOUTROSVALORESTIPO = new HashSet<ITEMOUTROSVALORESTIPO>();
+        }
+
+        public int IDLOCALVALORES { get; set; }
+        public string DESCRICAO { get; set; }
+
+        public virtual ICollection<ITEMOUTROSVALORESTIPO> ITEMOUTROSVALORESTIPO { get; set; }
+    }
+}

@@ -1,0 +1,15 @@
+namespace CamadaDados.Modelos
+{
+    /// <summary>
+    /// Lookup record holding a numeric id and display text, with no active flag.
+    /// </summary>
+    public class BD_TipoBairro
+    {
+
+        #region[Atributos]
+        public int IDTIPOBAIRRO { get; set; }
+        public string DESCRICAO { get; set; }
+        #endregion
+
+    }
+}
