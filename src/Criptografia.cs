@@ -5,7 +5,7 @@ namespace CamadaDados
 {
     public class Criptografia
     {        
-        public static string Encrypt(string connectionString)
+        public static string EncriptarTexto(string connectionString, string chave)
         {
             // Reversible Base64 only; characters outside ASCII become '?' and are lost.
             byte[] encbuff = System.Text.Encoding.ASCII.GetBytes(connectionString);
@@ -13,7 +13,7 @@ namespace CamadaDados
             return enCryptstring;
         }
 
-        public static string Decrypt(string dadosConexao)
+        public static string DecriptarTexto(string dadosConexao, string chave)
         {
             // Throws FormatException when the input is not valid Base64.
             byte[] base64Encode = Convert.FromBase64String(dadosConexao);

@@ -10,26 +10,12 @@ namespace CamadaDados
     /// property, listed per method below. Callers must therefore pass the procedure's parameter
     /// names in that order. Properties a method does not read are ignored.
     /// </summary>
-    public class DGenericosEdicao
+    public partial class DGenericosEdicao
     {
         /// <summary>
         /// Unset ints and ParamDec1 are sent as 0, not NULL. Unset strings are null and count as
         /// not supplied, which leaves it to the procedure's defaults.
         /// </summary>
-        public int ParamInt1 { get; set; }
-        public int ParamInt2 { get; set; }
-        public int ParamInt3 { get; set; }
-        public int ParamInt4 { get; set; }
-        public int ParamInt5 { get; set; }
-        public decimal ParamDec1 { get; set; }
-        public string ParamStr1 { get; set; }
-        public string ParamStr2 { get; set; }
-        public string ParamStr3 { get; set; }
-        public string ParamStr4 { get; set; }
-        public DateTime ParamDt1 { get; set; }
-        public DateTime ParamDt2 { get; set; }
-        public DateTime ParamDt3 { get; set; }
-        public DateTime? ParamNullDt1 { get; set; }
 
 
         /// <summary>
@@ -37,8 +23,6 @@ namespace CamadaDados
         /// Two calls running at once on one instance would share the connection reference and the
         /// result string. Use one instance per thread or per call.
         /// </summary>
-        SqlConnection Sqlconn;
-        string resp;
         
         //Devolve Mensagem Erro na Conexão
         //Reservado para Cadastro ID(Int)+DT(Datatime) que recebe o id da tabela e a data)

@@ -9,34 +9,8 @@ namespace CamadaDados
     /// example, is the item id in InserirNF and EditarNF but the supplier id in Inserir_Adm. Unset
     /// value slots keep their defaults: 0, 0m, false, and DateTime.MinValue.
     /// </summary>
-    public class DGenericosEdicao
+    public partial class DGenericosEdicao
     {
-        SqlConnection Sqlconn;
-        private string resp;
-        public int ParamInt1 { get; set; }
-        public int ParamInt2 { get; set; }
-        public int ParamInt3 { get; set; }
-        public int ParamInt4 { get; set; }
-        public int ParamInt5 { get; set; }
-        public int ParamInt6 { get; set; }
-        public decimal ParamDec1 { get; set; }
-        public string ParamStr1 { get; set; }
-        public string ParamStr2 { get; set; }
-        public string ParamStr3 { get; set; }
-        public string ParamStr4 { get; set; }
-        public string ParamStr5 { get; set; }
-        public string ParamStr6 { get; set; }
-        public string ParamStr7 { get; set; }
-        public string ParamStr8 { get; set; }
-        public string ParamStr9 { get; set; }
-        public string ParamStr10 { get; set; }
-        public string ParamStr11 { get; set; }
-        public string ParamStr12 { get; set; }
-        public string ParamStr13 { get; set; }
-        public DateTime ParamDt1 { get; set; }
-        public DateTime ParamDt2 { get; set; }
-        public DateTime ParamDt3 { get; set; }
-        public bool ParamBool1 { get; set; }
         /// <summary>
         /// Values are read from the instance passed in, not from this one. Returns "OK" only when
         /// exactly one row is affected. Any other count returns the not-inserted message, and any

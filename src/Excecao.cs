@@ -12,7 +12,7 @@ namespace CamadaDados
     class Excecao
     {
             
-        public static Exception lancarExcecao (Exception ex, string infoAdicional) {
+        public static Exception lancarExcecao (Exception ex, string infoAdicional = null) {
 
             // Reinicia conexão para voltar Conexao ao Usuario da Sessão da Aplicação
             if (DAO.ConexaoEntity.uNIPRODEntities != null)
@@ -48,7 +48,7 @@ namespace CamadaDados
 
         } 
 
-        public static Exception lancarExcecaoInnerException (Exception ex, string infoAdicional) {
+        public static Exception lancarExcecaoInnerException (Exception ex, string infoAdicional = null) {
 
             // Reinicia conexão para voltar Conexao ao Usuario da Sessão da Aplicação
             if (DAO.ConexaoEntity.uNIPRODEntities != null)

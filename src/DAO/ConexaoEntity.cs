@@ -1,4 +1,3 @@
-using CamadaDados.Atributos;
 using System;
 using System.Linq;
 using System.Data;

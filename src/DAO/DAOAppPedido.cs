@@ -63,10 +63,10 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.criarInstanciaALTEROEntities();
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.criarInstanciaUNIPRODEntities();
                 // The query runs here, inside the try, so a database failure is rethrown with this
                 // method's message and the original kept as the inner exception.
-                APPPEDIDO appPedidoEntity = alteRoEntities.APPPEDIDO.Where(row => row.IDPEDOFICIAL == idPedOficial
+                APPPEDIDO appPedidoEntity = uNIPRODEntities.APPPEDIDO.Where(row => row.IDPEDOFICIAL == idPedOficial
                 && row.IDEMP == idEmp).FirstOrDefault();
                 return this.getAppPedidoByPK(appPedidoEntity);
 
@@ -85,8 +85,8 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.criarInstanciaALTEROEntities();
-                APPPEDIDO appPedidoEntity = alteRoEntities.APPPEDIDO.Where(row => row.IDPEDIDO == idPedido
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.criarInstanciaUNIPRODEntities();
+                APPPEDIDO appPedidoEntity = uNIPRODEntities.APPPEDIDO.Where(row => row.IDPEDIDO == idPedido
                 && row.IDEMP == idEmp).FirstOrDefault();
 
                 return this.getAppPedidoByPK(appPedidoEntity);
@@ -106,14 +106,14 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.criarInstanciaALTEROEntities();
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.criarInstanciaUNIPRODEntities();
                 List<BD_AppPedido> listaAppPedido = new List<BD_AppPedido>();
 
                 // The item count is matched on both IDPEDIDO and IDEMP, because the same order id
                 // can exist in different companies. The whole filter, including the count, is
                 // translated to SQL. The query is only run when the foreach starts enumerating.
-                foreach (APPPEDIDO appPedido in alteRoEntities.APPPEDIDO.Where(row => row.IDPEDOFICIAL == null 
-                && row.PRONTO == 0 && alteRoEntities.APPPEDIDOITEM.Count(item => item.IDPEDIDO == row.IDPEDIDO
+                foreach (APPPEDIDO appPedido in uNIPRODEntities.APPPEDIDO.Where(row => row.IDPEDOFICIAL == null 
+                && row.PRONTO == 0 && uNIPRODEntities.APPPEDIDOITEM.Count(item => item.IDPEDIDO == row.IDPEDIDO
                 && item.IDEMP == row.IDEMP) > 0))
                 {
                     listaAppPedido.Add(getAppPedidoByPK(appPedido));
@@ -137,11 +137,11 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.criarInstanciaALTEROEntities();
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.criarInstanciaUNIPRODEntities();
                 List<BD_AppPedido> listaAppPedido = new List<BD_AppPedido>();
 
-                foreach (APPPEDIDO appPedido in alteRoEntities.APPPEDIDO.Where(row => row.IDPEDOFICIAL == null 
-                && row.PRONTO == 0 && row.IDEMP == idEmp && alteRoEntities.APPPEDIDOITEM.Count(item => item.IDPEDIDO
+                foreach (APPPEDIDO appPedido in uNIPRODEntities.APPPEDIDO.Where(row => row.IDPEDOFICIAL == null 
+                && row.PRONTO == 0 && row.IDEMP == idEmp && uNIPRODEntities.APPPEDIDOITEM.Count(item => item.IDPEDIDO
                 == row.IDPEDIDO && item.IDEMP == row.IDEMP) > 0))
                 {
                     listaAppPedido.Add(getAppPedidoByPK(appPedido));
@@ -167,10 +167,10 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.criarInstanciaALTEROEntities();
-                IQueryable<APPPEDIDO> listaAppPedidoEntity = alteRoEntities.APPPEDIDO.Where(row => row.PRONTO == pronto);
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.criarInstanciaUNIPRODEntities();
+                IQueryable<APPPEDIDO> listaAppPedidoEntity = uNIPRODEntities.APPPEDIDO.Where(row => row.PRONTO == pronto);
                 
-                return this.preencherAppPedidoScript(listaAppPedidoEntity, alteRoEntities);
+                return this.preencherAppPedidoScript(listaAppPedidoEntity, uNIPRODEntities);
             }
             catch (Exception e)
             {
@@ -184,7 +184,7 @@ namespace CamadaDados.DAO
         /// matching seller or customer still comes back, with those name fields left empty rather
         /// than failing.
         /// </summary>
-        private List<SC_AppPedido> preencherAppPedidoScript(IQueryable<APPPEDIDO> listaAppPedidoEntity, ALTEROEntities alteRoEntities)
+        private List<SC_AppPedido> preencherAppPedidoScript(IQueryable<APPPEDIDO> listaAppPedidoEntity, UNIPRODEntities uNIPRODEntities)
         {
             try
             {
@@ -193,8 +193,8 @@ namespace CamadaDados.DAO
                 var retorno = listaAppPedidoEntity.Select(row => new
                 {
                     row = row,
-                    vendedor = alteRoEntities.VENDEDORs.FirstOrDefault(vend => vend.IDVEN == row.IDVENDEDOR),
-                    cliente = alteRoEntities.CLIENTEs.FirstOrDefault(cli => cli.IDCLIENTE == row.IDCLIENTE),
+                    vendedor = uNIPRODEntities.VENDEDORs.FirstOrDefault(vend => vend.IDVEN == row.IDVENDEDOR),
+                    cliente = uNIPRODEntities.CLIENTEs.FirstOrDefault(cli => cli.IDCLIENTE == row.IDCLIENTE),
                 }).Select(row => new SC_AppPedido
                 {
                     NOMEVENDEDOR = row.vendedor.NOME,
@@ -237,18 +237,18 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.criarInstanciaALTEROEntities();
-                DbSet<APPPEDIDO> listaAppPedido = alteRoEntities.APPPEDIDO;
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.criarInstanciaUNIPRODEntities();
+                DbSet<APPPEDIDO> listaAppPedido = uNIPRODEntities.APPPEDIDO;
                 // Besides PRONTO 0, this also accepts PRONTO -1 as pending. The official number
                 // must still be null, and the order must have at least one item in its own
                 // company.
                 IQueryable<APPPEDIDO> listaAppPedidoTemp = listaAppPedido.Where(pedido => pedido.IDPEDOFICIAL == null
                 && (pedido.PRONTO == 0 || pedido.PRONTO == -1) 
-                && alteRoEntities.APPPEDIDOITEM
+                && uNIPRODEntities.APPPEDIDOITEM
                 .Count(item => item.IDPEDIDO == pedido.IDPEDIDO && item.IDEMP == pedido.IDEMP) > 0
                 && (pedido.IDVENDEDOR == idVen || idVen == -1));
 
-                return this.preencherAppPedidoPendenteScriptByVendedor(listaAppPedidoTemp, alteRoEntities);
+                return this.preencherAppPedidoPendenteScriptByVendedor(listaAppPedidoTemp, uNIPRODEntities);
             }
             catch (Exception e)
             {
@@ -261,17 +261,17 @@ namespace CamadaDados.DAO
         /// Adds company, customer, seller and status text to each order in a single SQL query that
         /// runs at ToList. A missing related row leaves its name empty and does not drop the order.
         /// </summary>
-        public List<SC_AppPedido> preencherAppPedidoPendenteScriptByVendedor(IQueryable<APPPEDIDO> listaAppPedido, ALTEROEntities alteRoEntities)
+        public List<SC_AppPedido> preencherAppPedidoPendenteScriptByVendedor(IQueryable<APPPEDIDO> listaAppPedido, UNIPRODEntities uNIPRODEntities)
         {
             try
             {
                 var retorno = listaAppPedido.Select(row => new
                 {
                     row = row,
-                    empresa = alteRoEntities.EMPRESAs.FirstOrDefault(empresa => empresa.IDEMP == row.IDEMP),
-                    cliente = alteRoEntities.CLIENTEs.FirstOrDefault(cliente => cliente.IDCLIENTE == row.IDCLIENTE),
-                    vendedor = alteRoEntities.VENDEDORs.FirstOrDefault(vendedor => vendedor.IDVEN == row.IDVENDEDOR),
-                    status = alteRoEntities.APPPEDIDOPRONTO.FirstOrDefault(status => status.PRONTO == (int?)row.PRONTO)
+                    empresa = uNIPRODEntities.EMPRESAs.FirstOrDefault(empresa => empresa.IDEMP == row.IDEMP),
+                    cliente = uNIPRODEntities.CLIENTEs.FirstOrDefault(cliente => cliente.IDCLIENTE == row.IDCLIENTE),
+                    vendedor = uNIPRODEntities.VENDEDORs.FirstOrDefault(vendedor => vendedor.IDVEN == row.IDVENDEDOR),
+                    status = uNIPRODEntities.APPPEDIDOPRONTO.FirstOrDefault(status => status.PRONTO == (int?)row.PRONTO)
                 }).Select(pedido => new SC_AppPedido
                 {
                     IDEMP = pedido.row.IDEMP,
@@ -310,14 +310,14 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.criarInstanciaALTEROEntities();
-                APPPEDIDO appPedido = alteRoEntities.APPPEDIDO.Where(row => row.IDPEDIDO == idPedido && row.IDEMP == idEmp).FirstOrDefault();
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.criarInstanciaUNIPRODEntities();
+                APPPEDIDO appPedido = uNIPRODEntities.APPPEDIDO.Where(row => row.IDPEDIDO == idPedido && row.IDEMP == idEmp).FirstOrDefault();
 
 
                 if(appPedido != null)
                 {
                     appPedido.PRONTO = pronto;
-                    alteRoEntities.SaveChanges();
+                    uNIPRODEntities.SaveChanges();
                 }
             }
             catch (Exception e)
@@ -336,15 +336,15 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.criarInstanciaALTEROEntities();
-                APPPEDIDO appPedido = alteRoEntities.APPPEDIDO.Where(row => row.IDPEDIDO == idPedido && row.IDEMP == idEmp).FirstOrDefault();
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.criarInstanciaUNIPRODEntities();
+                APPPEDIDO appPedido = uNIPRODEntities.APPPEDIDO.Where(row => row.IDPEDIDO == idPedido && row.IDEMP == idEmp).FirstOrDefault();
 
 
                 if (appPedido != null)
                 {
                     appPedido.PRONTO = pronto;
                     appPedido.IDPEDOFICIAL = idPedOficial;
-                    alteRoEntities.SaveChanges();
+                    uNIPRODEntities.SaveChanges();
                 }
             }
             catch (Exception e)
@@ -360,10 +360,10 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.criarInstanciaALTEROEntities();
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.criarInstanciaUNIPRODEntities();
                 // Company 1 is left out of the count on purpose by this condition. Rows with IDEMP
                 // equal to 1 never add to the result.
-                return alteRoEntities.APPPEDIDO.Count(row =>row.IDPEDIDO == idPedido && row.IDEMP != 1 );
+                return uNIPRODEntities.APPPEDIDO.Count(row =>row.IDPEDIDO == idPedido && row.IDEMP != 1 );
 
             }
             catch (Exception e)
@@ -381,8 +381,8 @@ namespace CamadaDados.DAO
 
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.criarInstanciaALTEROEntities();
-                return alteRoEntities.APPPEDIDO.Count(row => row.IDPEDIDO == idPedido && row.IDEMP == idEmp);
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.criarInstanciaUNIPRODEntities();
+                return uNIPRODEntities.APPPEDIDO.Count(row => row.IDPEDIDO == idPedido && row.IDEMP == idEmp);
 
             }
             catch (Exception e)
@@ -402,7 +402,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.criarInstanciaALTEROEntities();
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.criarInstanciaUNIPRODEntities();
                 APPPEDIDO appPedidoEntity = new APPPEDIDO
                 {
                     IDEMP = idEmp,
@@ -421,8 +421,8 @@ namespace CamadaDados.DAO
                     DATACRIACAO = dataCriacao,
                     PRONTO = pronto
                 };
-                alteRoEntities.APPPEDIDO.Add(appPedidoEntity);
-                alteRoEntities.SaveChanges();
+                uNIPRODEntities.APPPEDIDO.Add(appPedidoEntity);
+                uNIPRODEntities.SaveChanges();
             }
             catch (Exception e)
             {
@@ -464,14 +464,14 @@ namespace CamadaDados.DAO
         }
 
         /// <summary>
-        /// This uses the shared ConexaoEntity.alteRoEntities context, not a new instance, so
+        /// This uses the shared ConexaoEntity.uNIPRODEntities context, not a new instance, so
         /// tracked state is shared with any other caller of that context.
         /// </summary>
         public List<BD_AppPedidoItem> getAppPedidoItemByIdPedidoIdEmp(int idPedido, int idEmp)
         {
             try
             {
-                IQueryable<APPPEDIDOITEM> listaAppPedidoItemEntity = ConexaoEntity.alteRoEntities.APPPEDIDOITEM.Where(row => row.IDPEDIDO == idPedido && row.IDEMP == idEmp);
+                IQueryable<APPPEDIDOITEM> listaAppPedidoItemEntity = ConexaoEntity.uNIPRODEntities.APPPEDIDOITEM.Where(row => row.IDPEDIDO == idPedido && row.IDEMP == idEmp);
 
                 return this.preencherAppPedidoItem(listaAppPedidoItemEntity);
             }
@@ -487,7 +487,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                IQueryable<APPPEDIDOITEM> listaAppPedidoItemEntity = ConexaoEntity.alteRoEntities.APPPEDIDOITEM.Where(row => row.IDPEDIDO == idPedido && row.IDEMP == idEmp);
+                IQueryable<APPPEDIDOITEM> listaAppPedidoItemEntity = ConexaoEntity.uNIPRODEntities.APPPEDIDOITEM.Where(row => row.IDPEDIDO == idPedido && row.IDEMP == idEmp);
 
                 return this.preencherAppPedidoItemScript(listaAppPedidoItemEntity);
             }
@@ -508,9 +508,9 @@ namespace CamadaDados.DAO
                 var retorno = listaAppPedidoItemEntity.Select(row => new
                 {
                     row = row,
-                    produto = ConexaoEntity.alteRoEntities.PRODUTOes.FirstOrDefault(vend => vend.IDPROD == row.IDPRODUTO),
-                    edicao = ConexaoEntity.alteRoEntities.EDICAO.FirstOrDefault(vend => vend.IDEDICAO.ToString() == row.IDEDICAO),
-                    empresa = ConexaoEntity.alteRoEntities.EMPRESAs.FirstOrDefault(emp => emp.IDEMP == row.IDEMP),
+                    produto = ConexaoEntity.uNIPRODEntities.PRODUTOes.FirstOrDefault(vend => vend.IDPROD == row.IDPRODUTO),
+                    edicao = ConexaoEntity.uNIPRODEntities.EDICAO.FirstOrDefault(vend => vend.IDEDICAO.ToString() == row.IDEDICAO),
+                    empresa = ConexaoEntity.uNIPRODEntities.EMPRESAs.FirstOrDefault(emp => emp.IDEMP == row.IDEMP),
                 }).Select(row => new SC_AppPedidoItem
                 {
                     NOMEFANTASIAPRODUTO = row.produto.NOMEFANTASIA,
@@ -555,8 +555,8 @@ namespace CamadaDados.DAO
 
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.criarInstanciaALTEROEntities();
-                return alteRoEntities.APPPEDIDOITEM.Count(row => row.IDPEDIDO == idPedido && row.NSEQITEM == nSeqItem
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.criarInstanciaUNIPRODEntities();
+                return uNIPRODEntities.APPPEDIDOITEM.Count(row => row.IDPEDIDO == idPedido && row.NSEQITEM == nSeqItem
                                                              && row.IDEMP == idEmp);
 
             }
@@ -573,13 +573,13 @@ namespace CamadaDados.DAO
         {
             try
             {
-                APPPEDIDOITEM appPedidoItem = ConexaoEntity.alteRoEntities.APPPEDIDOITEM.Where(row => row.IDPEDIDO == idPedido 
+                APPPEDIDOITEM appPedidoItem = ConexaoEntity.uNIPRODEntities.APPPEDIDOITEM.Where(row => row.IDPEDIDO == idPedido 
                 && row.NSEQITEM == nSeqItem && row.IDEMP == idEmp).FirstOrDefault();
 
                 if(appPedidoItem != null)
                 {
                     appPedidoItem.IDEDICAO = idEdicao;
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
 
 
@@ -598,7 +598,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.criarInstanciaALTEROEntities();
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.criarInstanciaUNIPRODEntities();
                 APPPEDIDOITEM appPedidoItem = new APPPEDIDOITEM
                 {
                     IDEMP = idEmp,
@@ -609,8 +609,8 @@ namespace CamadaDados.DAO
                     QUANTIDADE = quantidade,
                     PRECO = preco,
                 };
-                alteRoEntities.APPPEDIDOITEM.Add(appPedidoItem);
-                alteRoEntities.SaveChanges();
+                uNIPRODEntities.APPPEDIDOITEM.Add(appPedidoItem);
+                uNIPRODEntities.SaveChanges();
             }
             catch (Exception e)
             {

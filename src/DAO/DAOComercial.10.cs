@@ -1,5 +1,3 @@
-using CamadaDados.Comercial;
-using CamadaDados.Comercial.Design;
 using CamadaDados.Modelos;
 using System;
 using System.Collections.Generic;
@@ -19,8 +17,8 @@ namespace CamadaDados.DAO
             try
             {
                 // Uses a freshly created context, while some other methods here use the shared
-                // alteRoEntities instance; entities from the two are tracked separately.
-                var result = from row in ConexaoEntity.criarInstanciaALTEROEntities().PEDIDOITEMs
+                // uNIPRODEntities instance; entities from the two are tracked separately.
+                var result = from row in ConexaoEntity.criarInstanciaUNIPRODEntities().PEDIDOITEMs
                              where row.PEDIDO.DATAEMISSAO >= dataInicio && row.PEDIDO.DATAEMISSAO <= dataFim && row.PEDIDO.TIPOMOVIMENTO.ISMOSTRARELVENDA == isMostraRelVenda
                                     && row.PEDIDO.STATUSMOV.RELCANCELADO == 0
                              select row;
@@ -46,7 +44,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                var result = from row in ConexaoEntity.alteRoEntities.PEDIDOITEMs
+                var result = from row in ConexaoEntity.uNIPRODEntities.PEDIDOITEMs
                              where row.PEDIDO.DATAEMISSAO >= dataInicio && row.PEDIDO.DATAEMISSAO <= dataFim && row.PEDIDO.TIPOMOVIMENTO.ISMOSTRARELVENDA == isMostraRelVenda
                                     && row.PEDIDO.STATUSMOV.RELCANCELADO == 0 && row.PEDIDO.IDVEN == idVen
                              select row;
@@ -71,7 +69,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                var resultTemp = from row in ConexaoEntity.alteRoEntities.PEDIDOITEMs
+                var resultTemp = from row in ConexaoEntity.uNIPRODEntities.PEDIDOITEMs
                                  where row.PEDIDO.IDCLIENTE == idCliente && row.PEDIDO.STATUSMOV.RELCANCELADO == 0 && row.PEDIDO.TIPOMOVIMENTO.ISBONIFICACAO == false
                                      && row.PEDIDO.DATAEMISSAO >= dataInicio && row.PEDIDO.DATAEMISSAO <= dataFim
                                  select row;
@@ -98,7 +96,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                var result = from row in ConexaoEntity.criarInstanciaALTEROEntities().PEDIDOITEMs
+                var result = from row in ConexaoEntity.criarInstanciaUNIPRODEntities().PEDIDOITEMs
                              where listaIdPed.Contains(row.IDPED)
                              select row;
 
@@ -121,7 +119,7 @@ namespace CamadaDados.DAO
                 // edition has at least one destination entry with IDEDICAO -1; orders with status
                 // code "N", cancelled-report statuses and non-commercial product classes are left
                 // out.
-                var result = from row in ConexaoEntity.alteRoEntities.PEDIDOITEMs
+                var result = from row in ConexaoEntity.uNIPRODEntities.PEDIDOITEMs
                              where (row.IDEDICAO == -1 || row.EDICAO.EDICAODESTINO.Count(dest => dest.IDEDICAO == -1) > 0) && row.PEDIDO.STATUSMOV.RELCANCELADO == 0 && row.PEDIDO.CODSTATUSMOV != "N" && row.PRODUTO.PRODCLASSE.ISCOMERCIAL == true
                              select row;
 
@@ -256,7 +254,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                var result = from row in ConexaoEntity.criarInstanciaALTEROEntities().PEDIDOITEMs
+                var result = from row in ConexaoEntity.criarInstanciaUNIPRODEntities().PEDIDOITEMs
                              where row.IDPED == idPed
                              select row;
 

@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace CamadaDados.DAO
 {
-    internal class DAOComercial 
+    internal partial class DAOComercial 
     {
         /// <summary>
         /// The source must be an unexecuted query so the joins and projection run in the database.

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CamadaDados.UtilEF;
 using System.Data;
 
 using CamadaDados.Modelos;
@@ -9,7 +8,7 @@ using System.Linq.Expressions;
 
 namespace CamadaDados.DAO
 {
-    internal class DAOComercial
+    internal partial class DAOComercial
     {
         /// <summary>
         /// Builds one flat row per order item in the given query, joining order, customer, company,

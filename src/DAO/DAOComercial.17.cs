@@ -7,7 +7,7 @@ namespace CamadaDados.DAO
     using System.Data.Entity.Core.Objects;
     using System.Linq;
 
-    internal class DAOComercial
+    internal partial class DAOComercial
     {
         /// <summary>
         /// Returns one status row per order item in the given query; an empty query yields an empty
@@ -26,7 +26,7 @@ namespace CamadaDados.DAO
                             PEDIDOITEM = row,
                             PEDIDO = row.PEDIDO,
                             CLIENTE = row.PEDIDO.CLIENTE,
-                            ORDEMPRODUCAO = ConexaoEntity.alteRoEntities.ORDEMPRODUCAO.FirstOrDefault(ord => ord.IDORDEM == ConexaoEntity.alteRoEntities.ORDEMRELAC
+                            ORDEMPRODUCAO = ConexaoEntity.uNIPRODEntities.ORDEMPRODUCAO.FirstOrDefault(ord => ord.IDORDEM == ConexaoEntity.uNIPRODEntities.ORDEMRELAC
                                 .Where(ordemRelac => ordemRelac.IDPED == row.IDPED && ordemRelac.NSEQITEM == row.IDSEQITEM)
                                 .Max(ordemRelac => ordemRelac.IDORDEM))
                         } into row

@@ -21,13 +21,13 @@ namespace CamadaDados.DAO
             {
                 // The query is not run here; preencherPedidoItemStatusPedido receives the filtered
                 // query and runs it when it enumerates it.
-                var b = ConexaoEntity.alteRoEntities.PEDIDOITEMs.Where(row => row.IDPED == idPed);
+                var b = ConexaoEntity.uNIPRODEntities.PEDIDOITEMs.Where(row => row.IDPED == idPed);
                 return preencherPedidoItemStatusPedido(b);
             }
             catch (Exception e){ throw Excecao.lancarExcecao(e); }
         }
         /// <summary>
-        /// Insere PedidoItem no bando de dados usando a conexão alteRoEntities
+        /// Insere PedidoItem no bando de dados usando a conexão uNIPRODEntities
         /// </summary>
         /// <param name="idEmp"></param>
         /// <param name="idPed"></param>
@@ -210,11 +210,11 @@ namespace CamadaDados.DAO
                     VALORFINANCEIRO = valorFinanceiro,
                     VALORLIQUIDO = valorLiquido
                 };
-                ConexaoEntity.alteRoEntities.PEDIDOITEMs.Add(entityItem);
-                // The entity is added through alteRoEntities and persisted by calling SaveChanges
-                // on alteRoEntitiesModificacao; both names are kept as they stand when changing
+                ConexaoEntity.uNIPRODEntities.PEDIDOITEMs.Add(entityItem);
+                // The entity is added through uNIPRODEntities and persisted by calling SaveChanges
+                // on uNIPRODEntitiesModificacao; both names are kept as they stand when changing
                 // this pair.
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 
 
             }
@@ -232,7 +232,7 @@ namespace CamadaDados.DAO
             {
                 // Looks an item up by order id and item sequence; FirstOrDefault gives null when
                 // no row matches, and if several matched only the first would be returned.
-                PEDIDOITEM entityItem = ConexaoEntity.alteRoEntities.PEDIDOITEMs.FirstOrDefault(row => row.IDPED == idPed && row.IDSEQITEM == idSeqItem);
+                PEDIDOITEM entityItem = ConexaoEntity.uNIPRODEntities.PEDIDOITEMs.FirstOrDefault(row => row.IDPED == idPed && row.IDSEQITEM == idSeqItem);
                 return entityItem;
             }
             catch (Exception) { throw; }
@@ -252,7 +252,7 @@ namespace CamadaDados.DAO
                 if (itemStatusPedido != null)
                 {
                     itemStatusPedido.QUANTIDADEAFATURAR = quantidadeAFaturar;
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
                 
             }
@@ -274,7 +274,7 @@ namespace CamadaDados.DAO
                 if (pedidoItem != null)
                 {
                     pedidoItem.CODSTATUSPROD = codStatusProd;
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception e) { throw Excecao.lancarExcecaoInnerException(e); }
@@ -295,7 +295,7 @@ namespace CamadaDados.DAO
                 if (pedidoItem != null)
                 {
                     pedidoItem.IDLIBERARDESIGN = idLiberarDesign;
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception e) { throw Excecao.lancarExcecaoInnerException(e); }
@@ -317,7 +317,7 @@ namespace CamadaDados.DAO
                 {
                     pedidoItem.IDLIBERARDESIGN = idLiberarDesign;
                     pedidoItem.DATALIBERADESIGN = dataLiberarDesign;
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception e) { throw Excecao.lancarExcecaoInnerException(e); }
@@ -337,7 +337,7 @@ namespace CamadaDados.DAO
                 if (pedidoItem != null)
                 {
                     pedidoItem.DATALIBERAPRODUCAO = dataLiberaProducao;
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception e) { throw Excecao.lancarExcecaoInnerException(e); }
@@ -354,11 +354,11 @@ namespace CamadaDados.DAO
             {
                 // Same lookup as getEntityPedidoItem, written inline; a missing item is skipped
                 // without saving.
-                var pedidoItem = ConexaoEntity.alteRoEntities.PEDIDOITEMs.FirstOrDefault(row => row.IDPED == idPed && row.IDSEQITEM == idSeqItem);
+                var pedidoItem = ConexaoEntity.uNIPRODEntities.PEDIDOITEMs.FirstOrDefault(row => row.IDPED == idPed && row.IDSEQITEM == idSeqItem);
                 if (pedidoItem != null)
                 {
                     pedidoItem.IDEDICAO = idEdicao;
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception e) { throw Excecao.lancarExcecaoInnerException(e); }
@@ -376,12 +376,12 @@ namespace CamadaDados.DAO
             {
                 // VOLUME and QUANTIDADE are written together in one save, so they change as a pair
                 // or not at all.
-                var pedidoItem = ConexaoEntity.alteRoEntities.PEDIDOITEMs.FirstOrDefault(row => row.IDPED == idPed && row.IDSEQITEM == idSeqItem);
+                var pedidoItem = ConexaoEntity.uNIPRODEntities.PEDIDOITEMs.FirstOrDefault(row => row.IDPED == idPed && row.IDSEQITEM == idSeqItem);
                 if (pedidoItem != null)
                 {
                     pedidoItem.VOLUME = volume;
                     pedidoItem.QUANTIDADE = quantidade;
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
 
             }
@@ -400,7 +400,7 @@ namespace CamadaDados.DAO
             try
             {
 			//Inner Join PEDIDO_ITEM AND ORDEM_RELAC
-                var pedidoItem = ConexaoEntity.alteRoEntities.PEDIDOITEMs.Where(row => row.CODSTATUSPROD != "K" && (ConexaoEntity.alteRoEntities.ORDEMRELAC.Count(relac => relac.IDORDEM == idOrdem && relac.IDPED == row.IDPED && relac.NSEQITEM == row.IDSEQITEM) > 0));
+                var pedidoItem = ConexaoEntity.uNIPRODEntities.PEDIDOITEMs.Where(row => row.CODSTATUSPROD != "K" && (ConexaoEntity.uNIPRODEntities.ORDEMRELAC.Count(relac => relac.IDORDEM == idOrdem && relac.IDPED == row.IDPED && relac.NSEQITEM == row.IDSEQITEM) > 0));
                 // Where returns a query object, not null, so this block always runs; with no
                 // matching items the loop does nothing and SaveChanges is still called.
                 if (pedidoItem != null)
@@ -413,7 +413,7 @@ namespace CamadaDados.DAO
                     // One SaveChanges for all rows, so every matched item gets the new status in
                     // the same call, or the call throws and goes through
                     // lancarExcecaoInnerException.
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
 
             }
@@ -426,11 +426,11 @@ namespace CamadaDados.DAO
         {
             try
             {
-                var pedidoItem = ConexaoEntity.alteRoEntities.PEDIDOITEMs.FirstOrDefault(row => row.IDPED == idPed && row.IDSEQITEM == idSeqItem);
+                var pedidoItem = ConexaoEntity.uNIPRODEntities.PEDIDOITEMs.FirstOrDefault(row => row.IDPED == idPed && row.IDSEQITEM == idSeqItem);
                 if (pedidoItem != null)
                 {
                     pedidoItem.QUANTPRODUZIDA = quantidadeProduzida;
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
 
             }
@@ -443,11 +443,11 @@ namespace CamadaDados.DAO
         {
             try
             {
-                var pedidoItem = ConexaoEntity.alteRoEntities.PEDIDOITEMs.FirstOrDefault(row => row.IDPED == idPed && row.IDSEQITEM == idSeqItem);
+                var pedidoItem = ConexaoEntity.uNIPRODEntities.PEDIDOITEMs.FirstOrDefault(row => row.IDPED == idPed && row.IDSEQITEM == idSeqItem);
                 if (pedidoItem != null)
                 {
                     pedidoItem.QUANTFATURARESTOQUE = quantidadeFaturarEstoque;
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
 
             }
@@ -461,11 +461,11 @@ namespace CamadaDados.DAO
         {
             try
             {
-                var pedidoItem = ConexaoEntity.alteRoEntities.PEDIDOITEMs.FirstOrDefault(row => row.IDPED == idPed && row.IDSEQITEM == idSeqItem);
+                var pedidoItem = ConexaoEntity.uNIPRODEntities.PEDIDOITEMs.FirstOrDefault(row => row.IDPED == idPed && row.IDSEQITEM == idSeqItem);
                 if (pedidoItem != null)
                 {
                     pedidoItem.QUANTIDADEAFATURAR = quantidadeAFaturar;
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception e) { throw Excecao.lancarExcecaoInnerException(e); }
@@ -481,7 +481,7 @@ namespace CamadaDados.DAO
             try
             {
                 // Returns every item of the order as a list, empty when the order has none.
-                var pedidoItems = ConexaoEntity.alteRoEntities.PEDIDOITEMs.Where(row => row.IDPED == idPed).ToList();
+                var pedidoItems = ConexaoEntity.uNIPRODEntities.PEDIDOITEMs.Where(row => row.IDPED == idPed).ToList();
                 return pedidoItems;
             }
             catch (Exception) { throw; }
@@ -494,12 +494,12 @@ namespace CamadaDados.DAO
                 // set; an order with no items gives an empty list and the save has nothing to
                 // delete.
                 var pedidoItems = getEntityPedidoItem(idPed);
-                // The rows are read through alteRoEntities but removed through
-                // alteRoEntitiesModificacao, so the entities must be ones that context can attach
+                // The rows are read through uNIPRODEntities but removed through
+                // uNIPRODEntitiesModificacao, so the entities must be ones that context can attach
                 // and delete.
-                ConexaoEntity.alteRoEntitiesModificacao.PEDIDOITEMs.RemoveRange(pedidoItems);
+                ConexaoEntity.uNIPRODEntitiesModificacao.PEDIDOITEMs.RemoveRange(pedidoItems);
                 // All items of the order are deleted in one SaveChanges.
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
 
             }
             catch (Exception e) { throw Excecao.lancarExcecaoInnerException(e); }

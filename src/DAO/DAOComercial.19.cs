@@ -20,7 +20,7 @@ namespace CamadaDados.DAO
             try
             {
                 var query = (
-                    from row in ConexaoEntity.alteRoEntities.PEDIDOes
+                    from row in ConexaoEntity.uNIPRODEntities.PEDIDOes
                     where row.CODSTATUSMOV == "A" && row.VALORAFATURAR > 0 && row.ISLIBERADOFATURAR == true
                     select new
                     {
@@ -33,7 +33,7 @@ namespace CamadaDados.DAO
                         IDVIN = row.PEDFATURARJUNTO.FirstOrDefault().IDVIN,
                         ISVERIFICARSUFRAMA = row.CLIENTE.ENDERECOes.FirstOrDefault(a => a.IDENDTIPO == 1).CIDADE.IDREGIAO == 2 ? (bool?)true : row.CLIENTE.ISCADASTRADOSUFRAMA,
                         IDTIPOMOVCOVALENTE = row.TIPOMOVIMENTO.IDTIPOMOVCOVALENTE,
-                        QUANTITENSOUTROSVALORES = ConexaoEntity.alteRoEntities.ITEMOUTROSVALORES.Count(item => item.IDPED == row.IDPED && item.IDTIPOOUTROSVALORES <= 3)
+                        QUANTITENSOUTROSVALORES = ConexaoEntity.uNIPRODEntities.ITEMOUTROSVALORES.Count(item => item.IDPED == row.IDPED && item.IDTIPOOUTROSVALORES <= 3)
                     });
 
                 return (from row in query

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CamadaDados.Controle;
 using CamadaDados.Modelos;
-using CamadaDados.CapClientes;
 
 
 namespace CamadaDados.DAO

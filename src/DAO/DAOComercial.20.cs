@@ -1,16 +1,9 @@
-using CamadaDados.Comercial;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using System.Data.SqlClient;
-using CamadaDados.UtilData;
-using CamadaDados.NivelClassificacao;
 using CamadaDados.Modelos;
-using CamadaDados.Financeiro;
-using CamadaDados.Local;
-using CamadaDados.Producao;
-using CamadaDados.Global;
 using System.Data.Common;
 
 namespace CamadaDados.DAO

@@ -1,12 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using CamadaDados.Modelos;
-using CamadaDados.Modelos.Cte;
-using CamadaDados.Modelos.NFe;
-using CamadaDados.UtilGeralWebERP;
 using System.Data.Entity;
-using CamadaDados.Modelos.Cte.CteOs_Simplificado;
-using CamadaDados.Modelos.Cte.CteOs_FormulariorPadrao;
 using System;
 
 
@@ -40,7 +35,7 @@ namespace CamadaDados.DAO
                     VENDEDOR = row.VENDEDOR,                    
                     TRANSPORTADORA = row.TRANSPORTADORA,
                     EMPRESA = row.EMPRESA,
-                    DUPLICATA = ConexaoEntity.alteRoEntities.DUPLICATA.FirstOrDefault(dup => dup.IDORC == row.IDORC && (dup.IDSTATUSDUP == (int)ETipoStatusDuplicata.Pendente || dup.IDSTATUSDUP == (int)ETipoStatusDuplicata.Negociado || dup.IDSTATUSDUP == (int)ETipoStatusDuplicata.PedidoBloqueadoCreditoAnalise))
+                    DUPLICATA = ConexaoEntity.uNIPRODEntities.DUPLICATA.FirstOrDefault(dup => dup.IDORC == row.IDORC && (dup.IDSTATUSDUP == (int)ETipoStatusDuplicata.Pendente || dup.IDSTATUSDUP == (int)ETipoStatusDuplicata.Negociado || dup.IDSTATUSDUP == (int)ETipoStatusDuplicata.PedidoBloqueadoCreditoAnalise))
                     
                 }).Select(cli => new SC_Orcamento
                 {

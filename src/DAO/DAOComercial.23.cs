@@ -17,7 +17,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                var query = ConexaoEntity.alteRoEntities.ORCAMENTO.Where(row => row.IDORC == idOrc);
+                var query = ConexaoEntity.uNIPRODEntities.ORCAMENTO.Where(row => row.IDORC == idOrc);
                 // When no quote has this id, the result is null rather than an exception.
                 return preencheOrcamentoScriptBySeparador(query).FirstOrDefault();
             }
@@ -30,7 +30,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                var query = ConexaoEntity.alteRoEntities.ORCAMENTO.Where(row => row.CODSTATUSMOV == codStatusMov);
+                var query = ConexaoEntity.uNIPRODEntities.ORCAMENTO.Where(row => row.CODSTATUSMOV == codStatusMov);
 
                 // An unmatched status gives whatever preencheOrcamentoScriptBySeparador returns
                 // for an empty query.
@@ -48,7 +48,7 @@ namespace CamadaDados.DAO
                 // A quote matches when either criterion hits, so both identifiers together widen
                 // the result rather than narrowing it. A null argument switches its side off, so
                 // passing null for both returns an empty list instead of every quote.
-                var query = ConexaoEntity.alteRoEntities.ORCAMENTO.Where(row => (idCliente != null && row.IDCLIENTE == idCliente) || (idClienteAlvo != null && row.IDCLIENTEALVO == idClienteAlvo));
+                var query = ConexaoEntity.uNIPRODEntities.ORCAMENTO.Where(row => (idCliente != null && row.IDCLIENTE == idCliente) || (idClienteAlvo != null && row.IDCLIENTEALVO == idClienteAlvo));
 
                 return preencheOrcamentoScriptBySeparador(query);
             }
@@ -63,7 +63,7 @@ namespace CamadaDados.DAO
             {
                 // Returns a list rather than a single quote, so any matching quotes are all
                 // returned.
-                var query = ConexaoEntity.alteRoEntities.ORCAMENTO.Where(row => row.NUMEROORC == numeroOrc);
+                var query = ConexaoEntity.uNIPRODEntities.ORCAMENTO.Where(row => row.NUMEROORC == numeroOrc);
 
                 return preencheOrcamentoScriptBySeparador(query);
             }
@@ -80,7 +80,7 @@ namespace CamadaDados.DAO
                 // time. If dataFim carries a 00:00 time, quotes issued later that same day fall
                 // outside the range. For example, a range ending at day 31 00:00 misses a quote
                 // issued on day 31 at 14:00.
-                var query = ConexaoEntity.alteRoEntities.ORCAMENTO.Where(row => row.DATAEMISSAO >= dataInicio && row.DATAEMISSAO <= dataFim);
+                var query = ConexaoEntity.uNIPRODEntities.ORCAMENTO.Where(row => row.DATAEMISSAO >= dataInicio && row.DATAEMISSAO <= dataFim);
 
                 return preencheOrcamentoScriptBySeparador(query);
             }
@@ -95,7 +95,7 @@ namespace CamadaDados.DAO
             {
                 // Uses the same inclusive period rule as getOrcamentoScriptByPeriodo, restricted
                 // further to one seller.
-                var query = ConexaoEntity.alteRoEntities.ORCAMENTO.Where(row => row.DATAEMISSAO >= dataInicio && row.DATAEMISSAO <= dataFim && row.IDVEN == idVen);
+                var query = ConexaoEntity.uNIPRODEntities.ORCAMENTO.Where(row => row.DATAEMISSAO >= dataInicio && row.DATAEMISSAO <= dataFim && row.IDVEN == idVen);
 
                 return preencheOrcamentoScriptBySeparador(query);
             }
@@ -113,7 +113,7 @@ namespace CamadaDados.DAO
                 // dataMaximaEmissao is not included. For example, with a cut-off of 10:00 on a
                 // day, a quote issued at 09:59 that day is returned and one issued at 10:00 is
                 // not.
-                var query = ConexaoEntity.alteRoEntities.ORCAMENTO.Where(row => row.CODSTATUSMOV == "A" && row.ISADIANTAMENTO == false && row.DATAEMISSAO < dataMaximaEmissao);
+                var query = ConexaoEntity.uNIPRODEntities.ORCAMENTO.Where(row => row.CODSTATUSMOV == "A" && row.ISADIANTAMENTO == false && row.DATAEMISSAO < dataMaximaEmissao);
 
                 return preencheOrcamentoScriptBySeparador(query);
             }
@@ -129,7 +129,7 @@ namespace CamadaDados.DAO
             try
             {
                 // Null when no quote has this id.
-                return ConexaoEntity.alteRoEntities.ORCAMENTO.FirstOrDefault(row => row.IDORC == idOrc)?.ISADIANTAMENTO;
+                return ConexaoEntity.uNIPRODEntities.ORCAMENTO.FirstOrDefault(row => row.IDORC == idOrc)?.ISADIANTAMENTO;
             }
             catch (Exception ex)
             {
@@ -141,7 +141,7 @@ namespace CamadaDados.DAO
             try
             {
                 // Null when the quote does not exist or has no payment condition.
-                return ConexaoEntity.alteRoEntities.ORCAMENTO.FirstOrDefault(row => row.IDORC == idOrc)?.IDCONDPAG;
+                return ConexaoEntity.uNIPRODEntities.ORCAMENTO.FirstOrDefault(row => row.IDORC == idOrc)?.IDCONDPAG;
             }
             catch (Exception ex)
             {
@@ -155,7 +155,7 @@ namespace CamadaDados.DAO
             {
                 // Returns null when no quote has this id and also when the quote has no related
                 // STATUSMOV. Callers cannot tell those two cases apart from the result alone.
-                return ConexaoEntity.alteRoEntities.ORCAMENTO.FirstOrDefault(row => row.IDORC == idOrc)?.STATUSMOV?.RELCANCELADO;
+                return ConexaoEntity.uNIPRODEntities.ORCAMENTO.FirstOrDefault(row => row.IDORC == idOrc)?.STATUSMOV?.RELCANCELADO;
             }
             catch (Exception ex)
             {
@@ -233,9 +233,9 @@ namespace CamadaDados.DAO
                 // The new quote is saved with exactly the values passed in; nothing is computed or
                 // defaulted here. idEmp and idOrc are required, and the caller chooses idOrc
                 // rather than the database generating it.
-                ConexaoEntity.alteRoEntities.ORCAMENTO.Add(orcamentoEntity);
+                ConexaoEntity.uNIPRODEntities.ORCAMENTO.Add(orcamentoEntity);
                 // If SaveChanges fails, the exception passes through Excecao.lancarExcecao.
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
             }
             catch (Exception ex)
             {
@@ -256,7 +256,7 @@ namespace CamadaDados.DAO
                     entity.INFOENTREGA = infoEntrega;
                     entity.INFOPRODUCAO = infoProducao;
                     entity.INFOFATURAMENTO = infoFaturamento;
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception ex)
@@ -274,7 +274,7 @@ namespace CamadaDados.DAO
                 if (entity != null)
                 {
                     entity.ISADIANTAMENTO = isAdiantamento;
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception ex)
@@ -289,7 +289,7 @@ namespace CamadaDados.DAO
                 ORCAMENTO entity = getEntityOrcamento(idOrc);
 
                 entity.CODSTATUSMOV = codStatusMov;
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
             }
             catch (Exception ex)
             {
@@ -305,8 +305,8 @@ namespace CamadaDados.DAO
                 ORCAMENTO entity = getEntityOrcamento(idOrc);
                 if (entity != null)
                 {
-                    ConexaoEntity.alteRoEntitiesModificacao.ORCAMENTO.Remove(entity);
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.ORCAMENTO.Remove(entity);
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception ex)
@@ -427,7 +427,7 @@ namespace CamadaDados.DAO
             {
                 // The item is identified by quote and sequence together. The result is null when
                 // that pair does not exist.
-                ORCAMENTOITEM orcamentoItemEntity = ConexaoEntity.alteRoEntities.ORCAMENTOITEM.FirstOrDefault(row => row.IDORC == idOrc && row.IDSEQITEM == idSeqItem);
+                ORCAMENTOITEM orcamentoItemEntity = ConexaoEntity.uNIPRODEntities.ORCAMENTOITEM.FirstOrDefault(row => row.IDORC == idOrc && row.IDSEQITEM == idSeqItem);
                 return getOrcamentoItemPK(orcamentoItemEntity);
             }
             catch (Exception ex)
@@ -445,7 +445,7 @@ namespace CamadaDados.DAO
                 // ToList runs the query before the loop. The mapping in getOrcamentoItemPK then
                 // runs in memory instead of being handed to the query provider to translate. An
                 // idOrc with no items yields an empty list, never null.
-                foreach (ORCAMENTOITEM row in ConexaoEntity.alteRoEntities.ORCAMENTOITEM.Where(row => row.IDORC == idOrc).ToList())
+                foreach (ORCAMENTOITEM row in ConexaoEntity.uNIPRODEntities.ORCAMENTOITEM.Where(row => row.IDORC == idOrc).ToList())
                 {
                     itenOrcamentoList.Add(
                         getOrcamentoItemPK(row)
@@ -470,7 +470,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                return ConexaoEntity.alteRoEntities.ORCAMENTOITEM.Where(row => row.IDORC == idOrc).ToList();
+                return ConexaoEntity.uNIPRODEntities.ORCAMENTOITEM.Where(row => row.IDORC == idOrc).ToList();
             }
             catch (Exception ex)
             {
@@ -589,8 +589,8 @@ namespace CamadaDados.DAO
                     VALORFINANCEIRO = valorFinanceiro,
                     VALORLIQUIDO = valorLiquido,
                 };
-                ConexaoEntity.alteRoEntities.ORCAMENTOITEM.Add(entity);
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntities.ORCAMENTOITEM.Add(entity);
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
             }
             catch (Exception ex)
             {
@@ -606,8 +606,8 @@ namespace CamadaDados.DAO
                 // Only the items of the quote are removed here; the ORCAMENTO row itself is left
                 // in place. When the quote has no items, the range is empty and SaveChanges runs
                 // without deleting anything.
-                ConexaoEntity.alteRoEntitiesModificacao.ORCAMENTOITEM.RemoveRange(entities);
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntitiesModificacao.ORCAMENTOITEM.RemoveRange(entities);
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
             }
             catch (Exception ex)
             {
@@ -667,7 +667,7 @@ namespace CamadaDados.DAO
             try
             {
                 // Null when no address has this id.
-                ENDERECO enderecoEntity = ConexaoEntity.alteRoEntities.ENDERECOes.FirstOrDefault(row => row.IDENDERECO == idEndereco);
+                ENDERECO enderecoEntity = ConexaoEntity.uNIPRODEntities.ENDERECOes.FirstOrDefault(row => row.IDENDERECO == idEndereco);
                 return getEnderecoByPK(enderecoEntity);
             }
             catch (Exception ex)
@@ -685,9 +685,9 @@ namespace CamadaDados.DAO
             try
             {
                 // This query runs on a context created just for this call rather than the shared
-                // alteRoEntities instance. Entity Framework therefore reads the row from the
+                // uNIPRODEntities instance. Entity Framework therefore reads the row from the
                 // database instead of reusing an entity already tracked by the shared context.
-                ENDERECO enderecoEntity = ConexaoEntity.criarInstanciaALTEROEntities().ENDERECOes.FirstOrDefault(row => row.IDCLIENTE == idCliente && row.IDENDTIPO == idEndTipo);
+                ENDERECO enderecoEntity = ConexaoEntity.criarInstanciaUNIPRODEntities().ENDERECOes.FirstOrDefault(row => row.IDCLIENTE == idCliente && row.IDENDTIPO == idEndTipo);
                 return getEnderecoByPK(enderecoEntity);
             }
             catch (Exception ex)

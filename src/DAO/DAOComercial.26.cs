@@ -11,13 +11,13 @@ namespace CamadaDados.DAO
         {
             try
             {
-                var alteRoEntities = ConexaoEntity.criarInstanciaALTEROEntities();
-                var listaClientesAtivos = alteRoEntities.CLIENTEs.Where(cliente => cliente.ATIVO == true && (cliente.IDTIPOCADASTRO == 1 || cliente.IDTIPOCADASTRO == 3));
+                var uNIPRODEntities = ConexaoEntity.criarInstanciaUNIPRODEntities();
+                var listaClientesAtivos = uNIPRODEntities.CLIENTEs.Where(cliente => cliente.ATIVO == true && (cliente.IDTIPOCADASTRO == 1 || cliente.IDTIPOCADASTRO == 3));
                 var consulta = listaClientesAtivos.Select(cliente => new
                 {
                     IDCLIENTE = cliente.IDCLIENTE,
                     NOMEFANTASIA = cliente.NOMEFANTASIA,
-                    PEDIDOS = alteRoEntities.PEDIDOes.Where(pedido => pedido.IDCLIENTE == cliente.IDCLIENTE
+                    PEDIDOS = uNIPRODEntities.PEDIDOes.Where(pedido => pedido.IDCLIENTE == cliente.IDCLIENTE
                                         && pedido.STATUSMOV.RELCANCELADO == 0).Select(pedido => new
                                         {
                                             DATAEMISSAO = pedido.DATAEMISSAO,

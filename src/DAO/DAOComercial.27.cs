@@ -11,9 +11,9 @@ namespace CamadaDados.DAO
         /// Metodo que preenche o objeto SC_ClienteForaPadrao referente ao relatorio SC_ClienteForaPadrao
         /// </summary>
         /// <param name="listaCliente"></param>
-        /// <param name="alteRoEntities"></param>
+        /// <param name="uNIPRODEntities"></param>
         /// <returns>Lista contendo os objetos SC_ClienteForaPadrao com as informações obtidas na View VW_CLIENTEPADRAOCOMPRA</returns>
-        private List<SC_ClienteForaPadrao> PreencherClienteScriptForaPadrao(IQueryable<VW_CLIENTEPADRAOCOMPRA> listaCliente, ALTEROEntities alteRoEntities)
+        private List<SC_ClienteForaPadrao> PreencherClienteScriptForaPadrao(IQueryable<VW_CLIENTEPADRAOCOMPRA> listaCliente, UNIPRODEntities uNIPRODEntities)
         {
             try
             {
@@ -21,7 +21,7 @@ namespace CamadaDados.DAO
                 // CLIENTEs lookup and the VISITA Max become subqueries, not separate round trips.
                 var query =
                     from view in listaCliente
-                    select new {view, cliente = alteRoEntities.CLIENTEs.FirstOrDefault(m => m.IDCLIENTE == view.IDCLIENTE)}
+                    select new {view, cliente = uNIPRODEntities.CLIENTEs.FirstOrDefault(m => m.IDCLIENTE == view.IDCLIENTE)}
                     into telav
                     select new SC_ClienteForaPadrao()
                     {
@@ -65,15 +65,15 @@ namespace CamadaDados.DAO
             {
                 // The context is passed on to the filler method, which needs it for the client
                 // join; it is not disposed here.
-                ALTEROEntities alteRoEntities = ConexaoEntity.criarInstanciaALTEROEntities();
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.criarInstanciaUNIPRODEntities();
                 IQueryable<VW_CLIENTEPADRAOCOMPRA> listaCliente =
-                     from cliente in alteRoEntities.VW_CLIENTEPADRAOCOMPRA
+                     from cliente in uNIPRODEntities.VW_CLIENTEPADRAOCOMPRA
                      where cliente.ATIVO == true && cliente.DATAPROXIMOTOLERANCIA >= dataInicio && cliente.DATAPROXIMOTOLERANCIA <= dataFim && (idVen == -1 || cliente.IDVEN == idVen )
                      select cliente;
 
                 // listaCliente is still unexecuted; filtering and projection run as one SQL
                 // statement inside the filler.
-                return PreencherClienteScriptForaPadrao(listaCliente, alteRoEntities);
+                return PreencherClienteScriptForaPadrao(listaCliente, uNIPRODEntities);
             }
             catch (Exception e)
             {
@@ -85,13 +85,13 @@ namespace CamadaDados.DAO
         ///  Metodo responsavel por preencher os objetos de SC_ClienteNovo com as informacoes obtidas ao executar a consulta sobre a view vw_ClienteNovo
         /// </summary>
         /// <param name="listaClienteNovo"></param>
-        /// <param name="alteRoEntities"></param>
+        /// <param name="uNIPRODEntities"></param>
         /// <returns>Lista de objetos de SC_ClienteNovo com as informacoes obtidas da view vw_clientenovo </returns>
-        public List<SC_ClienteNovo> PreencherClienteScriptNovo(IQueryable<VW_CLIENTENOVO> listaClienteNovo, ALTEROEntities alteRoEntities)
+        public List<SC_ClienteNovo> PreencherClienteScriptNovo(IQueryable<VW_CLIENTENOVO> listaClienteNovo, UNIPRODEntities uNIPRODEntities)
         {
             try
             {
-                // alteRoEntities is not used in this projection; the query runs at ToList.
+                // uNIPRODEntities is not used in this projection; the query runs at ToList.
                 return listaClienteNovo.Select(cliente => new SC_ClienteNovo()
                 {
                     IDCLIENTE = cliente.IDCLIENTE,
@@ -126,12 +126,12 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.criarInstanciaALTEROEntities();
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.criarInstanciaUNIPRODEntities();
                 IQueryable<VW_CLIENTENOVO> listaClienteNovo =
-                     from clienteNovo in alteRoEntities.VW_CLIENTENOVO
+                     from clienteNovo in uNIPRODEntities.VW_CLIENTENOVO
                      where clienteNovo.DATAPRIMEIROPEDIDO >= dataInicio && clienteNovo.DATAPRIMEIROPEDIDO <= dataFim && (clienteNovo.IDVEN == idVen || idVen == -1)
                      select clienteNovo;
-                return PreencherClienteScriptNovo(listaClienteNovo, alteRoEntities);
+                return PreencherClienteScriptNovo(listaClienteNovo, uNIPRODEntities);
             }
             catch (Exception e)
             {

@@ -7,10 +7,10 @@ using CamadaDados.Modelos;
 
 namespace CamadaDados.DAO
 {
-    internal class DAOComercial
+    internal partial class DAOComercial
     {
         private List<SC_ClienteInativado> PreencherClienteScriptInativado(
-          IQueryable<VW_CLIENTEINATIVADO> listaCliente, ALTEROEntities alteRoEntities)
+          IQueryable<VW_CLIENTEINATIVADO> listaCliente, UNIPRODEntities uNIPRODEntities)
         {
             try
             {
@@ -20,8 +20,8 @@ namespace CamadaDados.DAO
                         select new
                         {
                             VIEW = row,
-                            CLIENTE = alteRoEntities.CLIENTEs.FirstOrDefault(cliente => cliente.IDCLIENTE == row.IDCLIENTE),
-                            VENDEDOR = alteRoEntities.VENDEDORs.FirstOrDefault(vendedor => (Int32?)vendedor.IDVEN == row.IDVEN)
+                            CLIENTE = uNIPRODEntities.CLIENTEs.FirstOrDefault(cliente => cliente.IDCLIENTE == row.IDCLIENTE),
+                            VENDEDOR = uNIPRODEntities.VENDEDORs.FirstOrDefault(vendedor => (Int32?)vendedor.IDVEN == row.IDVEN)
                         } into cliente
                         select new SC_ClienteInativado
                         {
@@ -49,18 +49,18 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.criarInstanciaALTEROEntities();
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.criarInstanciaUNIPRODEntities();
 
                 // The date range includes both ends and compares full DateTime values, so an end
                 // date at midnight leaves out inactivations later that day. An idVen of -1 returns
                 // every salesperson.
-                IQueryable<VW_CLIENTEINATIVADO> listaCliente = alteRoEntities.VW_CLIENTEINATIVADO.Where(cliente => cliente.DATAINATIVACAO >= dataInicio &&
+                IQueryable<VW_CLIENTEINATIVADO> listaCliente = uNIPRODEntities.VW_CLIENTEINATIVADO.Where(cliente => cliente.DATAINATIVACAO >= dataInicio &&
                                                                                                                      cliente.DATAINATIVACAO <= dataFim &&
                                                                                                                      (idVen == -1 || cliente.IDVEN == idVen));
 
                 // The view query is still deferred here. It runs inside the helper's ToList
                 // against this same context, so both lookups must use this instance.
-                return PreencherClienteScriptInativado(listaCliente, alteRoEntities);
+                return PreencherClienteScriptInativado(listaCliente, uNIPRODEntities);
             }
             catch (Exception ex)
             {

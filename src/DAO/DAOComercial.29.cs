@@ -10,10 +10,10 @@ namespace CamadaDados.DAO
         /// <summary>
         /// Both steps are composed into one LINQ to Entities query, and the database call happens
         /// only at ToList. The lookups into CLIENTEs and VENDEDORs run in the same query, so
-        /// alteRoEntities must be the same context that produced listaClientes. Entity Framework
+        /// uNIPRODEntities must be the same context that produced listaClientes. Entity Framework
         /// rejects a query that mixes sources from two contexts.
         /// </summary>
-        public List<SC_ClienteReativado> PreencherClienteScriptReativado(IQueryable<VW_CLIENTEREATIVADO> listaClientes, ALTEROEntities alteRoEntities)
+        public List<SC_ClienteReativado> PreencherClienteScriptReativado(IQueryable<VW_CLIENTEREATIVADO> listaClientes, UNIPRODEntities uNIPRODEntities)
         {
             try
             {
@@ -25,8 +25,8 @@ namespace CamadaDados.DAO
                         .Select(row => new
                         {
                             view = row,
-                            cliente = alteRoEntities.CLIENTEs.FirstOrDefault(cliente => cliente.IDCLIENTE == row.IDCLIENTE),
-                            vendedor = alteRoEntities.VENDEDORs.FirstOrDefault(vendedor => vendedor.IDVEN == row.IDVEN),
+                            cliente = uNIPRODEntities.CLIENTEs.FirstOrDefault(cliente => cliente.IDCLIENTE == row.IDCLIENTE),
+                            vendedor = uNIPRODEntities.VENDEDORs.FirstOrDefault(vendedor => vendedor.IDVEN == row.IDVEN),
                         })
                         .Select(cliente => new SC_ClienteReativado()
                         {
@@ -53,13 +53,13 @@ namespace CamadaDados.DAO
             {
                 // A fresh context is created for this query and passed on, so the view and the
                 // joined tables are read through one context.
-                ALTEROEntities alteRoEntities = ConexaoEntity.criarInstanciaALTEROEntities();
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.criarInstanciaUNIPRODEntities();
                 // Both date bounds are inclusive. If DATAREATIVACAO holds a time of day, a dataFim
                 // at midnight leaves out the rest of that day. For example, dataFim 2:00 excludes
                 // a reactivation at 15:00 on the same date.
-                var listaClientes = alteRoEntities.VW_CLIENTEREATIVADO
+                var listaClientes = uNIPRODEntities.VW_CLIENTEREATIVADO
                        .Where(cliente => (cliente.DATAREATIVACAO >= dataInicio && cliente.DATAREATIVACAO <= dataFim) && (cliente.IDVEN == idVen || idVen == -1));
-                return PreencherClienteScriptReativado(listaClientes, alteRoEntities);
+                return PreencherClienteScriptReativado(listaClientes, uNIPRODEntities);
             }
             catch (Exception err)
             {
@@ -71,11 +71,11 @@ namespace CamadaDados.DAO
         {
             try
             {
-                // The entity is read through ConexaoEntity.alteRoEntities, while the update
-                // methods call SaveChanges on alteRoEntitiesModificacao. An edit reaches the
+                // The entity is read through ConexaoEntity.uNIPRODEntities, while the update
+                // methods call SaveChanges on uNIPRODEntitiesModificacao. An edit reaches the
                 // database only when both refer to the same tracking context, so keep them in step
                 // if either changes. Returns null when no customer has that id.
-                return ConexaoEntity.alteRoEntities.CLIENTEs.FirstOrDefault(row => (row.IDCLIENTE == idCliente));
+                return ConexaoEntity.uNIPRODEntities.CLIENTEs.FirstOrDefault(row => (row.IDCLIENTE == idCliente));
             }
             catch (Exception err)
             {
@@ -95,7 +95,7 @@ namespace CamadaDados.DAO
                     // weekday.
                     entity.IDPERIODICIDADE = idPeriodicidade;
                     entity.DIASEMANA = diaSemana;
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception err)
@@ -209,7 +209,7 @@ namespace CamadaDados.DAO
 
                     // One SaveChanges writes all fields together, so either the whole update is
                     // stored or none of it.
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception err)
@@ -226,8 +226,8 @@ namespace CamadaDados.DAO
             try
             {
                 // This reads through the same context as getEntityCliente and saves through
-                // alteRoEntitiesModificacao, under the same rule about sharing one context.
-                CLIENTE cliente = ConexaoEntity.alteRoEntities.CLIENTEs.FirstOrDefault(row => (row.IDCLIENTE == idCliente));
+                // uNIPRODEntitiesModificacao, under the same rule about sharing one context.
+                CLIENTE cliente = ConexaoEntity.uNIPRODEntities.CLIENTEs.FirstOrDefault(row => (row.IDCLIENTE == idCliente));
                 if (cliente != null)
                 {
                     cliente.ISCADASTRADOSUFRAMA = isCadastrado;
@@ -238,7 +238,7 @@ namespace CamadaDados.DAO
                     // The column is a short. Values outside -32768..32767 throw OverflowException,
                     // which the catch below wraps with the SUFRAMA message.
                     cliente.TIPOUTILIZACAO = Convert.ToInt16(tipoUtilizacao);
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch(Exception err)
@@ -303,7 +303,7 @@ namespace CamadaDados.DAO
             {
                 // IDCLIENTE comes from the caller and is not generated here. A duplicate id fails
                 // only at SaveChanges, inside the catch below. The entity is added to
-                // alteRoEntities and saved through alteRoEntitiesModificacao, so both must be
+                // uNIPRODEntities and saved through uNIPRODEntitiesModificacao, so both must be
                 // the same context for the insert to be written.
                 CLIENTE entity = new CLIENTE()
                 {
@@ -359,8 +359,8 @@ namespace CamadaDados.DAO
                     IDRAMOATIVIDADE = idRamoAtividade
                 };
 
-                ConexaoEntity.alteRoEntities.CLIENTEs.Add(entity);
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntities.CLIENTEs.Add(entity);
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
             }
             catch(Exception err)
             {
@@ -374,8 +374,8 @@ namespace CamadaDados.DAO
             {
                 // A new context is used for this read, so it sees the current database row and not
                 // an entity already tracked and changed in the shared context.
-                ALTEROEntities alteRoEntities = ConexaoEntity.criarInstanciaALTEROEntities();
-                CLIENTE entity = alteRoEntities.CLIENTEs.FirstOrDefault(row => (row.IDCLIENTE == idCliente));
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.criarInstanciaUNIPRODEntities();
+                CLIENTE entity = uNIPRODEntities.CLIENTEs.FirstOrDefault(row => (row.IDCLIENTE == idCliente));
                 // Returns null both when the customer does not exist and when its IDEMPPADRAO is
                 // null, so callers cannot tell the two cases apart.
                 return entity?.IDEMPPADRAO;
@@ -456,11 +456,11 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.criarInstanciaALTEROEntities();
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.criarInstanciaUNIPRODEntities();
                 // IDCLIENTE in CLIENTEALVO is a string, unlike the int key of CLIENTE, so the
                 // comparison is by exact text. A missing prospect makes this method return null
                 // rather than throw.
-                CLIENTEALVO entity = alteRoEntities.CLIENTEALVO.FirstOrDefault(row => row.IDCLIENTE == idCliente);
+                CLIENTEALVO entity = uNIPRODEntities.CLIENTEALVO.FirstOrDefault(row => row.IDCLIENTE == idCliente);
                 return getClienteAlvoByPK(entity);
             }
             catch (Exception err)

@@ -15,7 +15,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                var scripts = from row in ConexaoEntity.alteRoEntities.PEDIDOes where row.NUMEROPED == numeroPed select row;
+                var scripts = from row in ConexaoEntity.uNIPRODEntities.PEDIDOes where row.NUMEROPED == numeroPed select row;
                 return preenchePedidoScriptByPedido(scripts);
             }
             catch (Exception ex)
@@ -33,7 +33,7 @@ namespace CamadaDados.DAO
                 // Matches through the customer's import file, not the order's own, so every order
                 // of a customer from that file is returned. Orders whose status has a nonzero
                 // RELCANCELADO are left out.
-                var scripts = from row in ConexaoEntity.alteRoEntities.PEDIDOes where row.CLIENTE.IDARQUIVO == idArquivo && row.STATUSMOV.RELCANCELADO == 0 select row;
+                var scripts = from row in ConexaoEntity.uNIPRODEntities.PEDIDOes where row.CLIENTE.IDARQUIVO == idArquivo && row.STATUSMOV.RELCANCELADO == 0 select row;
                 return preenchePedidoScriptByPedido(scripts);
             }
             catch (Exception ex)
@@ -46,7 +46,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                var scripts = from row in ConexaoEntity.alteRoEntities.PEDIDOes where row.IDPED == idPed select row;
+                var scripts = from row in ConexaoEntity.uNIPRODEntities.PEDIDOes where row.IDPED == idPed select row;
                 // Returns null when no order has this id.
                 return preenchePedidoScriptByPedido(scripts).FirstOrDefault();
             }
@@ -62,7 +62,7 @@ namespace CamadaDados.DAO
             {
                 // isMostraRelVenda must match exactly, so true and false give disjoint sets. There
                 // is no "any" option as there is for the franchise flag.
-                var scripts = from row in ConexaoEntity.alteRoEntities.PEDIDOes where row.IDCLIENTE == idCliente && row.TIPOMOVIMENTO.ISMOSTRARELVENDA == isMostraRelVenda select row;
+                var scripts = from row in ConexaoEntity.uNIPRODEntities.PEDIDOes where row.IDCLIENTE == idCliente && row.TIPOMOVIMENTO.ISMOSTRARELVENDA == isMostraRelVenda select row;
 
                 // A null isVendaFranquia applies no franchise filter at all. The extra where only
                 // adds to the same query, which is not run until preenchePedidoScriptByPedido
@@ -84,7 +84,7 @@ namespace CamadaDados.DAO
             {
                 // Both ends are inclusive and compare the full DateTime. If dataFim is a date at
                 // midnight, orders issued later that same day fall outside the range.
-                var scripts = from row in ConexaoEntity.alteRoEntities.PEDIDOes where (row.DATAEMISSAO >= dataInicio && row.DATAEMISSAO <= dataFim && row.TIPOMOVIMENTO.ISMOSTRARELVENDA == isMostraRelVenda) select row;
+                var scripts = from row in ConexaoEntity.uNIPRODEntities.PEDIDOes where (row.DATAEMISSAO >= dataInicio && row.DATAEMISSAO <= dataFim && row.TIPOMOVIMENTO.ISMOSTRARELVENDA == isMostraRelVenda) select row;
 
                 if (isVendaFranquia.HasValue)
                     scripts = from row in scripts where row.TIPOMOVIMENTO.ISVENDAFRANQUIA == isVendaFranquia select row;
@@ -101,7 +101,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                var scripts = from row in ConexaoEntity.alteRoEntities.PEDIDOes where row.IDVEN == idVen && (row.DATAEMISSAO >= dataInicio && row.DATAEMISSAO <= dataFim) && row.TIPOMOVIMENTO.ISMOSTRARELVENDA == isMostraRelVenda select row;
+                var scripts = from row in ConexaoEntity.uNIPRODEntities.PEDIDOes where row.IDVEN == idVen && (row.DATAEMISSAO >= dataInicio && row.DATAEMISSAO <= dataFim) && row.TIPOMOVIMENTO.ISMOSTRARELVENDA == isMostraRelVenda select row;
 
                 if (isVendaFranquia.HasValue)
                     scripts = from row in scripts where row.TIPOMOVIMENTO.ISVENDAFRANQUIA == isVendaFranquia select row;
@@ -120,7 +120,7 @@ namespace CamadaDados.DAO
             {
                 // codTipoMov is compared exactly against the movement type code. A null code
                 // matches no order under the usual Entity Framework translation.
-                var scripts = from row in ConexaoEntity.alteRoEntities.PEDIDOes where row.TIPOMOVIMENTO.CODTIPOMOV == codTipoMov && (row.DATAEMISSAO >= dataInicio && row.DATAEMISSAO <= dataFim) select row;
+                var scripts = from row in ConexaoEntity.uNIPRODEntities.PEDIDOes where row.TIPOMOVIMENTO.CODTIPOMOV == codTipoMov && (row.DATAEMISSAO >= dataInicio && row.DATAEMISSAO <= dataFim) select row;
 
                 return preenchePedidoScriptByPedido(scripts);
             }
@@ -135,7 +135,7 @@ namespace CamadaDados.DAO
             try
             {
                 // Selects only bonus or only non-bonus movements, according to isBonificacao.
-                var scripts = from row in ConexaoEntity.alteRoEntities.PEDIDOes where (row.DATAEMISSAO >= dataInicio && row.DATAEMISSAO <= dataFim && row.TIPOMOVIMENTO.ISBONIFICACAO == isBonificacao) select row;
+                var scripts = from row in ConexaoEntity.uNIPRODEntities.PEDIDOes where (row.DATAEMISSAO >= dataInicio && row.DATAEMISSAO <= dataFim && row.TIPOMOVIMENTO.ISBONIFICACAO == isBonificacao) select row;
 
                 return preenchePedidoScriptByPedido(scripts);
             }
@@ -149,7 +149,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                var scripts = from row in ConexaoEntity.alteRoEntities.PEDIDOes where (row.DATAEMISSAO >= dataInicio && row.DATAEMISSAO <= dataFim) 
+                var scripts = from row in ConexaoEntity.uNIPRODEntities.PEDIDOes where (row.DATAEMISSAO >= dataInicio && row.DATAEMISSAO <= dataFim) 
                               && row.TIPOMOVIMENTO.ISPRODUCAOINTERNA == isProducaoInterna  select row;
 
                 return preenchePedidoScriptByPedido(scripts);
@@ -167,7 +167,7 @@ namespace CamadaDados.DAO
                 // Orders awaiting production: counter sales (ISBALCAO) are excluded, and so are
                 // orders whose status has a nonzero RELCANCELADO. Only IDSTATUSPROD equal to 0
                 // counts as not yet started.
-                var scripts = from row in ConexaoEntity.alteRoEntities.PEDIDOes where row.ISBALCAO == false && row.STATUSMOV.RELCANCELADO == 0 && row.IDSTATUSPROD == 0 select row;
+                var scripts = from row in ConexaoEntity.uNIPRODEntities.PEDIDOes where row.ISBALCAO == false && row.STATUSMOV.RELCANCELADO == 0 && row.IDSTATUSPROD == 0 select row;
 
                 return preenchePedidoScriptByPedido(scripts);
             }

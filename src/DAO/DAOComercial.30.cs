@@ -3,14 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 
 namespace CamadaDados.DAO {
-    internal class DAOComercial {
+    internal partial class DAOComercial {
         /// <summary>
         /// Builds one RL_ClienteAlvo per prospect, resolving type, segment, seller and state
         /// through the PK helpers. The rows come back in database order, unsorted.
         /// </summary>
         public List<Modelos.RL_ClienteAlvo> getClienteAlvoRelByTodos() {
             try {
-                var colDado = ConexaoEntity.alteRoEntities.CLIENTEALVO;
+                var colDado = ConexaoEntity.uNIPRODEntities.CLIENTEALVO;
 
                 // The query is materialised with ToList before the loop, so the helper lookups
                 // inside the loop do not run while the reader is still open. Each row then makes
@@ -42,7 +42,7 @@ namespace CamadaDados.DAO {
         /// </summary>
         private CLIENTEALVO getEntityClienteAlvo(string idCliente) {
             try {
-                return ConexaoEntity.alteRoEntities.CLIENTEALVO.FirstOrDefault(row => row.IDCLIENTE == idCliente);
+                return ConexaoEntity.uNIPRODEntities.CLIENTEALVO.FirstOrDefault(row => row.IDCLIENTE == idCliente);
             } catch (Exception e) { throw Excecao.lancarExcecao(e, null); }
         }
 
@@ -53,10 +53,10 @@ namespace CamadaDados.DAO {
                 if (ent != null) {
                     ent.ATIVO = ativo;
 
-                    // The entity is read through alteRoEntities but saved through
-                    // alteRoEntitiesModificacao. The change is written only if those two give the
+                    // The entity is read through uNIPRODEntities but saved through
+                    // uNIPRODEntitiesModificacao. The change is written only if those two give the
                     // same context.
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             } catch (Exception e) {
                 throw Excecao.lancarExcecaoInnerException(e, null);
@@ -74,7 +74,7 @@ namespace CamadaDados.DAO {
                     // exception is then rethrown with the message prefix below.
                     ent.TIPOUTILIZACAO = Convert.ToInt16(tipoUtilizacao);
 
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             } catch (Exception e) {
                 // Unlike the other updates, this one wraps the error with its own message prefix
@@ -93,7 +93,7 @@ namespace CamadaDados.DAO {
                     ent.IDPERIODICIDADE = idPeriodicidade;
                     ent.DIASEMANA = diaSemana;
 
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             } catch (Exception e) {
                 throw Excecao.lancarExcecaoInnerException(e, null);
@@ -155,7 +155,7 @@ namespace CamadaDados.DAO {
                     ent.VALIDADESUFRAMA = validadeSuframa;
                     ent.TIPOUTILIZACAO = tipoUtilizacao;
 
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             } catch (Exception e) {
                 throw Excecao.lancarExcecaoInnerException(e, null);
@@ -218,10 +218,10 @@ namespace CamadaDados.DAO {
                     TIPOUTILIZACAO = tipoUtilizacao
                 };
 
-                ConexaoEntity.alteRoEntities.CLIENTEALVO.Add(ent);
-                // The row is added to alteRoEntities, and the save goes through
-                // alteRoEntitiesModificacao, the same pairing as in the updates.
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntities.CLIENTEALVO.Add(ent);
+                // The row is added to uNIPRODEntities, and the save goes through
+                // uNIPRODEntitiesModificacao, the same pairing as in the updates.
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
 
             } catch (Exception e) {
                 throw Excecao.lancarExcecaoInnerException(e, null);
@@ -239,8 +239,8 @@ namespace CamadaDados.DAO {
             try {
 
                 #region Lista Clientes Efetivos
-                var colDadoC = ConexaoEntity.alteRoEntities.CLIENTEs;
-                var colDadoCA = ConexaoEntity.alteRoEntities.CLIENTEALVO;
+                var colDadoC = ConexaoEntity.uNIPRODEntities.CLIENTEs;
+                var colDadoCA = ConexaoEntity.uNIPRODEntities.CLIENTEALVO;
 
                 var colRest = new List<Modelos.SC_ClienteEAlvo>();
                 var colClienteEfetivo = this.preecheClienteEAlvoScriptByCliente(colDadoC.AsQueryable());
@@ -271,7 +271,7 @@ namespace CamadaDados.DAO {
 
                 #region Lista Clientes Efetivos
                 var colRest = new List<Modelos.SC_ClienteEAlvo>();
-                var colDadoC = ConexaoEntity.alteRoEntities.CLIENTEs.Where(row => (row.ATIVO == ativo));
+                var colDadoC = ConexaoEntity.uNIPRODEntities.CLIENTEs.Where(row => (row.ATIVO == ativo));
                 var colClienteEfetivo = this.preecheClienteEAlvoScriptByCliente(colDadoC);
                 colRest.AddRange(colClienteEfetivo);
                 // This ordering converts ids to integers without stripping "N", so it holds only
@@ -292,7 +292,7 @@ namespace CamadaDados.DAO {
 
                 #region Lista Clientes Efetivos
                 var colRest = new List<Modelos.SC_ClienteEAlvo>();
-                var colDadoC = ConexaoEntity.alteRoEntities.CLIENTEs;
+                var colDadoC = ConexaoEntity.uNIPRODEntities.CLIENTEs;
                 var colClienteEfetivo = this.preecheClienteEAlvoScriptByCliente(colDadoC.AsQueryable());
                 colRest.AddRange(colClienteEfetivo);
                 return colRest.OrderBy(row => Convert.ToInt32(row.IDCLIENTE)).ToList();
@@ -308,11 +308,11 @@ namespace CamadaDados.DAO {
 
                 // Actual customer ids are compared as text against the string argument. This lets
                 // one string id look up both CLIENTEs and CLIENTEALVO.
-                var colDadoC = ConexaoEntity.alteRoEntities.CLIENTEs.Where(row => (row.IDCLIENTE.ToString() == idCliente));
+                var colDadoC = ConexaoEntity.uNIPRODEntities.CLIENTEs.Where(row => (row.IDCLIENTE.ToString() == idCliente));
                 var colClienteEfetivo = this.preecheClienteEAlvoScriptByCliente(colDadoC);
                 colRest.AddRange(colClienteEfetivo);
 
-                var colDadoCA = ConexaoEntity.alteRoEntities.CLIENTEALVO.Where(row => (row.IDCLIENTE == idCliente));
+                var colDadoCA = ConexaoEntity.uNIPRODEntities.CLIENTEALVO.Where(row => (row.IDCLIENTE == idCliente));
                 var colClienteAlvo = this.preecheClienteEAlvoScriptByClienteAlvo(colDadoCA);
                 colRest.AddRange(colClienteAlvo);
 

@@ -1,5 +1,4 @@
 using CamadaDados.Modelos;
-using CamadaDados.UtilClass;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;

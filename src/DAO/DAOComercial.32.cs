@@ -1,5 +1,4 @@
 using CamadaDados.Modelos;
-using CamadaPresentation;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -77,7 +76,7 @@ namespace CamadaDados.DAO
                 // Only the address with IDENDTIPO 1 is considered. A client with no such address
                 // gets a null ENDEREPRI, and the database comparison on it is not true, so that
                 // client drops out of the result rather than failing.
-                IQueryable<CLIENTE> listaClienteEntity = ConexaoEntity.alteRoEntities.CLIENTEs.Select(row => new
+                IQueryable<CLIENTE> listaClienteEntity = ConexaoEntity.uNIPRODEntities.CLIENTEs.Select(row => new
                 {
                     CLIENTE = row,
                     ENDEREPRI = row.ENDERECOes.FirstOrDefault(end => end.IDENDTIPO == 1)
@@ -127,7 +126,7 @@ namespace CamadaDados.DAO
                 // Iterating the queryable streams rows from the open reader, and every row is
                 // mapped. Inactive types are included, and the order is whatever the database
                 // returns.
-                foreach (CLIENTETIPO entity in ConexaoEntity.alteRoEntities.CLIENTETIPOes.AsQueryable())
+                foreach (CLIENTETIPO entity in ConexaoEntity.uNIPRODEntities.CLIENTETIPOes.AsQueryable())
                 {
                     BD_ClienteTipo row = getClienteTipoByPK(entity);
                     listaClienteTipo.Add(row);
@@ -147,7 +146,7 @@ namespace CamadaDados.DAO
                 List<BD_ClienteTipo> listaClienteTipo = new List<BD_ClienteTipo>();
                 // ToList runs the query and closes the reader before mapping. A null ATIVO is
                 // excluded because it is not equal to true.
-                List<CLIENTETIPO> lista = ConexaoEntity.alteRoEntities.CLIENTETIPOes.Where(row => row.ATIVO == true).ToList();
+                List<CLIENTETIPO> lista = ConexaoEntity.uNIPRODEntities.CLIENTETIPOes.Where(row => row.ATIVO == true).ToList();
                 foreach (CLIENTETIPO entity in lista)
                 {
                     BD_ClienteTipo row = getClienteTipoByPK(entity);
@@ -167,7 +166,7 @@ namespace CamadaDados.DAO
             {
                 List<BD_ClienteTipo> listaClienteTipo = new List<BD_ClienteTipo>();
                 // Both flags must be exactly true. Rows with a null in either flag are left out.
-                List<CLIENTETIPO> lista = ConexaoEntity.alteRoEntities.CLIENTETIPOes.Where(row => row.ATIVO == true && row.ISMOSTRARCADASTRO == true).ToList();
+                List<CLIENTETIPO> lista = ConexaoEntity.uNIPRODEntities.CLIENTETIPOes.Where(row => row.ATIVO == true && row.ISMOSTRARCADASTRO == true).ToList();
                 foreach (CLIENTETIPO entity in lista)
                 {
                     BD_ClienteTipo row = getClienteTipoByPK(entity);
@@ -185,10 +184,10 @@ namespace CamadaDados.DAO
         {
             try
             {
-                // This lookup goes through a context obtained from criarInstanciaALTEROEntities
-                // rather than the shared alteRoEntities. Entities it returns are therefore not
+                // This lookup goes through a context obtained from criarInstanciaUNIPRODEntities
+                // rather than the shared uNIPRODEntities. Entities it returns are therefore not
                 // tracked by the shared context.
-                CLIENTETIPO entity = ConexaoEntity.criarInstanciaALTEROEntities().CLIENTETIPOes.FirstOrDefault(row => row.IDCLIENTETIPO == idClienteTipo);
+                CLIENTETIPO entity = ConexaoEntity.criarInstanciaUNIPRODEntities().CLIENTETIPOes.FirstOrDefault(row => row.IDCLIENTETIPO == idClienteTipo);
                 // An unknown id returns null, not an exception.
                 return getClienteTipoByPK(entity);
             }
@@ -242,7 +241,7 @@ namespace CamadaDados.DAO
                 List<BD_ClienteContato> listaRetorno = new List<BD_ClienteContato>();
                 // No filter on ATIVO, so inactive contacts are returned too. An id with no
                 // contacts gives an empty list, never null.
-                IQueryable<CLIENTECONTATO> listaentity = ConexaoEntity.alteRoEntities.CLIENTECONTATOes.Where(row => row.IDCLIENTE == idCliente);
+                IQueryable<CLIENTECONTATO> listaentity = ConexaoEntity.uNIPRODEntities.CLIENTECONTATOes.Where(row => row.IDCLIENTE == idCliente);
                 foreach (CLIENTECONTATO entity in listaentity)
                 {
                     BD_ClienteContato bdClienteContato = getClienteContatoByPK(entity);
@@ -261,7 +260,7 @@ namespace CamadaDados.DAO
             try
             {
                 // Returns null through getClienteContatoByPK when no contact has this id.
-                CLIENTECONTATO entity = ConexaoEntity.alteRoEntities.CLIENTECONTATOes.FirstOrDefault(row => row.IDCONTATO == idContato);
+                CLIENTECONTATO entity = ConexaoEntity.uNIPRODEntities.CLIENTECONTATOes.FirstOrDefault(row => row.IDCONTATO == idContato);
                 return getClienteContatoByPK(entity);
             }
             catch (Exception e)
@@ -274,9 +273,9 @@ namespace CamadaDados.DAO
         {
             try
             {
-                // The entity is returned tracked by alteRoEntities, so changes to its properties
+                // The entity is returned tracked by uNIPRODEntities, so changes to its properties
                 // are recorded on that context.
-                return ConexaoEntity.alteRoEntities.CLIENTECONTATOes.FirstOrDefault(row => row.IDCONTATO == idContato);
+                return ConexaoEntity.uNIPRODEntities.CLIENTECONTATOes.FirstOrDefault(row => row.IDCONTATO == idContato);
             }
             catch (Exception)
             {
@@ -310,9 +309,9 @@ namespace CamadaDados.DAO
                     entity.CODUSUARIO = codUsuario;
                     entity.ATIVO = ativo;
                     entity.DATANASCIMENTO = dataNascimento;
-                    // SaveChanges is called on alteRoEntitiesModificacao, while the entity was
-                    // loaded through alteRoEntities.
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    // SaveChanges is called on uNIPRODEntitiesModificacao, while the entity was
+                    // loaded through uNIPRODEntities.
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception e)

@@ -27,11 +27,11 @@ namespace CamadaDados.DAO
                     ATIVO = ativo,
                     DATANASCIMENTO = dataNascimento
                 };
-                // The new contact is added through alteRoEntities but saved through
-                // alteRoEntitiesModificacao; the save only writes it if both names refer to the
+                // The new contact is added through uNIPRODEntities but saved through
+                // uNIPRODEntitiesModificacao; the save only writes it if both names refer to the
                 // same context.
-                ConexaoEntity.alteRoEntities.CLIENTECONTATOes.Add(clienteContato);
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntities.CLIENTECONTATOes.Add(clienteContato);
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
             }
             catch (Exception ex)
             {
@@ -49,10 +49,10 @@ namespace CamadaDados.DAO
 
                 if (clienteContato != null)
                 {
-                    // Removed and saved through alteRoEntitiesModificacao, so the entity must be
+                    // Removed and saved through uNIPRODEntitiesModificacao, so the entity must be
                     // tracked by that context for Remove to accept it.
-                    ConexaoEntity.alteRoEntitiesModificacao.CLIENTECONTATOes.Remove(clienteContato);
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.CLIENTECONTATOes.Remove(clienteContato);
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception ex)
@@ -106,7 +106,7 @@ namespace CamadaDados.DAO
 
                 // Only rows whose product is active are returned; edition status is not checked
                 // here, unlike the script and requisition queries.
-                foreach (CLIENTEPRODEDICAO clienteProdEdicaoEnt in ConexaoEntity.alteRoEntities.CLIENTEPRODEDICAOs.Where(row => row.IDCLIENTE == idCliente && row.PRODUTO.ATIVO == true))
+                foreach (CLIENTEPRODEDICAO clienteProdEdicaoEnt in ConexaoEntity.uNIPRODEntities.CLIENTEPRODEDICAOs.Where(row => row.IDCLIENTE == idCliente && row.PRODUTO.ATIVO == true))
                 {
                     // Each row is copied as the query is enumerated, so the reader stays open
                     // until the loop ends.
@@ -127,7 +127,7 @@ namespace CamadaDados.DAO
             {
                 // If several editions of the product exist for this customer, one of them is
                 // returned with no ordering applied; null comes back when none match.
-                CLIENTEPRODEDICAO clienteProdEdicaoEnt = ConexaoEntity.alteRoEntities.CLIENTEPRODEDICAOs.FirstOrDefault(row => row.IDCLIENTE == idCliente && row.IDPRD == idProd);
+                CLIENTEPRODEDICAO clienteProdEdicaoEnt = ConexaoEntity.uNIPRODEntities.CLIENTEPRODEDICAOs.FirstOrDefault(row => row.IDCLIENTE == idCliente && row.IDPRD == idProd);
                 return this.getClienteProdEdicaoByPK(clienteProdEdicaoEnt);
             }
             catch (Exception ex)
@@ -142,7 +142,7 @@ namespace CamadaDados.DAO
             {
                 // Matches the full customer, product and edition key, so at most one row is
                 // expected.
-                CLIENTEPRODEDICAO clienteProdEdicaoEnt = ConexaoEntity.alteRoEntities.CLIENTEPRODEDICAOs.FirstOrDefault(row => row.IDCLIENTE == idCliente && row.IDPRD == idProd && row.IDEDICAO == idEdicao);
+                CLIENTEPRODEDICAO clienteProdEdicaoEnt = ConexaoEntity.uNIPRODEntities.CLIENTEPRODEDICAOs.FirstOrDefault(row => row.IDCLIENTE == idCliente && row.IDPRD == idProd && row.IDEDICAO == idEdicao);
                 return this.getClienteProdEdicaoByPK(clienteProdEdicaoEnt);
             }
             catch (Exception ex)
@@ -159,7 +159,7 @@ namespace CamadaDados.DAO
 
                 // Requisitions list only rows whose product and edition are both active, whose
                 // product class is marked as standard, and whose product stock location is not 1.
-                foreach (CLIENTEPRODEDICAO clienteProdEdicaoEnt in ConexaoEntity.alteRoEntities.CLIENTEPRODEDICAOs.Where(row => row.IDCLIENTE == idCliente && row.PRODUTO.ATIVO == true && row.EDICAO.ATIVO == true && row.PRODUTO.PRODCLASSE.ISPADRAO == true && row.PRODUTO.IDLOCALESTOQUE != 1))
+                foreach (CLIENTEPRODEDICAO clienteProdEdicaoEnt in ConexaoEntity.uNIPRODEntities.CLIENTEPRODEDICAOs.Where(row => row.IDCLIENTE == idCliente && row.PRODUTO.ATIVO == true && row.EDICAO.ATIVO == true && row.PRODUTO.PRODCLASSE.ISPADRAO == true && row.PRODUTO.IDLOCALESTOQUE != 1))
                 {
                     lista.Add(this.getClienteProdEdicaoByPK(clienteProdEdicaoEnt));
                 }
@@ -177,7 +177,7 @@ namespace CamadaDados.DAO
             {
                 // The filter stays an IQueryable so the join and projection below are added to the
                 // same database query instead of running in memory.
-                IQueryable<CLIENTEPRODEDICAO> listaClienteProdEdicaoEnt = ConexaoEntity.alteRoEntities.CLIENTEPRODEDICAOs.Where(row => row.IDCLIENTE == idCliente && 
+                IQueryable<CLIENTEPRODEDICAO> listaClienteProdEdicaoEnt = ConexaoEntity.uNIPRODEntities.CLIENTEPRODEDICAOs.Where(row => row.IDCLIENTE == idCliente && 
                          row.PRODUTO.ATIVO == true && row.EDICAO.ATIVO == true);
                 return this.preencherClienteProdEdicaoScript(listaClienteProdEdicaoEnt);
             }
@@ -203,7 +203,7 @@ namespace CamadaDados.DAO
                         // text, with the string IDCLIENTE of the row, because the two columns have
                         // different types here.
                         CLIENTEPRODEDICAO = row,
-                        CLIENTE = ConexaoEntity.alteRoEntities.CLIENTEs.FirstOrDefault(cli => cli.IDCLIENTE.ToString() == row.IDCLIENTE)
+                        CLIENTE = ConexaoEntity.uNIPRODEntities.CLIENTEs.FirstOrDefault(cli => cli.IDCLIENTE.ToString() == row.IDCLIENTE)
                     };
 
                 return

@@ -1,11 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CamadaDados.ADO;
-using CamadaDados.ConexaoEntity;
-using Excecoes;
-using CamadaDados.Comercial.Cliente;
-using CamadaDados.Diversos;
 using CamadaDados.Modelos;
 
 namespace CamadaDados.DAO
@@ -27,8 +22,8 @@ namespace CamadaDados.DAO
                 // subquery yields no ISREPOSICAOESTOQUE value, the comparison with true fails, and
                 // the row is left out. Only rows for stock-replenishing clients, with subcategory
                 // 8 and an active product and edition, pass.
-                var listaClienteProdEdicaoEnt = from row in ConexaoEntity.alteRoEntities.CLIENTEPRODEDICAOs
-                                             where ConexaoEntity.alteRoEntities.CLIENTEs.FirstOrDefault(cli => cli.IDCLIENTE.ToString() == row.IDCLIENTE).ISREPOSICAOESTOQUE == true
+                var listaClienteProdEdicaoEnt = from row in ConexaoEntity.uNIPRODEntities.CLIENTEPRODEDICAOs
+                                             where ConexaoEntity.uNIPRODEntities.CLIENTEs.FirstOrDefault(cli => cli.IDCLIENTE.ToString() == row.IDCLIENTE).ISREPOSICAOESTOQUE == true
                                              && row.PRODUTO.IDSUBCATEGORIA == 8
                                              && row.PRODUTO.ATIVO == true
                                              && row.EDICAO.ATIVO == true
@@ -59,7 +54,7 @@ namespace CamadaDados.DAO
                                              select new
                                              {
                                                  CLIENTEPRODEDICAO = row,
-                                                 CLIENTE = ConexaoEntity.alteRoEntities.CLIENTEs.FirstOrDefault(cli => cli.IDCLIENTE.ToString() == row.IDCLIENTE)
+                                                 CLIENTE = ConexaoEntity.uNIPRODEntities.CLIENTEs.FirstOrDefault(cli => cli.IDCLIENTE.ToString() == row.IDCLIENTE)
                                              } into novo
                                              group novo by new
                                              {
@@ -102,7 +97,7 @@ namespace CamadaDados.DAO
             {
                 // Returns null when no row has this client, product and edition. FirstOrDefault
                 // also returns null when the table is empty.
-                CLIENTEPRODEDICAO clienteProdEdicaoEnt = ConexaoEntity.alteRoEntities.CLIENTEPRODEDICAOs.FirstOrDefault(row => row.IDCLIENTE == idCliente && row.IDPRD == idProd && row.IDEDICAO == idEdicao);
+                CLIENTEPRODEDICAO clienteProdEdicaoEnt = ConexaoEntity.uNIPRODEntities.CLIENTEPRODEDICAOs.FirstOrDefault(row => row.IDCLIENTE == idCliente && row.IDPRD == idProd && row.IDEDICAO == idEdicao);
                 return clienteProdEdicaoEnt;
             }
             catch (Exception e)
@@ -126,8 +121,8 @@ namespace CamadaDados.DAO
                 // saved.
                 if (clienteProdEdicaoEnt != null)
                 {
-                    ConexaoEntity.alteRoEntitiesModificacao.CLIENTEPRODEDICAOs.Remove(clienteProdEdicaoEnt);
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.CLIENTEPRODEDICAOs.Remove(clienteProdEdicaoEnt);
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception e)
@@ -168,8 +163,8 @@ namespace CamadaDados.DAO
                 clienteProdEdicaoEnt.CODNOCLIENTE = codNoCliente;
                 // The record is added and saved at once. Any failure from SaveChanges, such as a
                 // key that already exists, is rethrown through the inner-exception variant.
-                ConexaoEntity.alteRoEntitiesModificacao.CLIENTEPRODEDICAOs.Add(clienteProdEdicaoEnt);
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntitiesModificacao.CLIENTEPRODEDICAOs.Add(clienteProdEdicaoEnt);
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
             }
             catch (Exception e)
             {
@@ -194,7 +189,7 @@ namespace CamadaDados.DAO
             if (clienteProdEdicaoEnt != null)
             {
                 clienteProdEdicaoEnt.ULTIMACOMPRA = dataUltimaCompra;
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
             }
         }
 
@@ -207,7 +202,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                var listaClienteProdEdicaoEnt = from row in ConexaoEntity.alteRoEntities.CLIENTEPRODEDICAOs
+                var listaClienteProdEdicaoEnt = from row in ConexaoEntity.uNIPRODEntities.CLIENTEPRODEDICAOs
                                                 where row.IDCLIENTE == idCliente && row.IDPRD == idProd && row.IDEDICAO == idEdicao
                                                 select row;
                 if (listaClienteProdEdicaoEnt != null)
@@ -221,7 +216,7 @@ namespace CamadaDados.DAO
                         item.PRIORIDADE = prioridade;
                         item.CODNOCLIENTE = codNoCliente;
                     }
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception e)
@@ -237,7 +232,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                var listaClienteProdEdicaoEnt = from row in ConexaoEntity.alteRoEntities.CLIENTEPRODEDICAOs
+                var listaClienteProdEdicaoEnt = from row in ConexaoEntity.uNIPRODEntities.CLIENTEPRODEDICAOs
                                                 where row.IDCLIENTE == idCliente && row.IDPRD == idProd && row.IDEDICAO == idEdicao
                                                 select row;
                 if (listaClienteProdEdicaoEnt != null)
@@ -248,7 +243,7 @@ namespace CamadaDados.DAO
                     {
                         item.MULTIPLOESPECIAL = multiploEspecial;
                     }
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception e)
@@ -263,7 +258,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                var listaClienteProdEdicaoEnt = from row in ConexaoEntity.alteRoEntities.CLIENTEPRODEDICAOs
+                var listaClienteProdEdicaoEnt = from row in ConexaoEntity.uNIPRODEntities.CLIENTEPRODEDICAOs
                                                 where row.IDCLIENTE == idCliente && row.IDPRD == idProd && row.IDEDICAO == idEdicao
                                                 select row;
                 if (listaClienteProdEdicaoEnt != null)
@@ -273,7 +268,7 @@ namespace CamadaDados.DAO
                     {
                         item.NOMEESPECIAL = nomeEspecial;
                     }
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception e)
@@ -289,7 +284,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                var listaClienteProdEdicaoEnt = from row in ConexaoEntity.alteRoEntities.CLIENTEPRODEDICAOs
+                var listaClienteProdEdicaoEnt = from row in ConexaoEntity.uNIPRODEntities.CLIENTEPRODEDICAOs
                                                 where row.IDCLIENTE == idCliente && row.IDPRD == idProd && row.IDEDICAO == idEdicao
                                                 select row;
                 if (listaClienteProdEdicaoEnt != null)
@@ -299,7 +294,7 @@ namespace CamadaDados.DAO
                     {
                         item.PRIORIDADE = prioridade;
                     }
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception e)

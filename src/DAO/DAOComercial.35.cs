@@ -1,13 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CamadaDados.JalsaraDAO;
-using CamadaDados.JalsaraDAO.DAO;
-using CamadaDados.Helper;
 using CamadaDados.Modelos;
-using CamadaDados.Conexao;
-using CamadaDados.JalsaraPrev;
-using CamadaDados.JalsaraDAO.Modelo;
 
 namespace CamadaDados.DAO
 {

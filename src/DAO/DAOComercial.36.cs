@@ -1,13 +1,8 @@
-using CamadaDados.GestaoInterna.Modelos;
 using CamadaDados.Modelos;
-using CamadaDados.BELBEVO.ConexaoBD;
-using CamadaDados.UtilitariosGlobais;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CamadaDados.BELBEVO.ConexaoBD;
 using CamadaDados.Modelos;
-using CamadaDados.UtilitariosGlobais;
 using System.Data.Entity;
 
 namespace CamadaDados.DAO
@@ -26,7 +21,7 @@ namespace CamadaDados.DAO
 
                 // The query runs when the loop starts enumerating it. Each row is converted by
                 // getTipoPrazoEntregaByPK, and the list is empty when no type is active.
-                foreach (TIPOPRAZOENTREGA rowPrazoEntrega in (from row in ConexaoEntity.alteRoEntities.TIPOPRAZOENTREGAs
+                foreach (TIPOPRAZOENTREGA rowPrazoEntrega in (from row in ConexaoEntity.uNIPRODEntities.TIPOPRAZOENTREGAs
                                                               where row.ATIVO == true
                                                               select row))
                 {
@@ -84,7 +79,7 @@ namespace CamadaDados.DAO
                 List<BD_PedFaturarJunto> listaMdl = new List<BD_PedFaturarJunto>();
                 // Every link row for the order is returned, and the list is empty when the order
                 // is in no group.
-                foreach (PEDFATURARJUNTO rowEnt in (from row in ConexaoEntity.alteRoEntities.PEDFATURARJUNTO
+                foreach (PEDFATURARJUNTO rowEnt in (from row in ConexaoEntity.uNIPRODEntities.PEDFATURARJUNTO
                                                  where row.IDPED == idPed
                                                  select row))
                 {
@@ -111,7 +106,7 @@ namespace CamadaDados.DAO
                 List<BD_PedFaturarJunto> listaMdl = new List<BD_PedFaturarJunto>();
                 // This returns all orders linked under this group number, and an empty list when
                 // the number is unused.
-                foreach (PEDFATURARJUNTO rowEnt in (from row in ConexaoEntity.alteRoEntities.PEDFATURARJUNTO
+                foreach (PEDFATURARJUNTO rowEnt in (from row in ConexaoEntity.uNIPRODEntities.PEDFATURARJUNTO
                                                     where row.IDVIN == idVin
                                                     select row))
                 {
@@ -138,7 +133,7 @@ namespace CamadaDados.DAO
                 // Only orders with status "A" for this client whose movement type is not internal
                 // production are considered. The query stays an IQueryable so the projection below
                 // runs in the database.
-                var listaPedidoScript = ConexaoEntity.alteRoEntities.PEDIDOes.Where(row => row.CODSTATUSMOV == "A"
+                var listaPedidoScript = ConexaoEntity.uNIPRODEntities.PEDIDOes.Where(row => row.CODSTATUSMOV == "A"
                     && row.IDCLIENTE == idCliente
                     && row.TIPOMOVIMENTO.ISPRODUCAOINTERNA == false);
 
@@ -161,7 +156,7 @@ namespace CamadaDados.DAO
             {
                 // Each link row is paired with its order. Because the source is the link table,
                 // every result has a group, unlike preencherPedFaturarJuntoByPedido.
-                var scriptPedFatJunto = ConexaoEntity.alteRoEntities.PEDFATURARJUNTO.Where(row => row.IDVIN == idVin);
+                var scriptPedFatJunto = ConexaoEntity.uNIPRODEntities.PEDFATURARJUNTO.Where(row => row.IDVIN == idVin);
 
                 var listaPedidoScript = scriptPedFatJunto.Select(row => new { PEDIDO = row.PEDIDO, FATURARJUNTO = row });
 
@@ -194,7 +189,7 @@ namespace CamadaDados.DAO
                 // Max over an empty table raises an exception instead of returning 0, and the
                 // catch below wraps it. Callers that number a new group from this value need at
                 // least one existing row.
-                int idVin = ConexaoEntity.alteRoEntities.PEDFATURARJUNTO.Max(row => row.IDVIN);
+                int idVin = ConexaoEntity.uNIPRODEntities.PEDFATURARJUNTO.Max(row => row.IDVIN);
                 return idVin;
             }
             catch (Exception ex)
@@ -223,8 +218,8 @@ namespace CamadaDados.DAO
                     DATACRIACAO = dataCriacao,
                     CODUSUARIO = codUsuario
                 };
-                ConexaoEntity.alteRoEntities.PEDFATURARJUNTO.Add(row);
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntities.PEDFATURARJUNTO.Add(row);
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
             }
             catch (Exception ex)
             {
@@ -278,10 +273,10 @@ namespace CamadaDados.DAO
             {
                 // This removes every link of the order, whatever group it belongs to. When the
                 // order has none, nothing is removed.
-                IQueryable<PEDFATURARJUNTO> listaPedFaturarJuntoEnt = ConexaoEntity.alteRoEntities.PEDFATURARJUNTO.Where(row => row.IDPED == idPed);
+                IQueryable<PEDFATURARJUNTO> listaPedFaturarJuntoEnt = ConexaoEntity.uNIPRODEntities.PEDFATURARJUNTO.Where(row => row.IDPED == idPed);
 
-                ConexaoEntity.alteRoEntitiesModificacao.PEDFATURARJUNTO.RemoveRange(listaPedFaturarJuntoEnt);
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntitiesModificacao.PEDFATURARJUNTO.RemoveRange(listaPedFaturarJuntoEnt);
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
             }
             catch (Exception ex)
             {
@@ -335,7 +330,7 @@ namespace CamadaDados.DAO
             try
             {
                 // When no edition has this id, edicaoEnt is null and the method returns null.
-                EDICAO edicaoEnt = ConexaoEntity.alteRoEntities.EDICAO.FirstOrDefault(row => row.IDEDICAO == idEdicao);
+                EDICAO edicaoEnt = ConexaoEntity.uNIPRODEntities.EDICAO.FirstOrDefault(row => row.IDEDICAO == idEdicao);
                 return getEdicaoByPK(edicaoEnt);
             }
             catch (Exception ex)
@@ -355,7 +350,7 @@ namespace CamadaDados.DAO
             {
                 List<BD_Edicao> lstBairro = new List<BD_Edicao>();
 
-                foreach (EDICAO edicaoEntity in (from row in ConexaoEntity.alteRoEntities.EDICAO
+                foreach (EDICAO edicaoEntity in (from row in ConexaoEntity.uNIPRODEntities.EDICAO
                                                   where row.CODARQUIVO == codArquivo
                                                   && row.ATIVO == true
                                                   select row))
@@ -386,7 +381,7 @@ namespace CamadaDados.DAO
                 List<BD_Edicao> lstEdicao = new List<BD_Edicao>();
                 // IDCLIENTE is compared to both idCliente and idArquivo, so a link matching either
                 // one is returned. Only links to active editions of the given product are kept.
-                foreach (var row in ConexaoEntity.alteRoEntities.CLIENTEPRODEDICAOs.Where(row => (row.IDCLIENTE == idCliente || row.IDCLIENTE == idArquivo)
+                foreach (var row in ConexaoEntity.uNIPRODEntities.CLIENTEPRODEDICAOs.Where(row => (row.IDCLIENTE == idCliente || row.IDCLIENTE == idArquivo)
                                                                                             && row.EDICAO.ATIVO == true
                                                                                             && row.IDPRD == idProd).ToList())
                 {
@@ -412,7 +407,7 @@ namespace CamadaDados.DAO
             {
                 List<BD_Edicao> lstEdicao = new List<BD_Edicao>();
 
-                foreach (EDICAO edicaoEntity in (from row in ConexaoEntity.alteRoEntities.EDICAO
+                foreach (EDICAO edicaoEntity in (from row in ConexaoEntity.uNIPRODEntities.EDICAO
                                                  where row.EDICAOORIGEM.Count(edOrig => edOrig.IDEDICAO == idEdicaoOrigem) > 0
                                                  select row))
                 {
@@ -437,7 +432,7 @@ namespace CamadaDados.DAO
             {
                 // No active filter is applied here, so links to inactive editions are included as
                 // well.
-                return preencherEdicaoPesq(ConexaoEntity.alteRoEntities.CLIENTEPRODEDICAOs.Where(row => row.IDEDICAO == idEdicao));
+                return preencherEdicaoPesq(ConexaoEntity.uNIPRODEntities.CLIENTEPRODEDICAOs.Where(row => row.IDEDICAO == idEdicao));
             }
             catch (Exception ex)
             {
@@ -462,7 +457,7 @@ namespace CamadaDados.DAO
                 bool isAtivo = (ativo > 0 ? true : false);
                 // The ativo < 0 test sits inside the query, so a negative value ignores isAtivo
                 // and returns every link for the edition.
-                return preencherEdicaoPesq(ConexaoEntity.alteRoEntities.CLIENTEPRODEDICAOs.Where(row => row.IDEDICAO == idEdicao
+                return preencherEdicaoPesq(ConexaoEntity.uNIPRODEntities.CLIENTEPRODEDICAOs.Where(row => row.IDEDICAO == idEdicao
                     && (ativo < 0 || row.EDICAO.ATIVO == isAtivo)));
             }
             catch (Exception ex)
@@ -486,7 +481,7 @@ namespace CamadaDados.DAO
                 bool isAtivo = (ativo > 0 ? true : false);
                 // Editions whose CODARQUIVO is 0 are left out unless the link's IDCLIENTE is
                 // "585". The active filter is applied after that.
-                return preencherEdicaoPesq(ConexaoEntity.alteRoEntities.CLIENTEPRODEDICAOs.Where(row => row.IDCLIENTE == idCliente
+                return preencherEdicaoPesq(ConexaoEntity.uNIPRODEntities.CLIENTEPRODEDICAOs.Where(row => row.IDCLIENTE == idCliente
                     && (row.EDICAO.CODARQUIVO != 0 || row.IDCLIENTE == "585")
                     && (ativo < 0 || row.EDICAO.ATIVO == isAtivo)));
             }
@@ -511,7 +506,7 @@ namespace CamadaDados.DAO
                 bool isAtivo = (ativo > 0 ? true : false);
                 // This keeps the same CODARQUIVO rule as the client search, so editions with file
                 // 0 appear only through IDCLIENTE "585".
-                return preencherEdicaoPesq(ConexaoEntity.alteRoEntities.CLIENTEPRODEDICAOs.Where(row => row.IDPRD == idProd
+                return preencherEdicaoPesq(ConexaoEntity.uNIPRODEntities.CLIENTEPRODEDICAOs.Where(row => row.IDPRD == idProd
                     && (row.EDICAO.CODARQUIVO != 0 || row.IDCLIENTE == "585")
                     && (ativo < 0 || row.EDICAO.ATIVO == isAtivo)));
             }

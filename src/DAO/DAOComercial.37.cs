@@ -27,7 +27,7 @@ namespace CamadaDados.DAO
                 // negative ativo drops the active filter, 0 keeps inactive editions and a positive
                 // value keeps active ones.
                 return preencherEdicaoPesq(
-                        ConexaoEntity.alteRoEntities.CLIENTEPRODEDICAOs.Where(row => row.EDICAO.CODARQUIVO == codArquivo
+                        ConexaoEntity.uNIPRODEntities.CLIENTEPRODEDICAOs.Where(row => row.EDICAO.CODARQUIVO == codArquivo
                         && (row.EDICAO.CODARQUIVO != 0 || row.IDCLIENTE == "585")
                         && (ativo < 0 || row.EDICAO.ATIVO == isAtivo))
                     );
@@ -53,7 +53,7 @@ namespace CamadaDados.DAO
                 // The name is matched as a substring of the edition description and combined with
                 // the same active rule as the file code search.
                 return preencherEdicaoPesq(
-                    ConexaoEntity.alteRoEntities.CLIENTEPRODEDICAOs.Where(
+                    ConexaoEntity.uNIPRODEntities.CLIENTEPRODEDICAOs.Where(
                         row => (row.EDICAO.DESCRICAO.Contains(nomeEdicao))
                         && (ativo < 0 || row.EDICAO.ATIVO == isAtivo))
                     );
@@ -82,7 +82,7 @@ namespace CamadaDados.DAO
                          // the database, so the client name comes out null instead of the row
                          // being dropped.
                          CLIENTEPRODEDICAO = row,
-                         CLIENTE = ConexaoEntity.alteRoEntities.CLIENTEs.FirstOrDefault(cliente => cliente.IDCLIENTE.ToString() == row.IDCLIENTE)
+                         CLIENTE = ConexaoEntity.uNIPRODEntities.CLIENTEs.FirstOrDefault(cliente => cliente.IDCLIENTE.ToString() == row.IDCLIENTE)
                      }).Select(row => new SC_EdicaoPesq
                      {
                          IDCLIENTE = row.CLIENTEPRODEDICAO.IDCLIENTE,
@@ -116,7 +116,7 @@ namespace CamadaDados.DAO
             try
             {
                 //Somente edições inativas e na situação "em análise"
-                return preencherEdicaoEmAnalise(ConexaoEntity.alteRoEntities.EDICAO.Where(row => row.ATIVO == false && row.IDSTATUSCYREL == 2));
+                return preencherEdicaoEmAnalise(ConexaoEntity.uNIPRODEntities.EDICAO.Where(row => row.ATIVO == false && row.IDSTATUSCYREL == 2));
             }
             catch (Exception ex)
             {
@@ -129,7 +129,7 @@ namespace CamadaDados.DAO
             try
             {
                 //Edições que estão ativas e ainda não possuem status e edições com status "em análise"
-                return preencherEdicaoEmAnalise(ConexaoEntity.alteRoEntities.EDICAO.Where(row => row.ATIVO == true && (row.IDSTATUSCYREL == 0 || row.IDSTATUSCYREL == 2)));
+                return preencherEdicaoEmAnalise(ConexaoEntity.uNIPRODEntities.EDICAO.Where(row => row.ATIVO == true && (row.IDSTATUSCYREL == 0 || row.IDSTATUSCYREL == 2)));
             }
             catch (Exception ex)
             {

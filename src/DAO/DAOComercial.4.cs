@@ -11,10 +11,10 @@ namespace CamadaDados.DAO
         {
             try
             {
-                // Unlike the other methods, which use the shared ConexaoEntity.alteRoEntities
+                // Unlike the other methods, which use the shared ConexaoEntity.uNIPRODEntities
                 // context, this builds its own context per call. The query is deferred and only
                 // runs when preenchePedidoScriptByPedidoBackground enumerates it, inside this try.
-                var query = from row in new ALTEROEntities { Database = { Connection = { ConnectionString = ConexaoEntity.stringConexao } } }.PEDIDOes
+                var query = from row in new UNIPRODEntities { Database = { Connection = { ConnectionString = ConexaoEntity.stringConexao } } }.PEDIDOes
                             where row.IDCLIENTE == idCliente && row.TIPOMOVIMENTO.ISMOSTRARELVENDA == isMostraRelVenda
                             select row;
 
@@ -41,7 +41,7 @@ namespace CamadaDados.DAO
             {
                 // Lists only orders with status "A" and a positive VALORAFATURAR that are counter
                 // orders or match the IDTIPOPRAZO condition.
-                IQueryable<PEDIDO> query = from row in ConexaoEntity.alteRoEntities.PEDIDOes
+                IQueryable<PEDIDO> query = from row in ConexaoEntity.uNIPRODEntities.PEDIDOes
                                            where (row.CODSTATUSMOV == "A") &&
                                            (row.VALORAFATURAR > 0) &&
                                            (row.ISBALCAO == true || row.IDTIPOPRAZO >= 4 || row.IDTIPOPRAZO >= 5)
@@ -58,7 +58,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                IQueryable<PEDIDO> query = from row in ConexaoEntity.alteRoEntities.PEDIDOes
+                IQueryable<PEDIDO> query = from row in ConexaoEntity.uNIPRODEntities.PEDIDOes
                                            where (row.IDPED == idPed)
                                            select row;
                 // Returns null when no order has this IDPED.

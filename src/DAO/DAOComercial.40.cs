@@ -15,12 +15,12 @@ namespace CamadaDados.DAO
         {
             try
             {
-                var listaAux = (from row in ConexaoEntity.alteRoEntities.TABELADEPRECOes
+                var listaAux = (from row in ConexaoEntity.uNIPRODEntities.TABELADEPRECOes
                                 select new
                                 {
                                     PRECO = row,
                                     //Filtro dos ativos e busca dos dados do produto para receber a descricao
-                                    PRODUTO = ConexaoEntity.alteRoEntitiesModificacao.PRODUTOes.FirstOrDefault(prod => prod.IDPROD == row.IDPRD && prod.PRODCLASSE.ISCOMERCIAL == true)
+                                    PRODUTO = ConexaoEntity.uNIPRODEntitiesModificacao.PRODUTOes.FirstOrDefault(prod => prod.IDPROD == row.IDPRD && prod.PRODCLASSE.ISCOMERCIAL == true)
                                 }).Where(row => row.PRODUTO.ATIVO == true).Select(row => row.PRECO);
 
                 // Hands over an IQueryable, so the product filter and the detail lookups run as
@@ -49,8 +49,8 @@ namespace CamadaDados.DAO
                     .Select(row => new
                     {
                         PRECO = row,
-                        REGIAOPRECO = ConexaoEntity.alteRoEntities.REGIAOPRECOes.FirstOrDefault(reg => reg.IDREGIAOPRECO == row.IDREGIAOPRECO),
-                        PRODUTO = ConexaoEntity.alteRoEntitiesModificacao.PRODUTOes.FirstOrDefault(prod => prod.IDPROD == row.IDPRD),
+                        REGIAOPRECO = ConexaoEntity.uNIPRODEntities.REGIAOPRECOes.FirstOrDefault(reg => reg.IDREGIAOPRECO == row.IDREGIAOPRECO),
+                        PRODUTO = ConexaoEntity.uNIPRODEntitiesModificacao.PRODUTOes.FirstOrDefault(prod => prod.IDPROD == row.IDPRD),
                     });
 
                 // ToList executes the whole deferred query inside this try, so any failure goes
@@ -90,7 +90,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                return ConexaoEntity.alteRoEntities.TABELADEPRECOes.Count(row => row.IDREGIAOPRECO == idRegiaoPreco);
+                return ConexaoEntity.uNIPRODEntities.TABELADEPRECOes.Count(row => row.IDREGIAOPRECO == idRegiaoPreco);
             }
             catch (Exception ex)
             {
@@ -107,8 +107,8 @@ namespace CamadaDados.DAO
             try
             {
                 TABELADEPRECO entity = new TABELADEPRECO() { IDPRD = idprod, IDREGIAOPRECO = idRegiaoPreco, FAIXA01 = faixa01, LIMITEFAIXA = limitefaixa, FAIXA02 = faixa02, UNIDADE = unidade };
-                ConexaoEntity.alteRoEntitiesModificacao.TABELADEPRECOes.Add(entity);
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntitiesModificacao.TABELADEPRECOes.Add(entity);
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
             }
             catch (Exception ex)
             {
@@ -126,7 +126,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                var listaPrecoTabeladepreco = ConexaoEntity.alteRoEntities.TABELADEPRECOes.Where(row => row.IDPRD == idProd && row.IDREGIAOPRECO == idRegiaoPreco);
+                var listaPrecoTabeladepreco = ConexaoEntity.uNIPRODEntities.TABELADEPRECOes.Where(row => row.IDPRD == idProd && row.IDREGIAOPRECO == idRegiaoPreco);
 
                 // Count() is a separate query before the rows are enumerated. With no match
                 // nothing is changed and no error is raised.
@@ -140,7 +140,7 @@ namespace CamadaDados.DAO
                         row.UNIDADE = unidade;
                     }
 
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception ex)
@@ -156,7 +156,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                var listaPrecoTabeladepreco = ConexaoEntity.alteRoEntities.TABELADEPRECOes.Where(row => row.IDPRD == idProd && row.IDREGIAOPRECO == idRegiaoPreco);
+                var listaPrecoTabeladepreco = ConexaoEntity.uNIPRODEntities.TABELADEPRECOes.Where(row => row.IDPRD == idProd && row.IDREGIAOPRECO == idRegiaoPreco);
 
                 if (listaPrecoTabeladepreco != null && listaPrecoTabeladepreco.Count() > 0)
                 {
@@ -166,7 +166,7 @@ namespace CamadaDados.DAO
                         row.FAIXA02 = faixa02;
                     }
 
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception ex)
@@ -182,12 +182,12 @@ namespace CamadaDados.DAO
         {
             try
             {
-                var listaPrecoTabeladepreco = ConexaoEntity.alteRoEntities.TABELADEPRECOes.Where(row => row.IDREGIAOPRECO == idRegiaoPreco);
+                var listaPrecoTabeladepreco = ConexaoEntity.uNIPRODEntities.TABELADEPRECOes.Where(row => row.IDREGIAOPRECO == idRegiaoPreco);
 
                 if (listaPrecoTabeladepreco != null)
                 {
-                    ConexaoEntity.alteRoEntitiesModificacao.TABELADEPRECOes.RemoveRange(listaPrecoTabeladepreco);
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.TABELADEPRECOes.RemoveRange(listaPrecoTabeladepreco);
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception ex)
@@ -203,12 +203,12 @@ namespace CamadaDados.DAO
         {
             try
             {
-                var listaPrecoTabeladepreco = ConexaoEntity.alteRoEntities.TABELADEPRECOes.Where(row => row.IDREGIAOPRECO == idRegiaoPreco && row.IDPRD == idProd);
+                var listaPrecoTabeladepreco = ConexaoEntity.uNIPRODEntities.TABELADEPRECOes.Where(row => row.IDREGIAOPRECO == idRegiaoPreco && row.IDPRD == idProd);
 
                 if (listaPrecoTabeladepreco != null)
                 {
-                    ConexaoEntity.alteRoEntitiesModificacao.TABELADEPRECOes.RemoveRange(listaPrecoTabeladepreco);
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.TABELADEPRECOes.RemoveRange(listaPrecoTabeladepreco);
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception ex)

@@ -15,7 +15,7 @@ namespace CamadaDados.DAO
                 // form; a stored value with padding or leading zeros will not match. With
                 // duplicates for the pair, an arbitrary one is returned because no order is
                 // applied.
-                TABELAPRECOESPECIAL precoEspecialEntity = (from row in ConexaoEntity.alteRoEntities.TABELAPRECOESPECIAL
+                TABELAPRECOESPECIAL precoEspecialEntity = (from row in ConexaoEntity.uNIPRODEntities.TABELAPRECOESPECIAL
                                                            where row.IDPRD == idProd && row.CODCFO == idCliente.ToString()
                                                            select row).FirstOrDefault();
                 // A null entity passes through, so callers get null when the client has no special
@@ -36,11 +36,11 @@ namespace CamadaDados.DAO
                 // The product is looked up per row instead of through a navigation property; the
                 // whole query runs in SQL, so a missing product gives null columns and does not
                 // throw.
-                var query = from row in ConexaoEntity.alteRoEntities.TABELAPRECOESPECIAL
+                var query = from row in ConexaoEntity.uNIPRODEntities.TABELAPRECOESPECIAL
                             select new
                             {
                                 PRECOESP = row,
-                                PRODUTO = ConexaoEntity.alteRoEntities.PRODUTOes.FirstOrDefault(prod => prod.IDPROD == row.IDPRD)
+                                PRODUTO = ConexaoEntity.uNIPRODEntities.PRODUTOes.FirstOrDefault(prod => prod.IDPROD == row.IDPRD)
                             };
                 // Special prices whose product no longer exists yield a null PRODUTO, fail these
                 // comparisons in SQL, and are left out of the result.
@@ -67,7 +67,7 @@ namespace CamadaDados.DAO
             try
             {
                 IQueryable<TABELAPRECOESPECIAL> listaPrecoEspecialEntity = (from row in
-                                                                                ConexaoEntity.alteRoEntities.TABELAPRECOESPECIAL
+                                                                                ConexaoEntity.uNIPRODEntities.TABELAPRECOESPECIAL
                                                                             where row.CODCFO == idCliente.ToString()
                                                                             select row);
                 // Returns an empty list, never null, when the client has no special prices.
@@ -84,7 +84,7 @@ namespace CamadaDados.DAO
             try
             {
                 IQueryable<TABELAPRECOESPECIAL> listaPrecoEspecialEntity = (from row in
-                                                                                ConexaoEntity.alteRoEntities.TABELAPRECOESPECIAL
+                                                                                ConexaoEntity.uNIPRODEntities.TABELAPRECOESPECIAL
                                                                             where row.IDPRD == idProd && row.CODCFO == idCliente.ToString()
                                                                             select row);
                 List<SC_PrecoEspecial> listaPrecoEspecialModelo = preencherPrecoEspecialScript(listaPrecoEspecialEntity);
@@ -115,7 +115,7 @@ namespace CamadaDados.DAO
                             select new
                             {
                                 ESPECIAL = row,
-                                PRODUTO = ConexaoEntity.alteRoEntities.PRODUTOes.FirstOrDefault(prod => prod.IDPROD == row.IDPRD)
+                                PRODUTO = ConexaoEntity.uNIPRODEntities.PRODUTOes.FirstOrDefault(prod => prod.IDPROD == row.IDPRD)
                             };
 
                 // When the product is missing, NOMEFANTASIAPRODUTO and CODIGOPROD come back null
@@ -140,7 +140,7 @@ namespace CamadaDados.DAO
         /// The context is passed in so the client and product lookups use the same context as the
         /// source query; Entity Framework rejects a query that mixes two context instances.
         /// </summary>
-        private List<SC_PrecoEspecialClienteApp> preencherPrecoEspecialScriptClienteApp(IQueryable<TABELAPRECOESPECIAL> listaPrecoEspecialEntity, ALTEROEntities alteRoEntities)
+        private List<SC_PrecoEspecialClienteApp> preencherPrecoEspecialScriptClienteApp(IQueryable<TABELAPRECOESPECIAL> listaPrecoEspecialEntity, UNIPRODEntities uNIPRODEntities)
         {
             try
             {
@@ -148,8 +148,8 @@ namespace CamadaDados.DAO
                             select new
                             {
                                 ESPECIAL = row,
-                                CLIENTE = alteRoEntities.CLIENTEs.FirstOrDefault(cliente => cliente.IDCLIENTE.ToString() == row.CODCFO),
-                                PRODUTO = alteRoEntities.PRODUTOes.FirstOrDefault(prod => prod.IDPROD == row.IDPRD)
+                                CLIENTE = uNIPRODEntities.CLIENTEs.FirstOrDefault(cliente => cliente.IDCLIENTE.ToString() == row.CODCFO),
+                                PRODUTO = uNIPRODEntities.PRODUTOes.FirstOrDefault(prod => prod.IDPROD == row.IDPRD)
                             };
                 return query.Select(row => new SC_PrecoEspecialClienteApp
                 {
@@ -171,12 +171,12 @@ namespace CamadaDados.DAO
             {
                 // A separate context instance is used here, not the shared one, and the same
                 // instance must reach preencherPrecoEspecialScriptClienteApp.
-                ALTEROEntities alteRoEntities = ConexaoEntity.criarInstanciaALTEROEntities();
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.criarInstanciaUNIPRODEntities();
                 IQueryable<TABELAPRECOESPECIAL> listaPrecoEspecialEntity = (from row in
-                                                                                alteRoEntities.TABELAPRECOESPECIAL
+                                                                                uNIPRODEntities.TABELAPRECOESPECIAL
                                                                             where row.PRECO != null
                                                                             select row);
-                return preencherPrecoEspecialScriptClienteApp(listaPrecoEspecialEntity, alteRoEntities);
+                return preencherPrecoEspecialScriptClienteApp(listaPrecoEspecialEntity, uNIPRODEntities);
             }
             catch (Exception ex)
             {
@@ -188,10 +188,10 @@ namespace CamadaDados.DAO
         {
             try
             {
-                // The row is loaded through alteRoEntities while the save goes through
-                // alteRoEntitiesModificacao; the new price is written only if that second context
+                // The row is loaded through uNIPRODEntities while the save goes through
+                // uNIPRODEntitiesModificacao; the new price is written only if that second context
                 // tracks this entity.
-                TABELAPRECOESPECIAL precoEspecialEntity = (from row in ConexaoEntity.alteRoEntities.TABELAPRECOESPECIAL
+                TABELAPRECOESPECIAL precoEspecialEntity = (from row in ConexaoEntity.uNIPRODEntities.TABELAPRECOESPECIAL
                                                            where row.IDPRD == idProd && row.CODCFO == idCliente.ToString()
                                                            select row).FirstOrDefault();
                 // A missing client and product pair is ignored without any error, so callers
@@ -199,7 +199,7 @@ namespace CamadaDados.DAO
                 if (precoEspecialEntity != null)
                 {
                     precoEspecialEntity.PRECO = preco;
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
 
             }
@@ -217,13 +217,13 @@ namespace CamadaDados.DAO
         {
             try
             {
-                TABELAPRECOESPECIAL precoEspecialEntity = (from row in ConexaoEntity.alteRoEntities.TABELAPRECOESPECIAL
+                TABELAPRECOESPECIAL precoEspecialEntity = (from row in ConexaoEntity.uNIPRODEntities.TABELAPRECOESPECIAL
                                                            where row.IDPRECOESPECIAL == idPrecoEspecial
                                                            select row).FirstOrDefault();
                 if (precoEspecialEntity != null)
                 {
                     precoEspecialEntity.PRECO = preco;
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
 
             }
@@ -248,10 +248,10 @@ namespace CamadaDados.DAO
                     PRECO = preco
                 };
 
-                // The new entity is added to alteRoEntitiesModificacao, the same context that
+                // The new entity is added to uNIPRODEntitiesModificacao, the same context that
                 // saves it.
-                ConexaoEntity.alteRoEntitiesModificacao.TABELAPRECOESPECIAL.Add(precoEspecialEntity);
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntitiesModificacao.TABELAPRECOESPECIAL.Add(precoEspecialEntity);
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
             }
             catch (Exception ex)
             {
@@ -264,16 +264,16 @@ namespace CamadaDados.DAO
         {
             try
             {
-                TABELAPRECOESPECIAL precoEspecialEntity = (from row in ConexaoEntity.alteRoEntities.TABELAPRECOESPECIAL
+                TABELAPRECOESPECIAL precoEspecialEntity = (from row in ConexaoEntity.uNIPRODEntities.TABELAPRECOESPECIAL
                                                            where row.IDPRD == idProd && row.CODCFO == idCliente.ToString()
                                                            select row).FirstOrDefault();
                 // Only one matching row is removed per call; duplicates for the pair remain.
                 if (precoEspecialEntity != null)
                 {
-                    // Remove requires the entity to be tracked by alteRoEntitiesModificacao, yet
-                    // it was read through alteRoEntities.
-                    ConexaoEntity.alteRoEntitiesModificacao.TABELAPRECOESPECIAL.Remove(precoEspecialEntity);
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    // Remove requires the entity to be tracked by uNIPRODEntitiesModificacao, yet
+                    // it was read through uNIPRODEntities.
+                    ConexaoEntity.uNIPRODEntitiesModificacao.TABELAPRECOESPECIAL.Remove(precoEspecialEntity);
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
 
             }
@@ -318,7 +318,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                REGIAOPRECO regiaoEntity = (from modelo in ConexaoEntity.alteRoEntities.REGIAOPRECOes
+                REGIAOPRECO regiaoEntity = (from modelo in ConexaoEntity.uNIPRODEntities.REGIAOPRECOes
                                             where modelo.IDREGIAOPRECO == idRegiaoPreco
                                             select modelo).FirstOrDefault();
                 return getPrecoRegiaoByPK(regiaoEntity);

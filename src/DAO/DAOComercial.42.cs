@@ -18,7 +18,7 @@ namespace CamadaDados.DAO
                 // ToList loads every region before the loop, so the reader is closed before
                 // getPrecoRegiaoByPK runs for each row. The result is never null; with no regions
                 // it is an empty list.
-                foreach (REGIAOPRECO regiaoPrecoEntity in ConexaoEntity.alteRoEntities.REGIAOPRECOes.ToList())
+                foreach (REGIAOPRECO regiaoPrecoEntity in ConexaoEntity.uNIPRODEntities.REGIAOPRECOes.ToList())
                 {
                     BD_PrecoRegiao bD_PrecoRegiao = getPrecoRegiaoByPK(regiaoPrecoEntity);
 
@@ -37,13 +37,13 @@ namespace CamadaDados.DAO
         {
             try
             {
-                REGIAOPRECO temp = ConexaoEntity.alteRoEntities.REGIAOPRECOes.FirstOrDefault(row => row.IDREGIAOPRECO == idRegiaoPreco);
+                REGIAOPRECO temp = ConexaoEntity.uNIPRODEntities.REGIAOPRECOes.FirstOrDefault(row => row.IDREGIAOPRECO == idRegiaoPreco);
                 // An id with no matching region is a silent no-op. No exception is raised and
                 // nothing is saved.
                 if (temp != null)
                 {
                     temp.NOMEREGIAO = nomeRegiao;
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception e)
@@ -56,12 +56,12 @@ namespace CamadaDados.DAO
         {
             try
             {
-                REGIAOPRECO temp = ConexaoEntity.alteRoEntities.REGIAOPRECOes.FirstOrDefault(row => row.IDREGIAOPRECO == idRegiaoPreco);
+                REGIAOPRECO temp = ConexaoEntity.uNIPRODEntities.REGIAOPRECOes.FirstOrDefault(row => row.IDREGIAOPRECO == idRegiaoPreco);
                 // A missing id is ignored, so deleting the same id twice does not fail.
                 if (temp != null)
                 {
-                    ConexaoEntity.alteRoEntitiesModificacao.REGIAOPRECOes.Remove(temp);
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.REGIAOPRECOes.Remove(temp);
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception e)
@@ -80,8 +80,8 @@ namespace CamadaDados.DAO
                 {
                     NOMEREGIAO = nomeRegiao
                 };
-                ConexaoEntity.alteRoEntitiesModificacao.REGIAOPRECOes.Add(temp);
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntitiesModificacao.REGIAOPRECOes.Add(temp);
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
             }
             catch (Exception e)
             {
@@ -126,7 +126,7 @@ namespace CamadaDados.DAO
                 // left out. For example, with a cutoff of 10:00, a row stamped 10:00 is skipped
                 // and one stamped 10:00:01 is kept. Rows are streamed and mapped one by one, with
                 // no second query per row.
-                foreach (TABELAREAJUSTE precoReajusteEntity in ConexaoEntity.alteRoEntities.TABELAREAJUSTE.Where(row => row.DATACRIACAO > dataCriacao))
+                foreach (TABELAREAJUSTE precoReajusteEntity in ConexaoEntity.uNIPRODEntities.TABELAREAJUSTE.Where(row => row.DATACRIACAO > dataCriacao))
                 {
                     listaPrecoReajuste.Add(getPrecoReajusteByPK(precoReajusteEntity));
                 }
@@ -146,7 +146,7 @@ namespace CamadaDados.DAO
                 // All four conditions must match together, and the date comparison is strict as in
                 // getPrecoReajusteByMaiorDataCriacao. When nothing matches, an empty list is
                 // returned.
-                foreach (TABELAREAJUSTE precoReajusteEntity in ConexaoEntity.alteRoEntities.TABELAREAJUSTE.Where(row => row.IDPAPELGRAMATURA == idPapelGramatura && row.IDSUBCATEGORIA == idSubCategoria && row.IDCLASSE == idClasse && row.DATACRIACAO > dataCriacao))
+                foreach (TABELAREAJUSTE precoReajusteEntity in ConexaoEntity.uNIPRODEntities.TABELAREAJUSTE.Where(row => row.IDPAPELGRAMATURA == idPapelGramatura && row.IDSUBCATEGORIA == idSubCategoria && row.IDCLASSE == idClasse && row.DATACRIACAO > dataCriacao))
                 {
                     listaPrecoReajuste.Add(getPrecoReajusteByPK(precoReajusteEntity));
                 }

@@ -18,7 +18,7 @@ namespace CamadaDados.DAO
             {
                 // Only products whose paper weight, subcategory and class are all active, and
                 // whose class is commercial, take part; one inactive link drops the product.
-                var query = from row in ConexaoEntity.alteRoEntities.PRODUTOes
+                var query = from row in ConexaoEntity.uNIPRODEntities.PRODUTOes
                             where row.ATIVO == true && row.PRODPAPELGRAMATURA.ATIVO == true &&
                             row.PRODSUBCATEGORIA.ATIVO == true && row.PRODCLASSE.ATIVO == true &&
                             row.PRODCLASSE.ISCOMERCIAL == true
@@ -51,7 +51,7 @@ namespace CamadaDados.DAO
                                 // adjustments exist on or after dataCriacao the chosen one is not
                                 // guaranteed to be the latest.
                                 PRODUTO = row,
-                                REAJUSTE = ConexaoEntity.alteRoEntities.TABELAREAJUSTE.FirstOrDefault(reaj => reaj.IDSUBCATEGORIA == row.IDSUBCATEGORIA &&
+                                REAJUSTE = ConexaoEntity.uNIPRODEntities.TABELAREAJUSTE.FirstOrDefault(reaj => reaj.IDSUBCATEGORIA == row.IDSUBCATEGORIA &&
                                                                                                                reaj.IDPAPELGRAMATURA == row.IDPAPELGRAMATURA &&
                                                                                                                reaj.IDCLASSE == row.IDCLASSE &&
                                                                                                                reaj.DATACRIACAO >= dataCriacao)
@@ -92,10 +92,10 @@ namespace CamadaDados.DAO
                 ent.PERCENTUAL = percentual;
                 ent.DATACRIACAO = dataCriacao;
 
-                // Writes go through alteRoEntitiesModificacao while reads use alteRoEntities, so
+                // Writes go through uNIPRODEntitiesModificacao while reads use uNIPRODEntities, so
                 // a new row is visible to the read queries only after SaveChanges succeeds.
-                ConexaoEntity.alteRoEntitiesModificacao.TABELAREAJUSTE.Add(ent);
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntitiesModificacao.TABELAREAJUSTE.Add(ent);
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
             }
             catch (Exception ex)
             {
@@ -106,7 +106,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                var query = from row in ConexaoEntity.alteRoEntitiesModificacao.TABELAREAJUSTE
+                var query = from row in ConexaoEntity.uNIPRODEntitiesModificacao.TABELAREAJUSTE
                             where row.IDSUBCATEGORIA == idSubCategoria && row.IDPAPELGRAMATURA == idPapelGramatura &&
                                          row.IDCLASSE == idClasse && row.DATACRIACAO > dataCriacao
                             select row;
@@ -115,8 +115,8 @@ namespace CamadaDados.DAO
                 // read twice; with no matches nothing is saved.
                 if (query != null && query.Count() > 0)
                 {
-                    ConexaoEntity.alteRoEntitiesModificacao.TABELAREAJUSTE.RemoveRange(query);
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.TABELAREAJUSTE.RemoveRange(query);
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception ex)
@@ -153,7 +153,7 @@ namespace CamadaDados.DAO
             try
             {
                 // Returns null when no status has this id.
-                PEDSTATUSPROD ent = ConexaoEntity.alteRoEntities.PEDSTATUSPROD.FirstOrDefault(row => row.IDSTATUSPROD == idStatusProd);
+                PEDSTATUSPROD ent = ConexaoEntity.uNIPRODEntities.PEDSTATUSPROD.FirstOrDefault(row => row.IDSTATUSPROD == idStatusProd);
 
                 return getPedStatusProdByPK(ent);
             }
@@ -192,7 +192,7 @@ namespace CamadaDados.DAO
             try
             {
                 // The code is compared as given, without trimming.
-                STATUSMOV ent = ConexaoEntity.alteRoEntities.STATUSMOVs.FirstOrDefault(row => row.CODSTATUSMOV == codStatusMov);
+                STATUSMOV ent = ConexaoEntity.uNIPRODEntities.STATUSMOVs.FirstOrDefault(row => row.CODSTATUSMOV == codStatusMov);
 
                 return getStatusMovByPK(ent);
             }

@@ -59,7 +59,7 @@ namespace CamadaDados.DAO
                 // just idOrc returns only rows with IDPED and IDNOTA both null, not every row of
                 // that quote.
                 foreach (ITEMOUTROSVALORES row in 
-                    ConexaoEntity.alteRoEntities.ITEMOUTROSVALORES.Where(row => row.IDORC == idOrc && row.IDPED == idPed && row.IDNOTA == idNota))
+                    ConexaoEntity.uNIPRODEntities.ITEMOUTROSVALORES.Where(row => row.IDORC == idOrc && row.IDPED == idPed && row.IDNOTA == idNota))
                 {
                     // Each row comes straight from the query, so the mapper never sees null here
                     // and the list holds no null entries.
@@ -115,7 +115,7 @@ namespace CamadaDados.DAO
                 // FirstOrDefault gives null when the type id does not exist. The mapper passes
                 // that null on, so the caller gets null, not an error.
                 ITEMOUTROSVALORESTIPO outrosValoresTipoEntity =
-                    ConexaoEntity.alteRoEntities.ITEMOUTROSVALORESTIPOes.FirstOrDefault(row => row.IDTIPOOUTROSVALORES == idTipoValores);
+                    ConexaoEntity.uNIPRODEntities.ITEMOUTROSVALORESTIPOes.FirstOrDefault(row => row.IDTIPOOUTROSVALORES == idTipoValores);
 
                 return this.getOutrosValoresTipoByPK(outrosValoresTipoEntity);
             }
@@ -159,7 +159,7 @@ namespace CamadaDados.DAO
                 // FirstOrDefault gives null when the local id does not exist. That null is passed
                 // on to the caller unchanged.
                 ITEMOUTROSVALORESLOCAL outrosValoresLocalEntity =
-                    ConexaoEntity.alteRoEntities.ITEMOUTROSVALORESLOCAL.FirstOrDefault(row => row.IDLOCALVALORES == idLocalValores);
+                    ConexaoEntity.uNIPRODEntities.ITEMOUTROSVALORESLOCAL.FirstOrDefault(row => row.IDLOCALVALORES == idLocalValores);
 
                 return this.getOutrosValoresLocalByPK(outrosValoresLocalEntity);
             }
@@ -203,7 +203,7 @@ namespace CamadaDados.DAO
                 // FirstOrDefault gives null when the usage id does not exist. That null is passed
                 // on to the caller unchanged.
                 ITEMOUTROSVALORESUTILIZACAO outrosValoresUtilizacaoEntity =
-                    ConexaoEntity.alteRoEntities.ITEMOUTROSVALORESUTILIZACAO.FirstOrDefault
+                    ConexaoEntity.uNIPRODEntities.ITEMOUTROSVALORESUTILIZACAO.FirstOrDefault
                         (row => row.IDUTILIZACAOVALORES == idUtilizacaoValores);
 
                 return this.getOutrosValoresUtilizacaoByPK(outrosValoresUtilizacaoEntity);
@@ -223,7 +223,7 @@ namespace CamadaDados.DAO
             {
                 // ToList runs the query now, so the delete gets a fixed set of rows rather than a
                 // query that runs again later.
-                List<ITEMOUTROSVALORES> itemOutrosValoresEntity = ConexaoEntity.alteRoEntities.ITEMOUTROSVALORES.Where(row => row.IDORC == idOrc).ToList();
+                List<ITEMOUTROSVALORES> itemOutrosValoresEntity = ConexaoEntity.uNIPRODEntities.ITEMOUTROSVALORES.Where(row => row.IDORC == idOrc).ToList();
                 return itemOutrosValoresEntity;
             }
             catch (Exception ex)
@@ -241,7 +241,7 @@ namespace CamadaDados.DAO
             {
                 // ToList runs the query now, so the delete gets a fixed set of rows rather than a
                 // query that runs again later.
-                List<ITEMOUTROSVALORES> itemOutrosValoresEntity = ConexaoEntity.alteRoEntities.ITEMOUTROSVALORES.Where(row => row.IDPED == idPed).ToList();
+                List<ITEMOUTROSVALORES> itemOutrosValoresEntity = ConexaoEntity.uNIPRODEntities.ITEMOUTROSVALORES.Where(row => row.IDPED == idPed).ToList();
                 return itemOutrosValoresEntity;
             }
             catch (Exception ex)
@@ -258,12 +258,12 @@ namespace CamadaDados.DAO
             try
             {
                 List<ITEMOUTROSVALORES> itemOutrosValoresEntity = this.getEntityItemOutrosValoresByIdOrc(idOrc);
-                // The rows are read through alteRoEntities but removed and saved through
-                // alteRoEntitiesModificacao. Keep both calls in step if either context changes.
-                ConexaoEntity.alteRoEntitiesModificacao.ITEMOUTROSVALORES.RemoveRange(itemOutrosValoresEntity);
+                // The rows are read through uNIPRODEntities but removed and saved through
+                // uNIPRODEntitiesModificacao. Keep both calls in step if either context changes.
+                ConexaoEntity.uNIPRODEntitiesModificacao.ITEMOUTROSVALORES.RemoveRange(itemOutrosValoresEntity);
                 // All rows for the quote are deleted in one SaveChanges call. With no matching
                 // rows the call has nothing to delete.
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
             }
             catch (Exception ex)
             {
@@ -279,10 +279,10 @@ namespace CamadaDados.DAO
             try
             {
                 List<ITEMOUTROSVALORES> itemOutrosValoresEntity = this.getEntityItemOutrosValoresByIdPed(idPed);
-                ConexaoEntity.alteRoEntitiesModificacao.ITEMOUTROSVALORES.RemoveRange(itemOutrosValoresEntity);
+                ConexaoEntity.uNIPRODEntitiesModificacao.ITEMOUTROSVALORES.RemoveRange(itemOutrosValoresEntity);
                 // All rows for the order are deleted in one SaveChanges call. With no matching
                 // rows the call has nothing to delete.
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
             }
             catch (Exception ex)
             {
@@ -332,7 +332,7 @@ namespace CamadaDados.DAO
                 // Every link whose source is idOrigem is returned, one entry per row. An empty
                 // list means the document has no destinations.
                 foreach (ZZMOVRELAC row in
-                    ConexaoEntity.alteRoEntities.ZZMOVRELAC.Where(row => row.IDMOVORIGEM == idOrigem))
+                    ConexaoEntity.uNIPRODEntities.ZZMOVRELAC.Where(row => row.IDMOVORIGEM == idOrigem))
                 {
                     BD_MovRelac movRelac = this.getMovRelacByPK(row);
                     listaMovRelac.Add(movRelac);
@@ -357,7 +357,7 @@ namespace CamadaDados.DAO
                 // Every link whose destination is idDestino is returned. An empty list means the
                 // document has no sources.
                 foreach (ZZMOVRELAC row in
-                    ConexaoEntity.alteRoEntities.ZZMOVRELAC.Where(row => row.IDMOVDESTINO == idDestino))
+                    ConexaoEntity.uNIPRODEntities.ZZMOVRELAC.Where(row => row.IDMOVDESTINO == idDestino))
                 {
                     BD_MovRelac movRelac = this.getMovRelacByPK(row);
                     listaMovRelac.Add(movRelac);

@@ -2,7 +2,6 @@ using CamadaDados.Modelos;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CamadaDados.Filters;
 
 namespace CamadaDados.DAO
 {
@@ -34,22 +33,22 @@ namespace CamadaDados.DAO
                             // null. Through SQL, member access on a missing document gives null
                             // instead of throwing.
                             MOVRELAC = row,
-                            ORCAMENTOORIGEM = (from orc in ConexaoEntity.alteRoEntities.ORCAMENTO
+                            ORCAMENTOORIGEM = (from orc in ConexaoEntity.uNIPRODEntities.ORCAMENTO
                                                where orc.IDORC == row.IDMOVORIGEM
                                                select orc).FirstOrDefault(),
-                            PEDIDOORIGEM = (from ped in ConexaoEntity.alteRoEntities.PEDIDOes
+                            PEDIDOORIGEM = (from ped in ConexaoEntity.uNIPRODEntities.PEDIDOes
                                             where ped.IDPED == row.IDMOVORIGEM
                                             select ped).FirstOrDefault(),
-                            NOTAORIGEM = (from nota in ConexaoEntity.alteRoEntities.NOTA
+                            NOTAORIGEM = (from nota in ConexaoEntity.uNIPRODEntities.NOTA
                                           where nota.IDNOTA == row.IDMOVORIGEM
                                           select nota).FirstOrDefault(),
-                            ORCAMENTODESTINO = (from orc in ConexaoEntity.alteRoEntities.ORCAMENTO
+                            ORCAMENTODESTINO = (from orc in ConexaoEntity.uNIPRODEntities.ORCAMENTO
                                                 where orc.IDORC == row.IDMOVDESTINO
                                                 select orc).FirstOrDefault(),
-                            PEDIDODESTINO = (from ped in ConexaoEntity.alteRoEntities.PEDIDOes
+                            PEDIDODESTINO = (from ped in ConexaoEntity.uNIPRODEntities.PEDIDOes
                                              where ped.IDPED == row.IDMOVDESTINO
                                              select ped).FirstOrDefault(),
-                            NOTADESTINO = (from nota in ConexaoEntity.alteRoEntities.NOTA
+                            NOTADESTINO = (from nota in ConexaoEntity.uNIPRODEntities.NOTA
                                            where nota.IDNOTA == row.IDMOVDESTINO
                                            select nota).FirstOrDefault()
                         }
@@ -84,7 +83,7 @@ namespace CamadaDados.DAO
             {
                 // Deferred query: filtering by origin id happens in the database when the helper
                 // materializes it.
-                IQueryable<ZZMOVRELAC> listaMovRelacEntity = from row in ConexaoEntity.alteRoEntities.ZZMOVRELAC
+                IQueryable<ZZMOVRELAC> listaMovRelacEntity = from row in ConexaoEntity.uNIPRODEntities.ZZMOVRELAC
                                                              where row.IDMOVORIGEM == idOrigem
                                                              select row;
 

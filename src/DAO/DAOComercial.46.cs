@@ -18,7 +18,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                var listaMovRelacEntity = ConexaoEntity.alteRoEntities.ZZMOVRELAC.Where(row => row.IDMOVDESTINO == idDestino);
+                var listaMovRelacEntity = ConexaoEntity.uNIPRODEntities.ZZMOVRELAC.Where(row => row.IDMOVDESTINO == idDestino);
                 return preencherMovRelacScript(listaMovRelacEntity);
             }
             catch (Exception e)
@@ -40,8 +40,8 @@ namespace CamadaDados.DAO
                 movRelacAdd.CODCOLORIGEM = 1;
                 movRelacAdd.IDMOVDESTINO = idMovDestino;
                 movRelacAdd.CODCOLDESTINO = 1;
-                ConexaoEntity.alteRoEntitiesModificacao.ZZMOVRELAC.Add(movRelacAdd);
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntitiesModificacao.ZZMOVRELAC.Add(movRelacAdd);
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
             }
             catch (Exception e)
             {
@@ -103,7 +103,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                IQueryable<ZZMOVRELACORC> listaRelacEntity = ConexaoEntity.alteRoEntities.ZZMOVRELACORC.Where(row => row.IDMOVDESTINO == idDestino);
+                IQueryable<ZZMOVRELACORC> listaRelacEntity = ConexaoEntity.uNIPRODEntities.ZZMOVRELACORC.Where(row => row.IDMOVDESTINO == idDestino);
                 return getMovRelacOrcByPK(listaRelacEntity);
             }
             catch (Exception e)
@@ -115,7 +115,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                IQueryable<ZZMOVRELACORC> listaRelacEntity = ConexaoEntity.alteRoEntities.ZZMOVRELACORC.Where(row => row.IDMOVORIGEM == idOrigem);
+                IQueryable<ZZMOVRELACORC> listaRelacEntity = ConexaoEntity.uNIPRODEntities.ZZMOVRELACORC.Where(row => row.IDMOVORIGEM == idOrigem);
                 return getMovRelacOrcByPK(listaRelacEntity);
             }
             catch (Exception e)
@@ -132,7 +132,7 @@ namespace CamadaDados.DAO
                 // Returns the links whose destination order is in listaIdPed. An empty list yields
                 // an empty result. Entity Framework turns Contains into an SQL IN list, so a very
                 // large listaIdPed makes a long query.
-                foreach (ZZMOVRELACORC movRelacOrcEntity in ConexaoEntity.alteRoEntities.ZZMOVRELACORC.Where(row => listaIdPed.Contains(row.IDMOVDESTINO)))
+                foreach (ZZMOVRELACORC movRelacOrcEntity in ConexaoEntity.uNIPRODEntities.ZZMOVRELACORC.Where(row => listaIdPed.Contains(row.IDMOVDESTINO)))
                 {
                     BD_MovRelacOrc movRelacOrc = getMovRelacOrcByPK(movRelacOrcEntity);
                     movRelacOrcList.Add(movRelacOrc);
@@ -154,17 +154,17 @@ namespace CamadaDados.DAO
         {
             try
             {
-                // These rows are loaded and changed through alteRoEntities, but SaveChanges is
-                // called on alteRoEntitiesModificacao. The change only reaches the database if
+                // These rows are loaded and changed through uNIPRODEntities, but SaveChanges is
+                // called on uNIPRODEntitiesModificacao. The change only reaches the database if
                 // both names refer to the same context.
-                var listaRelac = ConexaoEntity.alteRoEntities.ZZMOVRELACORC.Where(row => row.IDMOVDESTINO == idPed);
+                var listaRelac = ConexaoEntity.uNIPRODEntities.ZZMOVRELACORC.Where(row => row.IDMOVDESTINO == idPed);
                 if (listaRelac != null && listaRelac.Count() > 0)
                 {
                     foreach (ZZMOVRELACORC rel in listaRelac)
                     {
                         rel.IDMOVDESTINONOTA = idNota;
                     }
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception e)
@@ -189,8 +189,8 @@ namespace CamadaDados.DAO
                 zzmovrelacorc.IDMOVDESTINO = idPed;
                 zzmovrelacorc.CODCOLDESTINO = 1;
                 zzmovrelacorc.IDMOVDESTINONOTA = idNota;
-                ConexaoEntity.alteRoEntitiesModificacao.ZZMOVRELACORC.Add(zzmovrelacorc);
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntitiesModificacao.ZZMOVRELACORC.Add(zzmovrelacorc);
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
             }
             catch (Exception e)
             {
@@ -234,7 +234,7 @@ namespace CamadaDados.DAO
             {
                 List<BD_ItemMovRelac> itemMovRelacList = new List<BD_ItemMovRelac>();
 
-                foreach (ZZITMMOVRELAC itemMovRelacEntity in ConexaoEntity.alteRoEntities.ZZITMMOVRELAC.Where(row => row.IDMOVORIGEM == idOrigem))
+                foreach (ZZITMMOVRELAC itemMovRelacEntity in ConexaoEntity.uNIPRODEntities.ZZITMMOVRELAC.Where(row => row.IDMOVORIGEM == idOrigem))
                 {
                     BD_ItemMovRelac itemMovRelac = getItemMovRelacByPK(itemMovRelacEntity);
                     itemMovRelacList.Add(itemMovRelac);
@@ -252,7 +252,7 @@ namespace CamadaDados.DAO
             {
                 List<BD_ItemMovRelac> itemMovRelacList = new List<BD_ItemMovRelac>();
 
-                foreach (ZZITMMOVRELAC itemMovRelacEntity in ConexaoEntity.alteRoEntities.ZZITMMOVRELAC.Where(row => row.IDMOVDESTINO == idDestino))
+                foreach (ZZITMMOVRELAC itemMovRelacEntity in ConexaoEntity.uNIPRODEntities.ZZITMMOVRELAC.Where(row => row.IDMOVDESTINO == idDestino))
                 {
                     BD_ItemMovRelac itemMovRelac = getItemMovRelacByPK(itemMovRelacEntity);
                     itemMovRelacList.Add(itemMovRelac);
@@ -274,7 +274,7 @@ namespace CamadaDados.DAO
             {
                 List<BD_ItemMovRelac> itemMovRelacList = new List<BD_ItemMovRelac>();
 
-                foreach (ZZITMMOVRELAC itemMovRelacEntity in ConexaoEntity.alteRoEntities.ZZITMMOVRELAC.Where(row => row.IDMOVDESTINO == idDestino && row.NSEQITMMOVDESTINO == idSeqItemDestino))
+                foreach (ZZITMMOVRELAC itemMovRelacEntity in ConexaoEntity.uNIPRODEntities.ZZITMMOVRELAC.Where(row => row.IDMOVDESTINO == idDestino && row.NSEQITMMOVDESTINO == idSeqItemDestino))
                 {
                     BD_ItemMovRelac itemMovRelac = getItemMovRelacByPK(itemMovRelacEntity);
                     itemMovRelacList.Add(itemMovRelac);
@@ -301,8 +301,8 @@ namespace CamadaDados.DAO
                 itemMovRelac.IDMOVDESTINO = idMovDest;
                 itemMovRelac.NSEQITMMOVDESTINO = idSeqItemDest;
                 itemMovRelac.CODCOLDESTINO = 1;
-                ConexaoEntity.alteRoEntitiesModificacao.ZZITMMOVRELAC.Add(itemMovRelac);
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntitiesModificacao.ZZITMMOVRELAC.Add(itemMovRelac);
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
             }
             catch (Exception e)
             {
@@ -343,7 +343,7 @@ namespace CamadaDados.DAO
 
                 // ToList loads the whole table before mapping, so the query is finished before
                 // getTipoBairroByPK runs.
-                foreach (ENDTIPOBAIRRO row in ConexaoEntity.alteRoEntities.ENDTIPOBAIRROes.ToList())
+                foreach (ENDTIPOBAIRRO row in ConexaoEntity.uNIPRODEntities.ENDTIPOBAIRROes.ToList())
                 {
                     BD_TipoBairro TipoBairro = getTipoBairroByPK(row);
                     listaTipoBairro.Add(TipoBairro);
@@ -387,7 +387,7 @@ namespace CamadaDados.DAO
             {
                 List<BD_TipoRua> listaTipoRua = new List<BD_TipoRua>();
 
-                foreach (ENDTIPORUA row in ConexaoEntity.alteRoEntities.ENDTIPORUAs.ToList())
+                foreach (ENDTIPORUA row in ConexaoEntity.uNIPRODEntities.ENDTIPORUAs.ToList())
                 {
                     BD_TipoRua TipoRua = getTipoRuaByPK(row);
                     listaTipoRua.Add(TipoRua);
@@ -435,7 +435,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                PERIODICIDADE entityPeriodicidade = ConexaoEntity.alteRoEntities.PERIODICIDADE.FirstOrDefault(row => row.IDPERIODICIDADE == idPeriodicidade);
+                PERIODICIDADE entityPeriodicidade = ConexaoEntity.uNIPRODEntities.PERIODICIDADE.FirstOrDefault(row => row.IDPERIODICIDADE == idPeriodicidade);
                 return getPeriodicidadeByPK(entityPeriodicidade);
             }
             catch (Exception e)
@@ -449,7 +449,7 @@ namespace CamadaDados.DAO
             {
                 List<BD_Periodicidade> listaPeriodicidade = new List<BD_Periodicidade>();
 
-                foreach (PERIODICIDADE row in ConexaoEntity.alteRoEntities.PERIODICIDADE.ToList())
+                foreach (PERIODICIDADE row in ConexaoEntity.uNIPRODEntities.PERIODICIDADE.ToList())
                 {
                     BD_Periodicidade Periodicidade = getPeriodicidadeByPK(row);
                     listaPeriodicidade.Add(Periodicidade);
@@ -496,7 +496,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                BAIRROPORDIA entityBairroPorDia = ConexaoEntity.alteRoEntities.BAIRROPORDIA.FirstOrDefault(row => row.IDBAIRRO == idBairro);
+                BAIRROPORDIA entityBairroPorDia = ConexaoEntity.uNIPRODEntities.BAIRROPORDIA.FirstOrDefault(row => row.IDBAIRRO == idBairro);
                 return getBairroPorDiaByPK(entityBairroPorDia);
             }
             catch (Exception e)
@@ -510,7 +510,7 @@ namespace CamadaDados.DAO
             {
                 List<BD_BairroPorDia> listaBairroPorDia = new List<BD_BairroPorDia>();
 
-                foreach (BAIRROPORDIA row in ConexaoEntity.alteRoEntities.BAIRROPORDIA.ToList())
+                foreach (BAIRROPORDIA row in ConexaoEntity.uNIPRODEntities.BAIRROPORDIA.ToList())
                 {
                     BD_BairroPorDia bairroPorDia = getBairroPorDiaByPK(row);
                     listaBairroPorDia.Add(bairroPorDia);
@@ -531,7 +531,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                var listaBairroPorDiaEntity = ConexaoEntity.alteRoEntities.BAIRROPORDIA;
+                var listaBairroPorDiaEntity = ConexaoEntity.uNIPRODEntities.BAIRROPORDIA;
                 return listaBairroPorDiaEntity.Select(row => new SC_BairroPorDia
                                                                 {
                                                                     IDBAIRRO = row.IDBAIRRO,
@@ -559,15 +559,15 @@ namespace CamadaDados.DAO
         {
             try
             {
-                // The row is tracked by alteRoEntities while SaveChanges is called on
-                // alteRoEntitiesModificacao, the same split as in
+                // The row is tracked by uNIPRODEntities while SaveChanges is called on
+                // uNIPRODEntitiesModificacao, the same split as in
                 // updateOrcPedNotaRelacIdNotaByIdPed.
-                BAIRROPORDIA entityBairroPorDia = ConexaoEntity.alteRoEntities.BAIRROPORDIA.FirstOrDefault(row => row.IDBAIRRO == idBairro);
+                BAIRROPORDIA entityBairroPorDia = ConexaoEntity.uNIPRODEntities.BAIRROPORDIA.FirstOrDefault(row => row.IDBAIRRO == idBairro);
                 if (entityBairroPorDia != null)
                 {
                     entityBairroPorDia.DIASEMANA = diaSemana;
                     entityBairroPorDia.IDVEN = idven;
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception e)
@@ -576,7 +576,7 @@ namespace CamadaDados.DAO
             }
         }
         /// <summary>
-        /// The new row is added to alteRoEntities and saved through alteRoEntitiesModificacao.
+        /// The new row is added to uNIPRODEntities and saved through uNIPRODEntitiesModificacao.
         /// There is no check for a row that already exists for idBairro.
         /// </summary>
         public void insertBairroPorDia(int idBairro, int? diaSemana, int? idven)
@@ -587,8 +587,8 @@ namespace CamadaDados.DAO
                 entityBairroPorDia.IDBAIRRO = idBairro;
                 entityBairroPorDia.DIASEMANA = diaSemana;
                 entityBairroPorDia.IDVEN = idven;
-                ConexaoEntity.alteRoEntities.BAIRROPORDIA.Add(entityBairroPorDia);
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntities.BAIRROPORDIA.Add(entityBairroPorDia);
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
             }
             catch (Exception e)
             {
@@ -603,14 +603,14 @@ namespace CamadaDados.DAO
         {
             try
             {
-                BAIRROPORDIA entityBairroPorDiaDelete = ConexaoEntity.alteRoEntities.BAIRROPORDIA.FirstOrDefault(row => row.IDBAIRRO == idBairro);
+                BAIRROPORDIA entityBairroPorDiaDelete = ConexaoEntity.uNIPRODEntities.BAIRROPORDIA.FirstOrDefault(row => row.IDBAIRRO == idBairro);
                 if (entityBairroPorDiaDelete != null)
                 {
-                    // The entity is found in alteRoEntities but removed through
-                    // alteRoEntitiesModificacao. Remove only works if that context tracks the
+                    // The entity is found in uNIPRODEntities but removed through
+                    // uNIPRODEntitiesModificacao. Remove only works if that context tracks the
                     // entity.
-                    ConexaoEntity.alteRoEntitiesModificacao.BAIRROPORDIA.Remove(entityBairroPorDiaDelete);
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.BAIRROPORDIA.Remove(entityBairroPorDiaDelete);
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception e)
@@ -663,7 +663,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                VISITA entityVisita = ConexaoEntity.alteRoEntities.VISITA.FirstOrDefault(row => row.IDVISITA == idVisita);
+                VISITA entityVisita = ConexaoEntity.uNIPRODEntities.VISITA.FirstOrDefault(row => row.IDVISITA == idVisita);
                 return getVisitaByPK(entityVisita);
             }
             catch (Exception e)
@@ -682,8 +682,8 @@ namespace CamadaDados.DAO
                 DateTime fim = new DateTime(data.Year, data.Month, data.Day, 23, 59, 59);
                 // A null codUsuario drops the user filter and returns the day's visits for every
                 // user.
-                var listaVisitaEntityTodos = ConexaoEntity.alteRoEntities.VISITA.Where(row => (row.DATA >= inicio && row.DATA <= fim) && (codUsuario == null || row.CODUSUARIO == codUsuario));
-                return separaVisitaScriptPorTipoCliente(listaVisitaEntityTodos, ConexaoEntity.alteRoEntities);
+                var listaVisitaEntityTodos = ConexaoEntity.uNIPRODEntities.VISITA.Where(row => (row.DATA >= inicio && row.DATA <= fim) && (codUsuario == null || row.CODUSUARIO == codUsuario));
+                return separaVisitaScriptPorTipoCliente(listaVisitaEntityTodos, ConexaoEntity.uNIPRODEntities);
             }
             catch (Exception e)
             {
@@ -694,10 +694,10 @@ namespace CamadaDados.DAO
         {
             try
             {
-                // This method builds its own context with criarInstanciaALTEROEntities instead of
-                // the shared alteRoEntities. The same context is passed on, so the fill helpers
+                // This method builds its own context with criarInstanciaUNIPRODEntities instead of
+                // the shared uNIPRODEntities. The same context is passed on, so the fill helpers
                 // read from the instance that built the query.
-                ALTEROEntities alteRoEntities = ConexaoEntity.criarInstanciaALTEROEntities();
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.criarInstanciaUNIPRODEntities();
                 int? idClienteInt = null;
                 int auxNumber;
                 if (int.TryParse(idCliente, out auxNumber))
@@ -708,8 +708,8 @@ namespace CamadaDados.DAO
                 // int, and as text against IDCLIENTEALVO whenever it is not null. For example
                 // "123" matches both IDCLIENTE 123 and IDCLIENTEALVO "123", while "abc" matches
                 // only IDCLIENTEALVO. A null idCliente matches nothing and gives an empty list.
-                var listaVisitaEntityTodos = alteRoEntities.VISITA.Where(row => ((idClienteInt != null && row.IDCLIENTE == idClienteInt) || (idCliente != null && row.IDCLIENTEALVO == idCliente)));
-                return separaVisitaScriptPorTipoCliente(listaVisitaEntityTodos, alteRoEntities);
+                var listaVisitaEntityTodos = uNIPRODEntities.VISITA.Where(row => ((idClienteInt != null && row.IDCLIENTE == idClienteInt) || (idCliente != null && row.IDCLIENTEALVO == idCliente)));
+                return separaVisitaScriptPorTipoCliente(listaVisitaEntityTodos, uNIPRODEntities);
             }
             catch (Exception e)
             {
@@ -728,9 +728,9 @@ namespace CamadaDados.DAO
                 }
                 // Same matching rules as getVisitaScriptByIdCliente, but visits whose IDTIPORESUMO
                 // equals IDTIPORESUMO.Indefinida are left out. This one queries the shared
-                // alteRoEntities context.
-                var listaVisitaEntityTodos = ConexaoEntity.alteRoEntities.VISITA.Where(row => (((idClienteInt != null && row.IDCLIENTE == idClienteInt) || (idCliente != null && row.IDCLIENTEALVO == idCliente)) && row.IDTIPORESUMO != (int)IDTIPORESUMO.Indefinida));
-                return separaVisitaScriptPorTipoCliente(listaVisitaEntityTodos, ConexaoEntity.alteRoEntities);
+                // uNIPRODEntities context.
+                var listaVisitaEntityTodos = ConexaoEntity.uNIPRODEntities.VISITA.Where(row => (((idClienteInt != null && row.IDCLIENTE == idClienteInt) || (idCliente != null && row.IDCLIENTEALVO == idCliente)) && row.IDTIPORESUMO != (int)IDTIPORESUMO.Indefinida));
+                return separaVisitaScriptPorTipoCliente(listaVisitaEntityTodos, ConexaoEntity.uNIPRODEntities);
             }
             catch (Exception e)
             {
@@ -744,7 +744,7 @@ namespace CamadaDados.DAO
         /// returned list, then the prospective ones; within each group the order is whatever the
         /// database returns.
         /// </summary>
-        private List<SC_Visita> separaVisitaScriptPorTipoCliente(IQueryable<VISITA> listaVisitaEntityTodos, ALTEROEntities alteRoEntities)
+        private List<SC_Visita> separaVisitaScriptPorTipoCliente(IQueryable<VISITA> listaVisitaEntityTodos, UNIPRODEntities uNIPRODEntities)
         {
             try
             {
@@ -759,11 +759,11 @@ namespace CamadaDados.DAO
                 // empty list but never null.
                 if (listaVisitaCliente != null && listaVisitaCliente.Count() > 0)
                 {
-                    listaVisitaRetorno.AddRange(preecheVisitaScriptByCliente(listaVisitaCliente, alteRoEntities));
+                    listaVisitaRetorno.AddRange(preecheVisitaScriptByCliente(listaVisitaCliente, uNIPRODEntities));
                 }
                 if (listaVisitaClienteAlvo != null && listaVisitaClienteAlvo.Count() > 0)
                 {
-                    listaVisitaRetorno.AddRange(preecheVisitaScriptByClienteAlvo(listaVisitaClienteAlvo, alteRoEntities));
+                    listaVisitaRetorno.AddRange(preecheVisitaScriptByClienteAlvo(listaVisitaClienteAlvo, uNIPRODEntities));
                 }
                 return listaVisitaRetorno;
             }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CamadaDados.Excessao;
 using CamadaDados.Modelos;
 
 namespace CamadaDados.DAO
@@ -14,7 +13,7 @@ namespace CamadaDados.DAO
         /// this projection reach the database as a single SQL statement.
         /// </summary>
         private List<SC_Visita> preecheVisitaScriptByCliente(IQueryable<VISITA> listaVisitas
-                                                , ALTEROEntities alteRoEntities)
+                                                , UNIPRODEntities uNIPRODEntities)
         {
             try
             {
@@ -27,7 +26,7 @@ namespace CamadaDados.DAO
                     DESCTIPOVISITA = row.VISITATIPO.DESCRICAO,
                     NOMEFANTASIACLIENTE = row.CLIENTE.NOMEFANTASIA,
                     ENDERECOPRI = row.CLIENTE.ENDERECOes.FirstOrDefault(visita => visita.IDENDTIPO == 1),
-                    VISITARESUMO = alteRoEntities.VISITARESUMO.FirstOrDefault(resumo => resumo.DATA == row.DATA),
+                    VISITARESUMO = uNIPRODEntities.VISITARESUMO.FirstOrDefault(resumo => resumo.DATA == row.DATA),
                 }).Select(row => new SC_Visita()
                 {
                     IDVISITA = row.VISITA.IDVISITA,

@@ -6,17 +6,17 @@ using System.Linq;
 
 namespace CamadaDados.DAO
 {
-    internal class DAOComercial
+    internal partial class DAOComercial
     {
         #region PREENCHE VISITA COM SCRIPT
 
 
-        private List<SC_Visita> preecheVisitaScriptByClienteAlvo(IQueryable<VISITA> listaVisitas, ALTEROEntities alteRoEntities)
+        private List<SC_Visita> preecheVisitaScriptByClienteAlvo(IQueryable<VISITA> listaVisitas, UNIPRODEntities uNIPRODEntities)
         {
             try
             {
                 var query = from row in listaVisitas
-                            let resumo = alteRoEntities.VISITARESUMO.FirstOrDefault(resumo => resumo.DATA == row.DATA)
+                            let resumo = uNIPRODEntities.VISITARESUMO.FirstOrDefault(resumo => resumo.DATA == row.DATA)
                             select new
                             {
                                 VISITA = row,
@@ -68,7 +68,7 @@ namespace CamadaDados.DAO
             {
                 // A fresh context per call, with its connection string set before the first query,
                 // since the context is not shared with the caller.
-                ALTEROEntities alteRoEntitiesLocal = new ALTEROEntities();
+                UNIPRODEntities alteRoEntitiesLocal = new UNIPRODEntities();
                 alteRoEntitiesLocal.Database.Connection.ConnectionString = ConexaoEntity.stringConexao;
 
 
@@ -93,7 +93,7 @@ namespace CamadaDados.DAO
             }
         }
 
-        private List<SC_Visita> separaVisitaScriptPorTipoClienteBackground(IQueryable<VISITA> listaVisitaEntityTodos, ALTEROEntities alteRoEntitiesLocal)
+        private List<SC_Visita> separaVisitaScriptPorTipoClienteBackground(IQueryable<VISITA> listaVisitaEntityTodos, UNIPRODEntities alteRoEntitiesLocal)
         {
             try
             {

@@ -1,6 +1,4 @@
-using CamadaDados.Constantes;
 using CamadaDados.Modelos;
-using CamadaDados.Modelos.Helpers;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -17,7 +15,7 @@ namespace CamadaDados.DAO
         /// set.
         /// </summary>
         private List<SC_Visita> preecheVisitaScriptByClienteBackground(
-            IQueryable<VISITA> listaVisitas, ALTEROEntities alteRoEntitiesLocal)
+            IQueryable<VISITA> listaVisitas, UNIPRODEntities alteRoEntitiesLocal)
         {
             try
             {

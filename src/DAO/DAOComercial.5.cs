@@ -29,12 +29,12 @@ namespace CamadaDados.DAO
                     VENDEDOR = row.VENDEDOR,
                     TRANSPORTADORA = row.TRANSPORTADORA,
                     EMPRESA = row.EMPRESA,
-                    QUANTFATJUNTOEMPRODUCAO = ConexaoEntity.alteRoEntities.PEDFATURARJUNTO.Count(pedFatJunto => 
+                    QUANTFATJUNTOEMPRODUCAO = ConexaoEntity.uNIPRODEntities.PEDFATURARJUNTO.Count(pedFatJunto => 
                         pedFatJunto.IDVIN == (row.PEDFATURARJUNTO.FirstOrDefault().IDVIN) 
                         && pedFatJunto.IDPED != row.IDPED 
                         && pedFatJunto.PEDIDO.ISBALCAO == false
                         && pedFatJunto.PEDIDO.IDSTATUSPROD < 3)
-                    , QUANTFATJUNTOPRODUZIDO = ConexaoEntity.alteRoEntities.PEDFATURARJUNTO.Count(pedFatJunto => 
+                    , QUANTFATJUNTOPRODUZIDO = ConexaoEntity.uNIPRODEntities.PEDFATURARJUNTO.Count(pedFatJunto => 
                         pedFatJunto.IDVIN == (row.PEDFATURARJUNTO.FirstOrDefault().IDVIN) 
                         && pedFatJunto.IDPED != row.IDPED 
                         && pedFatJunto.PEDIDO.ISBALCAO == false

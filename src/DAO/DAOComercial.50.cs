@@ -1,17 +1,15 @@
-using CamadaDados.Controles.Utilitarios;
 using CamadaDados.Modelos;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
-using CamadaDados.Controles.SQLUtilitario;
 using System.Data.Entity.Validation;
 
 namespace CamadaDados.DAO
 {
     internal partial class DAOComercial
     {
-        private List<SC_Visita> preecheVisitaScriptByClienteAlvoBackground(IQueryable<VISITA> listaVisitas, ALTEROEntities alteRoEntitiesLocal)
+        private List<SC_Visita> preecheVisitaScriptByClienteAlvoBackground(IQueryable<VISITA> listaVisitas, UNIPRODEntities alteRoEntitiesLocal)
         {
             try
             {
@@ -71,7 +69,7 @@ namespace CamadaDados.DAO
 
                 // Uses its own new context, so the count reads stored rows and never includes
                 // unsaved changes from the shared context.
-                int queryRetorno = ConexaoEntity.criarInstanciaALTEROEntities().VISITA.Count(row => row.IDCLIENTE == idCliente &&
+                int queryRetorno = ConexaoEntity.criarInstanciaUNIPRODEntities().VISITA.Count(row => row.IDCLIENTE == idCliente &&
                     row.IDCLIENTEALVO == idClienteAlvo && row.HORARIO == horario);
 
                 return queryRetorno;
@@ -92,7 +90,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.criarInstanciaALTEROEntities();
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.criarInstanciaUNIPRODEntities();
                 VISITA visitaN = new VISITA()
                 {
                     DATA = data,
@@ -108,8 +106,8 @@ namespace CamadaDados.DAO
                     IDVEN = idVen,
                     CODUSUARIO = codUsuario
                 };
-                alteRoEntities.VISITA.Add(visitaN);
-                alteRoEntities.SaveChanges();
+                uNIPRODEntities.VISITA.Add(visitaN);
+                uNIPRODEntities.SaveChanges();
             }
             catch (Exception ex)
             {
@@ -127,7 +125,7 @@ namespace CamadaDados.DAO
             {
                 // Reads from the shared context but saves through the modification context; these
                 // changes only persist if both names refer to the same context instance.
-                VISITA visita = ConexaoEntity.alteRoEntities.VISITA.FirstOrDefault(row => row.IDVISITA == idVisita);
+                VISITA visita = ConexaoEntity.uNIPRODEntities.VISITA.FirstOrDefault(row => row.IDVISITA == idVisita);
                 // An unknown idVisita is ignored without error.
                 if (visita != null)
                 {
@@ -135,7 +133,7 @@ namespace CamadaDados.DAO
                     visita.DESCRICAO = descricao;
                     visita.IDTIPOVISITA = idTipoVisita;
                     visita.IDTIPORESUMO = idTipoResumo;
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception ex)
@@ -179,7 +177,7 @@ namespace CamadaDados.DAO
                 List<BD_VisitaTipo> visitaTipoList = new List<BD_VisitaTipo>();
                 // Only active types are listed, so the overload without a parameter matches
                 // passing true to the other one.
-                IQueryable<VISITATIPO> queryVTResult = ConexaoEntity.alteRoEntities.VISITATIPO.Where(row => row.ATIVO == true);
+                IQueryable<VISITATIPO> queryVTResult = ConexaoEntity.uNIPRODEntities.VISITATIPO.Where(row => row.ATIVO == true);
                 foreach (VISITATIPO visitaTipo in queryVTResult.ToList())
                 {
                     BD_VisitaTipo visitaTipoBD = getVisitaTipoByPK(visitaTipo);
@@ -201,7 +199,7 @@ namespace CamadaDados.DAO
             try
             {
                 List<BD_VisitaTipo> visitaTipoList = new List<BD_VisitaTipo>();
-                IQueryable<VISITATIPO> queryVTResult = ConexaoEntity.alteRoEntities.VISITATIPO.Where(row => ativo == null || row.ATIVO == ativo);
+                IQueryable<VISITATIPO> queryVTResult = ConexaoEntity.uNIPRODEntities.VISITATIPO.Where(row => ativo == null || row.ATIVO == ativo);
                 foreach (VISITATIPO visitaTipo in queryVTResult.ToList())
                 {
                     BD_VisitaTipo visitaTipoBD = getVisitaTipoByPK(visitaTipo);
@@ -243,7 +241,7 @@ namespace CamadaDados.DAO
             {
                 List<BD_VisitaTipoResumo> visitaTipoResumoList = new List<BD_VisitaTipoResumo>();
                 // Only active summary types are listed.
-                IQueryable<VISITATIPORESUMO> queryVTResult = ConexaoEntity.alteRoEntities.VISITATIPORESUMO.Where(row => row.ATIVO == true);
+                IQueryable<VISITATIPORESUMO> queryVTResult = ConexaoEntity.uNIPRODEntities.VISITATIPORESUMO.Where(row => row.ATIVO == true);
                 foreach (VISITATIPORESUMO visitaTipoResumo in queryVTResult.ToList())
                 {
                     BD_VisitaTipoResumo visitaTipoResumoBD = getVisitaTipoResumoByPK(visitaTipoResumo);
@@ -297,7 +295,7 @@ namespace CamadaDados.DAO
             try
             {
                 // Returns null when no schedule has this id.
-                VISITAAGENDA query = ConexaoEntity.alteRoEntities.VISITAAGENDA.FirstOrDefault(row => row.IDAGENDAVISITA == idAgendaVisita);
+                VISITAAGENDA query = ConexaoEntity.uNIPRODEntities.VISITAAGENDA.FirstOrDefault(row => row.IDAGENDAVISITA == idAgendaVisita);
                 return getVisitaAgendaByPK(query);
             }
             catch (Exception ex)
@@ -317,7 +315,7 @@ namespace CamadaDados.DAO
                     // A numeric id selects visits by IDCLIENTE, anything else by IDCLIENTEALVO; an
                     // id like "123" always takes the numeric path, so a target id made only of
                     // digits is never searched by IDCLIENTEALVO.
-                    IQueryable<VISITAAGENDA> listaAgendameto = ConexaoEntity.alteRoEntities.VISITAAGENDA.Where(row => row.IDCLIENTE == idClienteInt);
+                    IQueryable<VISITAAGENDA> listaAgendameto = ConexaoEntity.uNIPRODEntities.VISITAAGENDA.Where(row => row.IDCLIENTE == idClienteInt);
 
                     // The cutoff passed here is the year 2000, so in practice it keeps every
                     // scheduled visit dated after that.
@@ -325,7 +323,7 @@ namespace CamadaDados.DAO
                 }
                 else
                 {
-                    IQueryable<VISITAAGENDA> listaAgendameto = ConexaoEntity.alteRoEntities.VISITAAGENDA.Where(row => row.IDCLIENTEALVO == idCliente);
+                    IQueryable<VISITAAGENDA> listaAgendameto = ConexaoEntity.uNIPRODEntities.VISITAAGENDA.Where(row => row.IDCLIENTEALVO == idCliente);
 
                     visitaAgendaScript.AddRange(preecheVisitaAgendaScriptByClienteAlvo(listaAgendameto));
                 }

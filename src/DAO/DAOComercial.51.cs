@@ -23,7 +23,7 @@ namespace CamadaDados.DAO
                 // prospect branch.
                 if (int.TryParse(idCliente, out idClienteInt))
                 {
-                    var visitaAgendaByCliente = ConexaoEntity.alteRoEntities.VISITAAGENDA.
+                    var visitaAgendaByCliente = ConexaoEntity.uNIPRODEntities.VISITAAGENDA.
                     Where(row => row.IDCLIENTE == idClienteInt && row.VISITA.Count == 0);
 
                     // Passes a fixed early start date instead of a window, unlike the salesperson
@@ -31,7 +31,7 @@ namespace CamadaDados.DAO
                     lVisitaAgenda.AddRange(preecheVisitaAgendaScriptByCliente(visitaAgendaByCliente, new DateTime(2000, 1, 1)));
                 } else
                 {
-                    var visitaAgendaByClienteAlvo = ConexaoEntity.alteRoEntities.VISITAAGENDA.
+                    var visitaAgendaByClienteAlvo = ConexaoEntity.uNIPRODEntities.VISITAAGENDA.
                     Where(row => row.IDCLIENTEALVO == idCliente && row.VISITA.Count == 0);
 
                     lVisitaAgenda.AddRange(preecheVisitaAgendaScriptByClienteAlvo(visitaAgendaByClienteAlvo));
@@ -60,7 +60,7 @@ namespace CamadaDados.DAO
                 // previous year.
                 DateTime dataInicio = dataFim.AddYears(-1);
 
-                var visitaAgenda = ConexaoEntity.alteRoEntities.VISITAAGENDA.
+                var visitaAgenda = ConexaoEntity.uNIPRODEntities.VISITAAGENDA.
                 Where(row => (idVen == null || row.IDVEN == idVen) && row.DATA >= dataInicio && row.DATA <= dataFim && row.VISITA.Count == 0);
 
                 // Customers with IDTIPOCADASTRO 2, inactive customers, or any non-empty
@@ -99,7 +99,7 @@ namespace CamadaDados.DAO
             {
                 List<Modelos.SC_VisitaAgenda> lVisitaAgenda = new List<Modelos.SC_VisitaAgenda>();
 
-                var visitaAgenda = ConexaoEntity.alteRoEntities.VISITAAGENDA.
+                var visitaAgenda = ConexaoEntity.uNIPRODEntities.VISITAAGENDA.
                     Where(row => (idVen == null || row.IDVEN == idVen) && row.DATA <= dataFim && 
                     row.DATA >= dataInicio && row.VISITA.Count == 0);
 

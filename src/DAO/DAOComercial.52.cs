@@ -8,7 +8,6 @@ using System.Data.Entity;
 using System.Data.Entity.Core.Objects;
 
 using CamadaDados.Modelos;
-using Utils;
 
 namespace CamadaDados.DAO
 {
@@ -31,7 +30,7 @@ namespace CamadaDados.DAO
                     AGENDA = row,
                     DESCTIPOVISITA = row.VISITATIPO.DESCRICAO,
                     QUANTIDADEVISITAS = row.VISITA.Count(),
-                    DATAULTIMAVISITA = ConexaoEntity.alteRoEntities.VISITA.Where(visita => visita.IDCLIENTE == row.IDCLIENTE && visita.DATA >= dataInicio).Max(visita => visita.DATA),
+                    DATAULTIMAVISITA = ConexaoEntity.uNIPRODEntities.VISITA.Where(visita => visita.IDCLIENTE == row.IDCLIENTE && visita.DATA >= dataInicio).Max(visita => visita.DATA),
                     DATAULTIMOPEDIDO = row.CLIENTE.PEDIDOes.Max(ped => ped.DATAEMISSAO),
                     NOMEFANTASIACLIENTE = row.CLIENTE.NOMEFANTASIA,
                     DESCCONDPAGAMENTO = row.CLIENTE.CONDPAGAMENTO.DESCRICAO,

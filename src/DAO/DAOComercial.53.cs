@@ -4,17 +4,9 @@ using System.Linq;
 using System.Data.Entity.Validation;
 using System.Data.Entity;
 using System.Data.Common;
-using CamadaDados.UtilEntity;
 using System.Data.Entity.Infrastructure;
-using CamadaDados.Helios.Classes;
-using CamadaNegocio;
 using CamadaDados.Modelos;
 using System.Linq.Expressions;
-using CamadaDados.Modelos.PlanoCargo;
-using CamadaDados.Produto;
-using CamadaDados.Pedido_1;
-using CamadaDados.Estoque;
-using CamadaDados.Auxiliar;
 
 namespace CamadaDados.DAO
 {
@@ -87,7 +79,7 @@ namespace CamadaDados.DAO
                 // Each id only filters when it is not null: with both null no row matches. A
                 // client and a prospect can be given together, and rows of either count. Only
                 // periodic agendas are considered.
-                return ConexaoEntity.alteRoEntities.VISITAAGENDA.Where(row => ((idCliente != null && row.IDCLIENTE == idCliente) || (idClienteAlvo != null && row.IDCLIENTEALVO == idClienteAlvo)) && row.ISPERIODICO == true).Max(row => row.DATA);
+                return ConexaoEntity.uNIPRODEntities.VISITAAGENDA.Where(row => ((idCliente != null && row.IDCLIENTE == idCliente) || (idClienteAlvo != null && row.IDCLIENTEALVO == idClienteAlvo)) && row.ISPERIODICO == true).Max(row => row.DATA);
             }
             catch (Exception ex)
             {
@@ -104,7 +96,7 @@ namespace CamadaDados.DAO
                 // Counts the periodic agendas of the client or prospect that have no visit
                 // recorded yet, so the result is the number of periodic visits still pending. The
                 // id rules are the same as in the max date query above.
-                return ConexaoEntity.alteRoEntities.VISITAAGENDA.Where(row => ((idCliente != null && row.IDCLIENTE == idCliente) || (idClienteAlvo != null && row.IDCLIENTEALVO == idClienteAlvo)) && row.ISPERIODICO == true && row.VISITA.Count() == 0).Count();
+                return ConexaoEntity.uNIPRODEntities.VISITAAGENDA.Where(row => ((idCliente != null && row.IDCLIENTE == idCliente) || (idClienteAlvo != null && row.IDCLIENTEALVO == idClienteAlvo)) && row.ISPERIODICO == true && row.VISITA.Count() == 0).Count();
             }
             catch (Exception ex)
             {
@@ -125,8 +117,8 @@ namespace CamadaDados.DAO
                 // A context of its own, built from the shared connection string, so the background
                 // search does not run on the shared ConexaoEntity context. It is passed on to the
                 // filling methods together with the query.
-                ALTEROEntities alteRoEntities = new ALTEROEntities();
-                alteRoEntities.Database.Connection.ConnectionString = ConexaoEntity.stringConexao;
+                UNIPRODEntities uNIPRODEntities = new UNIPRODEntities();
+                uNIPRODEntities.Database.Connection.ConnectionString = ConexaoEntity.stringConexao;
                 List<SC_VisitaAgendaFocoCliente> listaVisitaAgenda = new List<SC_VisitaAgendaFocoCliente>();
                 // A numeric id is read as a client id and matched on IDCLIENTE; any other text is
                 // read as a prospect id and matched on IDCLIENTEALVO. For example "123" looks up
@@ -134,18 +126,18 @@ namespace CamadaDados.DAO
                 if (Int32.TryParse(idCliente, out idClienteInt))
                 {
                     IQueryable<VISITAAGENDA> listaAgendaEntity =
-                                    from row in alteRoEntities.VISITAAGENDA
+                                    from row in uNIPRODEntities.VISITAAGENDA
                                     where row.IDCLIENTE == idClienteInt
                                     select row;
-                    listaVisitaAgenda.AddRange(preecheVisitaAgendaScriptByClienteBackground(listaAgendaEntity, alteRoEntities));
+                    listaVisitaAgenda.AddRange(preecheVisitaAgendaScriptByClienteBackground(listaAgendaEntity, uNIPRODEntities));
                 }
                 else
                 {
                     IQueryable<VISITAAGENDA> listaAgendaEntity =
-                                    from row in alteRoEntities.VISITAAGENDA
+                                    from row in uNIPRODEntities.VISITAAGENDA
                                     where row.IDCLIENTEALVO == idCliente
                                     select row;
-                    listaVisitaAgenda.AddRange(preecheVisitaAgendaScriptByClienteAlvoBackground(listaAgendaEntity, alteRoEntities));
+                    listaVisitaAgenda.AddRange(preecheVisitaAgendaScriptByClienteAlvoBackground(listaAgendaEntity, uNIPRODEntities));
                 }
 
                 return listaVisitaAgenda;

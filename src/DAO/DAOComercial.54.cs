@@ -7,7 +7,7 @@ namespace CamadaDados.DAO
 {
     internal partial class DAOComercial
     {
-        private List<SC_VisitaAgendaFocoCliente> preecheVisitaAgendaScriptByClienteBackground(IQueryable<VISITAAGENDA> listaAgendaEntity, ALTEROEntities alteRoEntities)
+        private List<SC_VisitaAgendaFocoCliente> preecheVisitaAgendaScriptByClienteBackground(IQueryable<VISITAAGENDA> listaAgendaEntity, UNIPRODEntities uNIPRODEntities)
         {
             try
             {

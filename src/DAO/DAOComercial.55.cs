@@ -13,7 +13,7 @@ namespace CamadaDados.DAO
         /// Builds the scheduled-visit list with the target customer's contact and address for each
         /// agenda entry. The payment-condition description is always left null.
         /// </summary>
-        private List<SC_VisitaAgendaFocoCliente> preecheVisitaAgendaScriptByClienteAlvoBackground(IQueryable<VISITAAGENDA> listaAgendaEntity, ALTEROEntities alteRoEntities)
+        private List<SC_VisitaAgendaFocoCliente> preecheVisitaAgendaScriptByClienteAlvoBackground(IQueryable<VISITAAGENDA> listaAgendaEntity, UNIPRODEntities uNIPRODEntities)
         {
             try
             {
@@ -88,8 +88,8 @@ namespace CamadaDados.DAO
                     IDTIPOVISITA = idTipoVisita,
                     ISPERIODICO = isPeriodico
                 };
-                ConexaoEntity.alteRoEntities.VISITAAGENDA.Add(visitaAgenda);
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntities.VISITAAGENDA.Add(visitaAgenda);
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
             }
             catch (Exception e)
             {
@@ -105,7 +105,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                VISITAAGENDA agenda = ConexaoEntity.alteRoEntities.VISITAAGENDA.FirstOrDefault(row => row.IDAGENDAVISITA == idAgendaVisita);
+                VISITAAGENDA agenda = ConexaoEntity.uNIPRODEntities.VISITAAGENDA.FirstOrDefault(row => row.IDAGENDAVISITA == idAgendaVisita);
                 if (agenda != null)
                 {
                     agenda.DATA = data;
@@ -115,7 +115,7 @@ namespace CamadaDados.DAO
                     agenda.VALOR = valor;
                     agenda.HORARIO = horario;
                     agenda.IDTIPOVISITA = idTipoVisita;
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception e)
@@ -130,11 +130,11 @@ namespace CamadaDados.DAO
                 // Only an agenda entry on this date for this salesperson with no visits recorded
                 // against it matches; entries that already have visits are never deleted here.
                 // When several entries match, only the first one found is removed.
-                VISITAAGENDA visita = ConexaoEntity.alteRoEntities.VISITAAGENDA.FirstOrDefault(row => row.DATA == data && row.IDVEN == idVen && row.VISITA.Count == 0);
+                VISITAAGENDA visita = ConexaoEntity.uNIPRODEntities.VISITAAGENDA.FirstOrDefault(row => row.DATA == data && row.IDVEN == idVen && row.VISITA.Count == 0);
                 if (visita != null)
                 {
-                    ConexaoEntity.alteRoEntitiesModificacao.VISITAAGENDA.Remove(visita);
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.VISITAAGENDA.Remove(visita);
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception e)
@@ -151,7 +151,7 @@ namespace CamadaDados.DAO
             try
             {
                 IQueryable<CLIENTE> listaClienteEntity =
-                    ConexaoEntity.alteRoEntities.CLIENTEs.Where(row => row.ATIVO == true &&
+                    ConexaoEntity.uNIPRODEntities.CLIENTEs.Where(row => row.ATIVO == true &&
                         row.IDTIPOCADASTRO != (int)EnumTipoCadastro.PROSPECT && // Retira os prospects - provisoriamente
                         (row.MOTIVOSEMROTA == null || row.MOTIVOSEMROTA == "") && // Filtra os clientes que não estão fora de rota - provisoriamente
                         (idVen == null || row.IDVEN == idVen) &&
@@ -173,7 +173,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                IQueryable<CLIENTE> listaClienteEntity = ConexaoEntity.alteRoEntities.CLIENTEs.Where(row => row.ATIVO == true &&
+                IQueryable<CLIENTE> listaClienteEntity = ConexaoEntity.uNIPRODEntities.CLIENTEs.Where(row => row.ATIVO == true &&
                                         row.IDTIPOCADASTRO != (int)EnumTipoCadastro.PROSPECT && // Retira os prospects - provisoriamente
                                         (row.MOTIVOSEMROTA != null && row.MOTIVOSEMROTA != "") && //Filtra os clientes que estão fora de rota - provisoriamente
                                         (idVen == null || row.IDVEN == idVen));

@@ -7,7 +7,7 @@ namespace CamadaDados.DAO
     /// <summary>
     /// DAO das regras comerciais, totalmente independente dessas regras, somente com acesso ao banco de dados
     /// </summary>
-    internal class DAOComercial
+    internal partial class DAOComercial
     {
         /// <summary>
         /// Returns one route row per customer in the given query; an empty query yields an empty

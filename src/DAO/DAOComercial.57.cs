@@ -14,7 +14,7 @@ namespace CamadaDados.DAO
                 
                 // The filter and both projections form one IQueryable that Entity Framework turns
                 // into a single SQL query, so only expressions it can translate may appear here.
-                var result = from row in ConexaoEntity.alteRoEntities.CLIENTEs
+                var result = from row in ConexaoEntity.uNIPRODEntities.CLIENTEs
                              where row.ATIVO == true
                              && row.VENDEDOR.IDVENCARGO == 2
                              && row.VISITAAGENDA.Where(agenda => agenda.DATA == dataSelecionada).Count() == 0
@@ -55,7 +55,7 @@ namespace CamadaDados.DAO
             {
                 List<SC_ClienteNaoVisitado> lista = new List<SC_ClienteNaoVisitado>();
 
-                var consulta = from row in ConexaoEntity.alteRoEntities.CLIENTEs
+                var consulta = from row in ConexaoEntity.uNIPRODEntities.CLIENTEs
                                where (idVen == null || row.IDVEN == idVen)
                                && row.IDTIPOCADASTRO != 2
                                && row.ATIVO == true
@@ -152,7 +152,7 @@ namespace CamadaDados.DAO
             {
                 // Matches the exact DateTime; returns the first row if several share date and
                 // salesperson.
-                var visitaResumo = ConexaoEntity.alteRoEntities.VISITARESUMO.FirstOrDefault(row => row.DATA == data && row.IDVEN == idVen);
+                var visitaResumo = ConexaoEntity.uNIPRODEntities.VISITARESUMO.FirstOrDefault(row => row.DATA == data && row.IDVEN == idVen);
 
                 return getVisitaResumoByPK(visitaResumo);
 

@@ -5,23 +5,10 @@ using System.Data;
 using System.Data.OleDb;
 using System.Data.Odbc;
 using System.Data.SqlClient;
-using System.Data.EntityClient;
-using System.Data.Objects; // Para manipulacao de dados do Entity FrameWork
 using System.Data.Common; // Para dar suporte a manipulação de exceções de banco de dados de maneira generica
 using CamadaDados;
-using CamadaDados.Comercial;
 using CamadaDados.Modelos;
-using CamadaNegocio.Comercial.Produtos;
-using CamadaNegocio.Comercial;
-using CamadaNegocio.Genericas;
-using CamadaNegocio.Comercial.Notas;
-using CamadaNegocio.Consignacao;
 using System.Data.Entity;
-using CamadaNegocio.Comercial.OrdensProducao;
-using CamadaNegocio.RelatoriosIntegrados.Comercial;
-using CamadaDados.Comercial.Notas;
-using CamadaNegocio.Comercial.Pedidos;
-using CamadaNegocio.Comercial.Vendas;
 
 namespace CamadaDados.DAO
 {

@@ -86,7 +86,7 @@ namespace CamadaDados.DAO
             {
                 // Returns null when no order has this IDPED, because the mapper passes null
                 // through.
-                PEDIDO pedido = ConexaoEntity.alteRoEntities.PEDIDOes.FirstOrDefault(row => row.IDPED == idPed);
+                PEDIDO pedido = ConexaoEntity.uNIPRODEntities.PEDIDOes.FirstOrDefault(row => row.IDPED == idPed);
                 return getPedidoByPK(pedido);
 
             }
@@ -106,7 +106,7 @@ namespace CamadaDados.DAO
                 // Only open orders (status "A") with a positive amount to invoice. They must also
                 // be counter sales or have IDTIPOPRAZO of 4 or more. The query runs when the
                 // foreach starts enumerating it.
-                foreach (PEDIDO pedRow in ConexaoEntity.alteRoEntities.PEDIDOes.Where(row => row.CODSTATUSMOV == "A" && row.VALORAFATURAR > 0
+                foreach (PEDIDO pedRow in ConexaoEntity.uNIPRODEntities.PEDIDOes.Where(row => row.CODSTATUSMOV == "A" && row.VALORAFATURAR > 0
                     && (row.ISBALCAO == true || row.IDTIPOPRAZO >= 4 || row.IDTIPOPRAZO >= 5) ) )
                 {
                     listPed.Add(getPedidoByPK(pedRow));
@@ -127,7 +127,7 @@ namespace CamadaDados.DAO
             {
                 // Deferred query. It runs during the foreach below, and each row is mapped as it
                 // is read. No match gives an empty list, never null.
-                IQueryable<PEDIDO> pedidoEntity = ConexaoEntity.alteRoEntities.PEDIDOes.Where(row => row.IDCLIENTE == idCliente);
+                IQueryable<PEDIDO> pedidoEntity = ConexaoEntity.uNIPRODEntities.PEDIDOes.Where(row => row.IDCLIENTE == idCliente);
                 List<BD_Pedido> pedidos = new List<BD_Pedido>();
 
                 foreach (PEDIDO pedRow in pedidoEntity)
@@ -151,12 +151,12 @@ namespace CamadaDados.DAO
                 List<BD_Pedido> pedidos = new List<BD_Pedido>();
 
                 // BUSCA TODOS OS RELACIONAMENTOS COM MOVIMENTO ORIGEM E RETORNA A LISTA
-                foreach (ZZMOVRELAC movRelac in ConexaoEntity.alteRoEntities.ZZMOVRELAC.Where(row => row.IDMOVDESTINO == idMovDestino).ToList())
+                foreach (ZZMOVRELAC movRelac in ConexaoEntity.uNIPRODEntities.ZZMOVRELAC.Where(row => row.IDMOVDESTINO == idMovDestino).ToList())
                 {
-                    // Each origin is looked up on the alteRoEntitiesModificacao context, one
+                    // Each origin is looked up on the uNIPRODEntitiesModificacao context, one
                     // query per relation row. A relation whose origin order no longer exists is
                     // skipped, so the list can be shorter than the number of relations.
-                    PEDIDO pedEntity = ConexaoEntity.alteRoEntitiesModificacao.PEDIDOes.FirstOrDefault(row => row.IDPED == movRelac.IDMOVORIGEM);
+                    PEDIDO pedEntity = ConexaoEntity.uNIPRODEntitiesModificacao.PEDIDOes.FirstOrDefault(row => row.IDPED == movRelac.IDMOVORIGEM);
                     
                     if (pedEntity != null)
                     {
@@ -184,7 +184,7 @@ namespace CamadaDados.DAO
                 List<BD_Pedido> pedidos = new List<BD_Pedido>();
 
                 //busca os pedidos internos em aberto onde a edição disponível é a esperada
-                foreach (PEDIDO pedEntity in ConexaoEntity.alteRoEntities.PEDIDOes.Where(row => row.SERIE == "INT" && row.CODSTATUSMOV == "A"
+                foreach (PEDIDO pedEntity in ConexaoEntity.uNIPRODEntities.PEDIDOes.Where(row => row.SERIE == "INT" && row.CODSTATUSMOV == "A"
                     && row.IDSTATUSPROD < 5 
                     && row.PEDIDOITEM.Count(item => item.IDPROD == idProd && item.IDEDICAO == idEdicao && item.CODSTATUSPROD != "K" && item.CODSTATUSPROD != "L") > 0 ))
                 {
@@ -204,7 +204,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities ctx = ConexaoEntity.criarInstanciaALTEROEntities();
+                UNIPRODEntities ctx = ConexaoEntity.criarInstanciaUNIPRODEntities();
                 List<BD_Pedido> lista = new List<BD_Pedido>();
                 // This uses a fresh context, not the shared one. An idVen of -1 means any
                 // salesperson, and a null isVendaFranquia drops the franchise filter. Both date

@@ -161,7 +161,7 @@ namespace CamadaDados.DAO
                 // rows. The product test uses OR: an item matches if either its product or its
                 // simple product equals the given id. When both ids are null, no item can match
                 // and the result is empty.
-                var listaEntity = (from row in ConexaoEntity.alteRoEntities.NOTACOMPRAITEM
+                var listaEntity = (from row in ConexaoEntity.uNIPRODEntities.NOTACOMPRAITEM
                                    where listaIdNotaCompra.Contains(row.IDNOTACOMPRA) &&
                                         ((idProd != null && row.IDPROD == idProd) || (idProdSimples != null && row.IDPRODSIMPLES == idProdSimples))
                                    select row);
@@ -181,8 +181,8 @@ namespace CamadaDados.DAO
             try
             {
                 // This lookup reads through a newly created context, not the shared
-                // alteRoEntities, so it does not see pending changes held by the shared instance.
-                var listaEntity = from row in ConexaoEntity.criarInstanciaALTEROEntities().NOTACOMPRAITEM
+                // uNIPRODEntities, so it does not see pending changes held by the shared instance.
+                var listaEntity = from row in ConexaoEntity.criarInstanciaUNIPRODEntities().NOTACOMPRAITEM
                                   where row.IDNOTACOMPRA == idNotaCompra &&
                                   row.IDSEQITEM == idSeqItem
                                   select row;
@@ -207,7 +207,7 @@ namespace CamadaDados.DAO
                 // at midnight therefore leaves out deliveries later that same day. Notes with no
                 // real delivery date never pass the comparison. Items on notes whose status counts
                 // as cancelled are left out, and so are products that are not inventoried.
-                var listaEntity = from row in ConexaoEntity.alteRoEntities.NOTACOMPRAITEM
+                var listaEntity = from row in ConexaoEntity.uNIPRODEntities.NOTACOMPRAITEM
                                   where row.NOTACOMPRA.DATAENTREGAREAL >= dataInicioEntrega &&
                                   row.NOTACOMPRA.DATAENTREGAREAL <= dataFimEntrega &&
                                   row.NOTACOMPRA.STATUSMOV.RELCANCELADO == 0 &&
@@ -231,7 +231,7 @@ namespace CamadaDados.DAO
                 // An idCategoria of zero or less turns the category filter off. For example, 0
                 // returns every inventoried item in the period, while 7 returns only products in
                 // category 7.
-                var listaEntity = from row in ConexaoEntity.alteRoEntities.NOTACOMPRAITEM
+                var listaEntity = from row in ConexaoEntity.uNIPRODEntities.NOTACOMPRAITEM
                                   where row.NOTACOMPRA.DATAENTREGAREAL >= dataInicioEntrega &&
                                   row.NOTACOMPRA.DATAENTREGAREAL <= dataFimEntrega &&
                                   row.NOTACOMPRA.STATUSMOV.RELCANCELADO == 0 &&
@@ -256,7 +256,7 @@ namespace CamadaDados.DAO
                 // Category and paper weight are each optional on their own. A value of zero or
                 // less disables that one test. For example, idCategoria 0 with idPapelGramatura 5
                 // keeps every category but only paper weight 5.
-                var listaEntity = from row in ConexaoEntity.alteRoEntities.NOTACOMPRAITEM
+                var listaEntity = from row in ConexaoEntity.uNIPRODEntities.NOTACOMPRAITEM
                                   where row.NOTACOMPRA.DATAENTREGAREAL >= dataInicioEntrega &&
                                   row.NOTACOMPRA.DATAENTREGAREAL <= dataFimEntrega &&
                                   row.NOTACOMPRA.STATUSMOV.RELCANCELADO == 0 &&
@@ -337,7 +337,7 @@ namespace CamadaDados.DAO
                 // An item matches when its product equals either idProd or idProdInsumo, so a
                 // product and its input share one history. Cancelled notes are excluded. There is
                 // no company filter, so items from every company are returned.
-                var listaNotaCompraItemScriptICMSST = (from row in ConexaoEntity.criarInstanciaALTEROEntities().NOTACOMPRAITEM
+                var listaNotaCompraItemScriptICMSST = (from row in ConexaoEntity.criarInstanciaUNIPRODEntities().NOTACOMPRAITEM
                                                        where row.NOTACOMPRA.STATUSMOV.RELCANCELADO == 0 &&
                                                        (row.IDPROD == idProd || row.IDPROD == idProdInsumo)
                                                        select new SC_NotaCompraItemICMSST
@@ -420,8 +420,8 @@ namespace CamadaDados.DAO
                 // Add only tracks the entity. SaveChanges writes it immediately, so every call is
                 // its own database round trip. If SaveChanges throws, the entity stays tracked as
                 // added in this context.
-                ConexaoEntity.alteRoEntitiesModificacao.NOTACOMPRAITEM.Add(insert);
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntitiesModificacao.NOTACOMPRAITEM.Add(insert);
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
             }
             catch (Exception e)
             {
@@ -491,8 +491,8 @@ namespace CamadaDados.DAO
                 };
                 // The row is written at once, one SaveChanges per item, so the items of a note are
                 // not saved as one batch.
-                ConexaoEntity.alteRoEntitiesModificacao.NOTACOMPRAITEM.Add(insert);
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntitiesModificacao.NOTACOMPRAITEM.Add(insert);
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
             }
             catch (Exception e)
             {
@@ -507,7 +507,7 @@ namespace CamadaDados.DAO
             {
                 // The row is looked up by note and sequence. When no item matches, the method
                 // returns without error and nothing is saved.
-                var update = ConexaoEntity.alteRoEntities.NOTACOMPRAITEM.
+                var update = ConexaoEntity.uNIPRODEntities.NOTACOMPRAITEM.
                     Where(row => row.IDNOTACOMPRA == idNotaCompra && row.IDSEQITEM == idSeqItem).FirstOrDefault();
                 if (update != null)
                 {
@@ -521,7 +521,7 @@ namespace CamadaDados.DAO
                     update.PRECOUNITARIOCONVERTIDA = precoUnitarioConvertida;
 
                     // The changes are saved through the modification context.
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception ex)
@@ -537,14 +537,14 @@ namespace CamadaDados.DAO
             {
                 // A missing item is ignored silently; the freight value is only written when the
                 // row exists.
-                var update = ConexaoEntity.alteRoEntities.NOTACOMPRAITEM.
+                var update = ConexaoEntity.uNIPRODEntities.NOTACOMPRAITEM.
                     Where(row => row.IDNOTACOMPRA == idNotaCompra && row.IDSEQITEM == idSeqItem).FirstOrDefault();
                 if (update != null)
                 {
                     // This replaces the stored value rather than adding to it. Calling it twice
                     // keeps only the second amount.
                     update.VALORCTRC = valorCTRC;
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception ex)
@@ -560,12 +560,12 @@ namespace CamadaDados.DAO
             {
                 // As with the other updates, an unknown note and sequence pair changes nothing and
                 // raises no error.
-                var update = ConexaoEntity.alteRoEntities.NOTACOMPRAITEM.
+                var update = ConexaoEntity.uNIPRODEntities.NOTACOMPRAITEM.
                     Where(row => row.IDNOTACOMPRA == idNotaCompra && row.IDSEQITEM == idSeqItem).FirstOrDefault();
                 if (update != null)
                 {
                     update.IDNATFIN = idNatFin;
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception ex)
@@ -582,7 +582,7 @@ namespace CamadaDados.DAO
                 // The count runs in the database. It returns 0 both when every item has a
                 // financial category and when the note has no items at all, so a zero result does
                 // not prove the note has items.
-                var retorno = ConexaoEntity.alteRoEntities.NOTACOMPRAITEM.
+                var retorno = ConexaoEntity.uNIPRODEntities.NOTACOMPRAITEM.
                     Count(row => row.IDNOTACOMPRA == idNotaCompra && row.IDNATFIN == null);
 
                 return retorno;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using CamadaDados.Modelos;
-using CamadaDados.Comum;
 
 namespace CamadaDados.DAO
 {
@@ -49,7 +48,7 @@ namespace CamadaDados.DAO
                 // The match is exact equality on the invoice product name. When several rows share
                 // a name, whichever the database returns first is used. The result is null when
                 // none match.
-                NOTACOMPRARELACPRODUTO notacomprarelacproduto = ConexaoEntity.alteRoEntities.NOTACOMPRARELACPRODUTO.FirstOrDefault
+                NOTACOMPRARELACPRODUTO notacomprarelacproduto = ConexaoEntity.uNIPRODEntities.NOTACOMPRARELACPRODUTO.FirstOrDefault
                     (row =>
                         row.NOMEPRODUTOSEFAZ == nomeProdutoSefaz);
                 return getNotaCompraRelacProdutoPK(notacomprarelacproduto);
@@ -85,8 +84,8 @@ namespace CamadaDados.DAO
                     IDNATFIN = idNatFin,
                     MULTIPLO = multiplo,
                 };
-                ConexaoEntity.alteRoEntitiesModificacao.NOTACOMPRARELACPRODUTO.Add(notacomprarelacproduto);
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntitiesModificacao.NOTACOMPRARELACPRODUTO.Add(notacomprarelacproduto);
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 
             }
             catch (Exception e)
@@ -103,11 +102,11 @@ namespace CamadaDados.DAO
         {
             try
             {
-                // The row is read through alteRoEntities but saved through
-                // alteRoEntitiesModificacao. The changes are persisted only when both names refer
+                // The row is read through uNIPRODEntities but saved through
+                // uNIPRODEntitiesModificacao. The changes are persisted only when both names refer
                 // to the same context instance; otherwise this SaveChanges has nothing tracked to
                 // write.
-                NOTACOMPRARELACPRODUTO notacomprarelacproduto = ConexaoEntity.alteRoEntities.NOTACOMPRARELACPRODUTO.FirstOrDefault
+                NOTACOMPRARELACPRODUTO notacomprarelacproduto = ConexaoEntity.uNIPRODEntities.NOTACOMPRARELACPRODUTO.FirstOrDefault
                     (row =>
                         row.NOMEPRODUTOSEFAZ == nomeProdutoSefaz);
 
@@ -120,7 +119,7 @@ namespace CamadaDados.DAO
                     notacomprarelacproduto.IDNATFIN = idNatFin;
                     notacomprarelacproduto.MULTIPLO = multiplo;
 
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception e)
@@ -139,7 +138,7 @@ namespace CamadaDados.DAO
             {
                 // This has the same read-through-one-context, save-through-the-other pattern as
                 // the full update above. Only IDNATFIN is changed.
-                NOTACOMPRARELACPRODUTO notacomprarelacproduto = ConexaoEntity.alteRoEntities.NOTACOMPRARELACPRODUTO.FirstOrDefault
+                NOTACOMPRARELACPRODUTO notacomprarelacproduto = ConexaoEntity.uNIPRODEntities.NOTACOMPRARELACPRODUTO.FirstOrDefault
                     (row =>
                         row.NOMEPRODUTOSEFAZ == nomeProdutoSefaz);
 
@@ -147,7 +146,7 @@ namespace CamadaDados.DAO
                 {
                     notacomprarelacproduto.IDNATFIN = idNatFin;
 
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception e)
@@ -212,7 +211,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                IQueryable<CTRC> listaEntity = ConexaoEntity.alteRoEntities.CTRC
+                IQueryable<CTRC> listaEntity = ConexaoEntity.uNIPRODEntities.CTRC
                     .Where(row => row.IDCTRC == idCTRC);
 
                 List<BD_CTRC> lista = preencherCTRC(listaEntity);
@@ -246,7 +245,7 @@ namespace CamadaDados.DAO
                 // Only rows whose status is not cancelled and whose ISHOMOLOGADO is true are
                 // returned. Because the filter goes through the CTRCSTATUS navigation, the query
                 // becomes a join on the status table.
-                IQueryable<CTRC> listaEntity = ConexaoEntity.alteRoEntities.CTRC
+                IQueryable<CTRC> listaEntity = ConexaoEntity.uNIPRODEntities.CTRC
                     .Where(row => row.DATAEMISSAO >= dataInicioAux && row.DATAEMISSAO <= dataFimAux &&
                     row.CTRCSTATUS.ISCANCELADO == false && row.ISHOMOLOGADO == true);
 
@@ -268,7 +267,7 @@ namespace CamadaDados.DAO
         /// The context passed in must be the same one that produced listaEntity, or Entity
         /// Framework cannot combine the two sources into a single query.
         /// </summary>
-        public List<SC_Ctrc> preencherCTRCScript(IQueryable<CTRC> listaEntity,ALTEROEntities alteRoEntities)
+        public List<SC_Ctrc> preencherCTRCScript(IQueryable<CTRC> listaEntity,UNIPRODEntities uNIPRODEntities)
         {
             try
             {
@@ -283,7 +282,7 @@ namespace CamadaDados.DAO
                     NOMEREMETENTE = row.NOMEREMETENTE,
                     CNPJDESTINATARIO = row.CNPJDESTINATARIO,
                     NOMEDESTINATARIO = row.NOMEDESTINATARIO,
-                    UFDESTINATARIO = alteRoEntities.ENDERECOes.FirstOrDefault( endereco => endereco.CLIENTE.CNPJCPF == row.CNPJDESTINATARIO).UF,
+                    UFDESTINATARIO = uNIPRODEntities.ENDERECOes.FirstOrDefault( endereco => endereco.CLIENTE.CNPJCPF == row.CNPJDESTINATARIO).UF,
                     NUMERO = row.NUMERO,
                     SERIE = row.SERIE,
                     CHAVEACESSO = row.CHAVEACESSO,

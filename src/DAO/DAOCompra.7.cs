@@ -13,7 +13,7 @@ namespace CamadaDados.DAO
                 // The product filter does not look at ATIVO, so inactive stock-counted products
                 // still come in through their counts. Only the rows added at the end require an
                 // active product.
-                var _prods = from row in ConexaoEntity.alteRoEntities.PRODUTOes
+                var _prods = from row in ConexaoEntity.uNIPRODEntities.PRODUTOes
                              where (row.ISINVENTARIAVEL == true && (row.COMPRAVENDA == 0 || row.COMPRAVENDA == 2))
                              select new // Nota: Comparado com VB6, onde nao tem produtos inventariaveis e inativos.
                              {
@@ -25,8 +25,8 @@ namespace CamadaDados.DAO
                                  IDCATEGORIA = row.IDCATEGORIA,
                                  ATIVO = row.ATIVO,
                                  DESCCATEGORIA = row.PRODCATEGORIA.DESCRICAO,
-                                 LISTAINVENTARIO = (from inv in ConexaoEntity.alteRoEntities.INVENTARIO where inv.IDPRD == row.IDPROD && inv.IDEMP == (int?)idEmp select inv),
-                                 LISTANOTACOMPRAITEM = (from notaItem in ConexaoEntity.alteRoEntities.NOTACOMPRAITEM
+                                 LISTAINVENTARIO = (from inv in ConexaoEntity.uNIPRODEntities.INVENTARIO where inv.IDPRD == row.IDPROD && inv.IDEMP == (int?)idEmp select inv),
+                                 LISTANOTACOMPRAITEM = (from notaItem in ConexaoEntity.uNIPRODEntities.NOTACOMPRAITEM
                                                         where (notaItem.IDPROD == row.IDPROD && notaItem.NOTACOMPRA.ISHOMOLOGADO == true
                                                         && notaItem.NOTACOMPRA.STATUSMOV.RELCANCELADO == 0
                                                         && notaItem.NOTACOMPRA.DATAENTREGAREAL >= dataInicio && notaItem.NOTACOMPRA.DATAENTREGAREAL <= dataFinal
@@ -59,7 +59,7 @@ namespace CamadaDados.DAO
                                       IDCATEGORIA = prod.IDCATEGORIA,
                                       DESCCATEGORIA = prod.DESCCATEGORIA,
                                       INVENTARIO = inv,
-                                      INVENTARIOAPURACAO = ConexaoEntity.alteRoEntities.INVENTARIOAPURACAO.FirstOrDefault(invApura => invApura.IDAPURACAO == inv.IDAPURACAO),
+                                      INVENTARIOAPURACAO = ConexaoEntity.uNIPRODEntities.INVENTARIOAPURACAO.FirstOrDefault(invApura => invApura.IDAPURACAO == inv.IDAPURACAO),
                                       LISTANOTACOMPRAITEM = prod.LISTANOTACOMPRAITEM
                                   }).ToList();
 

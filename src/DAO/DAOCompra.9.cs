@@ -1,4 +1,3 @@
-using CamadaDominio;
 using System;
 using System.Linq;
 
@@ -16,8 +15,8 @@ namespace CamadaDados.DAO
                 // precoMedioInicial exactly. For example, rows of 10 and 5 at prices 2 and 4 match
                 // 15 and 3. Only reconciliations with CONFIRMADO 0 or 1 take part.
                 var aux =
-                    from row in ConexaoEntity.alteRoEntities.INVENTARIO
-                    select new { INVENTARIO = row, INVENTARIOAPURACAO = ConexaoEntity.alteRoEntities.INVENTARIOAPURACAO.FirstOrDefault(invApura => invApura.IDAPURACAO == row.IDAPURACAO) } into row
+                    from row in ConexaoEntity.uNIPRODEntities.INVENTARIO
+                    select new { INVENTARIO = row, INVENTARIOAPURACAO = ConexaoEntity.uNIPRODEntities.INVENTARIOAPURACAO.FirstOrDefault(invApura => invApura.IDAPURACAO == row.IDAPURACAO) } into row
                     where row.INVENTARIO.IDPRD == idProd && row.INVENTARIO.IDEMP == idEmp && row.INVENTARIOAPURACAO != null && (row.INVENTARIOAPURACAO.CONFIRMADO == 0 || row.INVENTARIOAPURACAO.CONFIRMADO == 1)
                     group row by new { row.INVENTARIO.IDAPURACAO } into grupo
                     where grupo.Sum(row => row.INVENTARIO.SALDOINICIAL) == saldoInicial && grupo.Average(row => row.INVENTARIO.PRECOMEDIO) == precoMedioInicial
@@ -29,13 +28,13 @@ namespace CamadaDados.DAO
                 int? idApuracao = aux.FirstOrDefault();
                 if (idApuracao != null)
                 {
-                    INVENTARIOAPURACAO vo = ConexaoEntity.alteRoEntities.INVENTARIOAPURACAO.FirstOrDefault(row => row.IDAPURACAO == idApuracao);
+                    INVENTARIOAPURACAO vo = ConexaoEntity.uNIPRODEntities.INVENTARIOAPURACAO.FirstOrDefault(row => row.IDAPURACAO == idApuracao);
                     if (vo != null)
                     {
                         vo.QUANTINICIAL = saldoInicial;
                         vo.PRECOMEDIOINICIAL = precoMedioInicial;
 
-                        ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                        ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                     }
                 }
             }
@@ -52,7 +51,7 @@ namespace CamadaDados.DAO
             try
             {
                 //Recupera a apuração confirmada e atualiza os saldos finais
-                IQueryable<INVENTARIOAPURACAO> invApuraConf = from row in ConexaoEntity.alteRoEntities.INVENTARIOAPURACAO
+                IQueryable<INVENTARIOAPURACAO> invApuraConf = from row in ConexaoEntity.uNIPRODEntities.INVENTARIOAPURACAO
                                                               where row.IDPRD == idProd && row.CONFIRMADO == 0
                                                               select row;
 
@@ -71,7 +70,7 @@ namespace CamadaDados.DAO
                         vo.USUARIO = usuario;
                     }
                     // A single save after the loop writes all the changes together.
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception ex)
@@ -85,7 +84,7 @@ namespace CamadaDados.DAO
             try
             {
                 //Recupera a apuração confirmada e atualiza os saldos finais
-                INVENTARIOAPURACAO invApuraConf = ConexaoEntity.alteRoEntities.INVENTARIOAPURACAO.FirstOrDefault(row => row.IDAPURACAO == idApuracao);
+                INVENTARIOAPURACAO invApuraConf = ConexaoEntity.uNIPRODEntities.INVENTARIOAPURACAO.FirstOrDefault(row => row.IDAPURACAO == idApuracao);
                 // An unknown id leaves everything unchanged and raises no error.
                 if (invApuraConf != null)
                 {   
@@ -95,7 +94,7 @@ namespace CamadaDados.DAO
                     invApuraConf.PRECOMEDIOFINAL = precoMedioFinal;
                     invApuraConf.USUARIO = usuario;
                         
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception ex)
@@ -121,8 +120,8 @@ namespace CamadaDados.DAO
                     USUARIO = usuario                    
                 };
 
-                ConexaoEntity.alteRoEntitiesModificacao.INVENTARIOAPURACAO.Add(vo);
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntitiesModificacao.INVENTARIOAPURACAO.Add(vo);
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
 
                 // IDAPURACAO is read only after SaveChanges, so the key assigned on insert is the
                 // one returned.
@@ -140,7 +139,7 @@ namespace CamadaDados.DAO
             {
                 // Counts records for the product and company whose opening quantity equals
                 // quantInicial exactly, with CONFIRMADO 0 or 1.
-                int count = ConexaoEntity.alteRoEntities.INVENTARIOAPURACAO.Count(row => row.IDPRD == idProd && row.QUANTINICIAL == quantInicial && (row.CONFIRMADO == 0 || row.CONFIRMADO == 1) && row.IDEMP == idEmp);
+                int count = ConexaoEntity.uNIPRODEntities.INVENTARIOAPURACAO.Count(row => row.IDPRD == idProd && row.QUANTINICIAL == quantInicial && (row.CONFIRMADO == 0 || row.CONFIRMADO == 1) && row.IDEMP == idEmp);
                 return count;
             }
             catch (Exception ex)
@@ -156,9 +155,9 @@ namespace CamadaDados.DAO
                 // Inventory rows with no reconciliation, or with a reconciliation id that finds no
                 // record, are kept together with those whose reconciliation has CONFIRMADO 0 or 1.
                 var aux =
-                    from row in ConexaoEntity.alteRoEntities.INVENTARIO
+                    from row in ConexaoEntity.uNIPRODEntities.INVENTARIO
                     where row.IDPRD == idProd && row.IDEMP == idEmp
-                    select new { INVENTARIO = row, INVENTARIOAPURACAO = ConexaoEntity.alteRoEntities.INVENTARIOAPURACAO.FirstOrDefault(apura => apura.IDAPURACAO == row.IDAPURACAO) } into row
+                    select new { INVENTARIO = row, INVENTARIOAPURACAO = ConexaoEntity.uNIPRODEntities.INVENTARIOAPURACAO.FirstOrDefault(apura => apura.IDAPURACAO == row.IDAPURACAO) } into row
                     where row.INVENTARIO.IDAPURACAO == null || row.INVENTARIOAPURACAO == null || row.INVENTARIOAPURACAO.CONFIRMADO == 0 || row.INVENTARIOAPURACAO.CONFIRMADO == 1
                     group row by new { row.INVENTARIO.IDPRD } into grupo
                     where grupo.Sum(row => row.INVENTARIO.SALDOINICIAL) == saldoInicial && grupo.Average(row => row.INVENTARIO.PRECOMEDIO) == precoMedioInicial

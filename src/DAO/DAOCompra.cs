@@ -13,7 +13,7 @@ namespace CamadaDados.DAO
     /// id-list lookups, which return every status. The NaoCancel methods and the validated-delivery
     /// method keep only RELCANCELADO equal to 0.
     /// </summary>
-    class DAOCompra
+    internal partial class DAOCompra
     {
         /**********************************************************************/
         /*SELECT - PK*/

@@ -16,7 +16,7 @@ namespace CamadaDados.DAO
             try
             {
                 // Materialized with ToList before mapping, so the query runs once before the loop.
-                List<CIDADEINSENTIVOFISCAL> listaCidadeInsentivo = ConexaoEntity.alteRoEntities.CIDADEINSENTIVOFISCALs.Where(row => row.IDCIDADE == idCidade).ToList();
+                List<CIDADEINSENTIVOFISCAL> listaCidadeInsentivo = ConexaoEntity.uNIPRODEntities.CIDADEINSENTIVOFISCALs.Where(row => row.IDCIDADE == idCidade).ToList();
                 List<BD_CidadeIncentivoFiscal> retorno = new List<BD_CidadeIncentivoFiscal>();
                 foreach (CIDADEINSENTIVOFISCAL cidadeIncentivoFiscal in listaCidadeInsentivo)
                 {
@@ -62,7 +62,7 @@ namespace CamadaDados.DAO
             {
                 // Returns null when no status has this id, because the mapper passes the null
                 // through.
-                STATUSSUFRAMA statusSuframa = ConexaoEntity.alteRoEntities.STATUSSUFRAMA.FirstOrDefault(row => row.IDSTATUSSUFRAMA == idStatusSuframa);
+                STATUSSUFRAMA statusSuframa = ConexaoEntity.uNIPRODEntities.STATUSSUFRAMA.FirstOrDefault(row => row.IDSTATUSSUFRAMA == idStatusSuframa);
                 return getStatusSuframaByPK(statusSuframa);
             }
             catch (Exception e)
@@ -97,10 +97,10 @@ namespace CamadaDados.DAO
         {
             try
             {
-                // Uses a fresh context from criarInstanciaALTEROEntities, not the shared
+                // Uses a fresh context from criarInstanciaUNIPRODEntities, not the shared
                 // instance. The procedure's result can be enumerated only once, which the loop
                 // does.
-                ObjectResult<NatSelecao_Result> resultadoStoreProcedure = ConexaoEntity.criarInstanciaALTEROEntities().NatSelecao(idEmp, codTmv, codCliente, idProd);
+                ObjectResult<NatSelecao_Result> resultadoStoreProcedure = ConexaoEntity.criarInstanciaUNIPRODEntities().NatSelecao(idEmp, codTmv, codCliente, idProd);
                 List<int> retorno = new List<int>();
                 foreach (NatSelecao_Result natSelecao_Result in resultadoStoreProcedure)
                 {
@@ -245,7 +245,7 @@ namespace CamadaDados.DAO
             {
                 // Filters by both nature and company. The overload below ignores the company and
                 // returns the first nature with that IDNAT.
-                DNATUREZA dNaturezaEntity = ConexaoEntity.criarInstanciaALTEROEntities().DNATUREZA.FirstOrDefault(row => row.IDNAT == idNat && row.IDEMP == idEmp);
+                DNATUREZA dNaturezaEntity = ConexaoEntity.criarInstanciaUNIPRODEntities().DNATUREZA.FirstOrDefault(row => row.IDNAT == idNat && row.IDEMP == idEmp);
                 return getDNaturezaByPK(dNaturezaEntity);
             }
             catch (Exception e)
@@ -259,7 +259,7 @@ namespace CamadaDados.DAO
             try
             {
                 // Without IDEMP, any company's nature with this IDNAT can be returned.
-                DNATUREZA dNaturezaEntity = ConexaoEntity.criarInstanciaALTEROEntities().DNATUREZA.FirstOrDefault(row => row.IDNAT == idNat);
+                DNATUREZA dNaturezaEntity = ConexaoEntity.criarInstanciaUNIPRODEntities().DNATUREZA.FirstOrDefault(row => row.IDNAT == idNat);
                 return getDNaturezaByPK(dNaturezaEntity);
             }
             catch (Exception e)
@@ -277,7 +277,7 @@ namespace CamadaDados.DAO
                 List<BD_DNatureza> listaRetorno = new List<BD_DNatureza>();
                 // Streams the whole table through the shared context; each row is mapped as it is
                 // read.
-                foreach (DNATUREZA dNaturezaEntity in ConexaoEntity.alteRoEntities.DNATUREZA.AsQueryable())
+                foreach (DNATUREZA dNaturezaEntity in ConexaoEntity.uNIPRODEntities.DNATUREZA.AsQueryable())
                 {
                     listaRetorno.Add(getDNaturezaByPK(dNaturezaEntity));
                 }
@@ -296,7 +296,7 @@ namespace CamadaDados.DAO
                 List<BD_DNatureza> listaRetorno = new List<BD_DNatureza>();
                 // Only natures whose CODNAT has five characters or fewer are returned; longer
                 // codes are left out of this list.
-                foreach (DNATUREZA dNaturezaEntity in ConexaoEntity.alteRoEntities.DNATUREZA.Where(row => row.CODNAT.Length <= 5))
+                foreach (DNATUREZA dNaturezaEntity in ConexaoEntity.uNIPRODEntities.DNATUREZA.Where(row => row.CODNAT.Length <= 5))
                 {
                     listaRetorno.Add(getDNaturezaByPK(dNaturezaEntity));
                 }
@@ -313,8 +313,8 @@ namespace CamadaDados.DAO
             try
             {
                 // This runs on its own context with the shared connection string, so the query is
-                // not tied to the shared alteRoEntities instance.
-                ALTEROEntities alteRoEntitiesLocal = new ALTEROEntities();
+                // not tied to the shared uNIPRODEntities instance.
+                UNIPRODEntities alteRoEntitiesLocal = new UNIPRODEntities();
                 alteRoEntitiesLocal.Database.Connection.ConnectionString = ConexaoEntity.stringConexao;
                 List<BD_DNatureza> listaRetorno = new List<BD_DNatureza>();
                 // The query reads one DNATUREZATMOV link row per nature and looks up its DNATUREZA
@@ -339,7 +339,7 @@ namespace CamadaDados.DAO
                 // The let with FirstOrDefault acts as a left join. Natures without a region still
                 // appear, and DESCREGIAO is null for them.
                 var dnaturezaPesquisaEntity = from row in listaNaturezaEntity
-                                              let reg = ConexaoEntity.alteRoEntities.DREGIAO.FirstOrDefault(reg => reg.IDREGIAO == row.IDREGIAO)
+                                              let reg = ConexaoEntity.uNIPRODEntities.DREGIAO.FirstOrDefault(reg => reg.IDREGIAO == row.IDREGIAO)
                                               select new { DNATUREZA = row, REGIAO = reg };
                 return (from row in dnaturezaPesquisaEntity
                         select new SC_DNaturezaPesquisa()
@@ -374,7 +374,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                IQueryable<DNATUREZA> listaNaturezaEntity = ConexaoEntity.alteRoEntities.DNATUREZA.AsQueryable();
+                IQueryable<DNATUREZA> listaNaturezaEntity = ConexaoEntity.uNIPRODEntities.DNATUREZA.AsQueryable();
                 return preencherDNaturezaScriptPesquisa(listaNaturezaEntity);
             }
             catch (Exception e)
@@ -399,7 +399,7 @@ namespace CamadaDados.DAO
                 // filters) or "-1" (for the text filters). Passing all nulls or all -1 therefore
                 // returns every nature. The query stays an IQueryable, so the filter runs in the
                 // database.
-                IQueryable<DNATUREZA> listaNaturezaEntity = ConexaoEntity.alteRoEntities.DNATUREZA.Where(row =>
+                IQueryable<DNATUREZA> listaNaturezaEntity = ConexaoEntity.uNIPRODEntities.DNATUREZA.Where(row =>
                                                                                                 (row.IDREGIAO == idRegiao || idRegiao == null || idRegiao < 0) &&
                                                                                                 (row.CODTCFO == codTCFO || codTCFO == null || codTCFO == "-1") &&
                                                                                                 (row.TIPOPRD == tipoPrd || tipoPrd == null || tipoPrd == "-1") &&
@@ -468,10 +468,10 @@ namespace CamadaDados.DAO
                 // IDNAT is taken from the caller, not generated. Callers get it with
                 // scalarDNaturezaMaxIdNat, so two inserts that read the same maximum end up with
                 // the same id.
-                ConexaoEntity.alteRoEntitiesModificacao.DNATUREZA.Add(dNaturezaEntity);
+                ConexaoEntity.uNIPRODEntitiesModificacao.DNATUREZA.Add(dNaturezaEntity);
                 // Goes through the modification context, so the row is saved in a separate
                 // SaveChanges call per insert.
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
             }
             catch (Exception e)
             {
@@ -483,12 +483,12 @@ namespace CamadaDados.DAO
         {
             try
             {
-                DNATUREZA dNaturezaEntity = ConexaoEntity.alteRoEntities.DNATUREZA.FirstOrDefault(row => row.IDNAT == idNat);
+                DNATUREZA dNaturezaEntity = ConexaoEntity.uNIPRODEntities.DNATUREZA.FirstOrDefault(row => row.IDNAT == idNat);
                 // A missing IDNAT is silently ignored.
                 if (dNaturezaEntity != null)
                 {
                     dNaturezaEntity.ATIVO = Convert.ToInt16(ativo);
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception e)
@@ -508,7 +508,7 @@ namespace CamadaDados.DAO
             {
                 // Looks the nature up by IDNAT alone. When no row has that id, nothing is changed
                 // and no error is raised.
-                DNATUREZA dNaturezaEntity = ConexaoEntity.alteRoEntities.DNATUREZA.FirstOrDefault(row => row.IDNAT == idNat);
+                DNATUREZA dNaturezaEntity = ConexaoEntity.uNIPRODEntities.DNATUREZA.FirstOrDefault(row => row.IDNAT == idNat);
                 if (dNaturezaEntity != null)
                 {
                     // Every field the insert writes is overwritten here. Fields the insert leaves
@@ -549,7 +549,7 @@ namespace CamadaDados.DAO
                     dNaturezaEntity.BASECOFINSComCliche = Convert.ToInt16(baseCOFINSComCliche);
                     dNaturezaEntity.BASECOFINSComFrete = Convert.ToInt16(baseCOFINSComFrete);
                     dNaturezaEntity.FreteEmDespesasAdd = Convert.ToInt16(freteEmDespesasAdd);
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception e)
@@ -564,7 +564,7 @@ namespace CamadaDados.DAO
             {
                 // Max over a non-nullable int column throws when the table has no rows, instead of
                 // returning 0.
-                return ConexaoEntity.alteRoEntities.DNATUREZA.Max(row => row.IDNAT);
+                return ConexaoEntity.uNIPRODEntities.DNATUREZA.Max(row => row.IDNAT);
             }
             catch (Exception e)
             {
@@ -578,7 +578,7 @@ namespace CamadaDados.DAO
             {
                 // Max compares CODNAT as text, not as a number, so "9" sorts above "10". The
                 // result is null when no code for the company starts with the prefix.
-                return ConexaoEntity.alteRoEntities.DNATUREZA.Where(row => row.CODNAT.StartsWith(codNatComecaCom) && row.IDEMP == idEmp).Max(row => row.CODNAT);
+                return ConexaoEntity.uNIPRODEntities.DNATUREZA.Where(row => row.CODNAT.StartsWith(codNatComecaCom) && row.IDEMP == idEmp).Max(row => row.CODNAT);
             }
             catch (Exception e)
             {
@@ -592,7 +592,7 @@ namespace CamadaDados.DAO
             {
                 // The ?. returns null instead of throwing when no nature has this code for the
                 // company.
-                return ConexaoEntity.alteRoEntities.DNATUREZA.FirstOrDefault(row => row.CODNAT == codNat && row.IDEMP == idEmp)?.IDNAT;
+                return ConexaoEntity.uNIPRODEntities.DNATUREZA.FirstOrDefault(row => row.CODNAT == codNat && row.IDEMP == idEmp)?.IDNAT;
             }
             catch (Exception e)
             {
@@ -613,8 +613,8 @@ namespace CamadaDados.DAO
                     CODTMV = codTipoMov,
                     CODNAT = codNat
                 };
-                ConexaoEntity.alteRoEntitiesModificacao.DNATUREZATMOV.Add(dNatTipoMov);
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntitiesModificacao.DNATUREZATMOV.Add(dNatTipoMov);
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
             }
             catch (Exception e)
             {
@@ -627,9 +627,9 @@ namespace CamadaDados.DAO
             try
             {
                 // The link is identified by company, nature and movement-type code together.
-                DNATUREZATMOV dNatTipoMov = ConexaoEntity.alteRoEntities.DNATUREZATMOV.FirstOrDefault(row => row.IDEMP == idEmp && row.IDNAT == idNat && row.CODTMV == codTipoMov);
-                ConexaoEntity.alteRoEntitiesModificacao.DNATUREZATMOV.Remove(dNatTipoMov);
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                DNATUREZATMOV dNatTipoMov = ConexaoEntity.uNIPRODEntities.DNATUREZATMOV.FirstOrDefault(row => row.IDEMP == idEmp && row.IDNAT == idNat && row.CODTMV == codTipoMov);
+                ConexaoEntity.uNIPRODEntitiesModificacao.DNATUREZATMOV.Remove(dNatTipoMov);
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
             }
             catch (Exception e)
             {
@@ -670,7 +670,7 @@ namespace CamadaDados.DAO
             try
             {
                 List<BD_DRegiao> listaRetorno = new List<BD_DRegiao>();
-                foreach (DREGIAO dRegiaoEntity in ConexaoEntity.alteRoEntities.DREGIAO.AsQueryable())
+                foreach (DREGIAO dRegiaoEntity in ConexaoEntity.uNIPRODEntities.DREGIAO.AsQueryable())
                 {
                     listaRetorno.Add(getDRegiaoByPK(dRegiaoEntity));
                 }
@@ -742,7 +742,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                TIPOMOVIMENTO tipoMovimentoEntity = ConexaoEntity.criarInstanciaALTEROEntities().TIPOMOVIMENTO.FirstOrDefault(row => row.IDTIPOMOV == idTipoMov);
+                TIPOMOVIMENTO tipoMovimentoEntity = ConexaoEntity.criarInstanciaUNIPRODEntities().TIPOMOVIMENTO.FirstOrDefault(row => row.IDTIPOMOV == idTipoMov);
                 return getTipoMovimentoByPK(tipoMovimentoEntity);
             }
             catch (Exception e)
@@ -755,7 +755,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                TIPOMOVIMENTO tipoMovimentoEntity = ConexaoEntity.alteRoEntities.TIPOMOVIMENTO.FirstOrDefault(row => row.CODTIPOMOV == codTipoMov && row.IDEMP == idEmp);
+                TIPOMOVIMENTO tipoMovimentoEntity = ConexaoEntity.uNIPRODEntities.TIPOMOVIMENTO.FirstOrDefault(row => row.CODTIPOMOV == codTipoMov && row.IDEMP == idEmp);
                 return getTipoMovimentoByPK(tipoMovimentoEntity);
             }
             catch (Exception e)
@@ -770,7 +770,7 @@ namespace CamadaDados.DAO
             {
                 // Limited to movement types flagged for quotes (USAORCAMENTO) and to the given
                 // company and direction.
-                var listaTipoMovimentoEntity = ConexaoEntity.alteRoEntities.TIPOMOVIMENTO.Where(row => row.IDEMP == idEmp && row.ISRECEBIMENTO == isRecebimento && row.USAORCAMENTO == true);
+                var listaTipoMovimentoEntity = ConexaoEntity.uNIPRODEntities.TIPOMOVIMENTO.Where(row => row.IDEMP == idEmp && row.ISRECEBIMENTO == isRecebimento && row.USAORCAMENTO == true);
                 List<BD_TipoMovimento> bD_TipoMovimentos = new List<BD_TipoMovimento>();
                 foreach (TIPOMOVIMENTO tipoMovimentoEntity in listaTipoMovimentoEntity)
                 {
@@ -788,7 +788,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                var listaTipoMovimentoEntity = ConexaoEntity.alteRoEntities.TIPOMOVIMENTO.Where(row => row.IDEMP == idEmp && row.ISRECEBIMENTO == isRecebimento && row.USAPEDIDO == true);
+                var listaTipoMovimentoEntity = ConexaoEntity.uNIPRODEntities.TIPOMOVIMENTO.Where(row => row.IDEMP == idEmp && row.ISRECEBIMENTO == isRecebimento && row.USAPEDIDO == true);
                 List<BD_TipoMovimento> bD_TipoMovimentos = new List<BD_TipoMovimento>();
                 foreach (TIPOMOVIMENTO tipoMovimentoEntity in listaTipoMovimentoEntity)
                 {
@@ -808,7 +808,7 @@ namespace CamadaDados.DAO
             {
                 // A null idEmp or isRecebimento turns that filter off; USANOTA true is always
                 // required.
-                var listaTipoMovimentoEntity = ConexaoEntity.alteRoEntities.TIPOMOVIMENTO.Where(row => (idEmp == null || row.IDEMP == idEmp) && (isRecebimento == null || row.ISRECEBIMENTO == isRecebimento) && row.USANOTA == true);
+                var listaTipoMovimentoEntity = ConexaoEntity.uNIPRODEntities.TIPOMOVIMENTO.Where(row => (idEmp == null || row.IDEMP == idEmp) && (isRecebimento == null || row.ISRECEBIMENTO == isRecebimento) && row.USANOTA == true);
                 List<BD_TipoMovimento> bD_TipoMovimentos = new List<BD_TipoMovimento>();
                 foreach (TIPOMOVIMENTO tipoMovimentoEntity in listaTipoMovimentoEntity)
                 {
@@ -827,7 +827,7 @@ namespace CamadaDados.DAO
             try
             {
                 // Unlike getTipoMovimentoByTodosOrc, this one does not filter by company.
-                var listaTipoMovimentoEntity = ConexaoEntity.alteRoEntities.TIPOMOVIMENTO.Where(row => row.ISRECEBIMENTO == isRecebimento && row.USAORCAMENTO == true);
+                var listaTipoMovimentoEntity = ConexaoEntity.uNIPRODEntities.TIPOMOVIMENTO.Where(row => row.ISRECEBIMENTO == isRecebimento && row.USAORCAMENTO == true);
                 List<BD_TipoMovimento> bD_TipoMovimentos = new List<BD_TipoMovimento>();
                 foreach (TIPOMOVIMENTO tipoMovimentoEntity in listaTipoMovimentoEntity)
                 {
@@ -845,7 +845,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                var listaTipoMovimentoEntity = ConexaoEntity.alteRoEntities.TIPOMOVIMENTO.Where(row => row.ISRECEBIMENTO == isRecebimento && row.USAPEDIDO == true);
+                var listaTipoMovimentoEntity = ConexaoEntity.uNIPRODEntities.TIPOMOVIMENTO.Where(row => row.ISRECEBIMENTO == isRecebimento && row.USAPEDIDO == true);
                 List<BD_TipoMovimento> bD_TipoMovimentos = new List<BD_TipoMovimento>();
                 foreach (TIPOMOVIMENTO tipoMovimentoEntity in listaTipoMovimentoEntity)
                 {
@@ -866,13 +866,13 @@ namespace CamadaDados.DAO
                 // The relation rows are read into a list first. Each origin-destination pair then
                 // issues its own TIPOMOVIMENTO query. A destination id with no movement type adds
                 // a null entry.
-                List<TIPOMOVIMENTORELAC> listaTipoMovimentoRelacEntity = ConexaoEntity.alteRoEntities.TIPOMOVIMENTORELAC.Where(row => row.IDTIPOMOVORIG == idTipoMovOrig).ToList();
+                List<TIPOMOVIMENTORELAC> listaTipoMovimentoRelacEntity = ConexaoEntity.uNIPRODEntities.TIPOMOVIMENTORELAC.Where(row => row.IDTIPOMOVORIG == idTipoMovOrig).ToList();
                 List<BD_TipoMovimento> bD_TipoMovimentos = new List<BD_TipoMovimento>();
                 foreach (TIPOMOVIMENTORELAC entity in listaTipoMovimentoRelacEntity)
                 {
                     // Matches on IDTIPOMOVDEST, so the list holds the destination movement types,
                     // not the origin.
-                    TIPOMOVIMENTO tipoMovimentoEntity = ConexaoEntity.alteRoEntities.TIPOMOVIMENTO.FirstOrDefault(dest => dest.IDTIPOMOV == entity.IDTIPOMOVDEST);
+                    TIPOMOVIMENTO tipoMovimentoEntity = ConexaoEntity.uNIPRODEntities.TIPOMOVIMENTO.FirstOrDefault(dest => dest.IDTIPOMOV == entity.IDTIPOMOVDEST);
                     bD_TipoMovimentos.Add(getTipoMovimentoByPK(tipoMovimentoEntity));
                 }
                 return bD_TipoMovimentos;
@@ -887,7 +887,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                var listaTipoMovimentoEntity = ConexaoEntity.alteRoEntities.TIPOMOVIMENTO.Where(row => row.IDEMP == idEmp && row.ISRECEBIMENTO == isRecebimento && row.ISNOTAAVULSA == isNotaAvulsa);
+                var listaTipoMovimentoEntity = ConexaoEntity.uNIPRODEntities.TIPOMOVIMENTO.Where(row => row.IDEMP == idEmp && row.ISRECEBIMENTO == isRecebimento && row.ISNOTAAVULSA == isNotaAvulsa);
                 List<BD_TipoMovimento> bD_TipoMovimentos = new List<BD_TipoMovimento>();
                 foreach (TIPOMOVIMENTO tipoMovimentoEntity in listaTipoMovimentoEntity)
                 {
@@ -905,7 +905,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                var listaTipoMovimentoEntity = ConexaoEntity.alteRoEntities.TIPOMOVIMENTO.Where(row => row.IDEMP == idEmp && row.ISVENDAFRANQUIA == isVendaFranquia);
+                var listaTipoMovimentoEntity = ConexaoEntity.uNIPRODEntities.TIPOMOVIMENTO.Where(row => row.IDEMP == idEmp && row.ISVENDAFRANQUIA == isVendaFranquia);
                 List<BD_TipoMovimento> bD_TipoMovimentos = new List<BD_TipoMovimento>();
                 foreach (TIPOMOVIMENTO tipoMovimentoEntity in listaTipoMovimentoEntity)
                 {
@@ -925,7 +925,7 @@ namespace CamadaDados.DAO
             {
                 // isPedido is compared straight against USAPEDIDO, so false returns only the types
                 // that do not use orders.
-                var listaTipoMovimentoEntity = ConexaoEntity.alteRoEntities.TIPOMOVIMENTO.Where(row => row.IDEMP == idEmp && row.ISVENDAFRANQUIA == isVendaFranquia && row.USAPEDIDO == isPedido);
+                var listaTipoMovimentoEntity = ConexaoEntity.uNIPRODEntities.TIPOMOVIMENTO.Where(row => row.IDEMP == idEmp && row.ISVENDAFRANQUIA == isVendaFranquia && row.USAPEDIDO == isPedido);
                 List<BD_TipoMovimento> bD_TipoMovimentos = new List<BD_TipoMovimento>();
                 foreach (TIPOMOVIMENTO tipoMovimentoEntity in listaTipoMovimentoEntity)
                 {
@@ -944,7 +944,7 @@ namespace CamadaDados.DAO
             try
             {
                 // Null when the movement type does not exist or has no IDPRODAVULSA.
-                return ConexaoEntity.alteRoEntities.TIPOMOVIMENTO.FirstOrDefault(row => row.IDTIPOMOV == idTipoMov)?.IDPRODAVULSA;
+                return ConexaoEntity.uNIPRODEntities.TIPOMOVIMENTO.FirstOrDefault(row => row.IDTIPOMOV == idTipoMov)?.IDPRODAVULSA;
             }
             catch (Exception e)
             {
@@ -958,7 +958,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                var listaTipoMovimento = ConexaoEntity.alteRoEntities.TIPOMOVIMENTO.AsQueryable();
+                var listaTipoMovimento = ConexaoEntity.uNIPRODEntities.TIPOMOVIMENTO.AsQueryable();
                 return preencherTipoMovimentoScript(listaTipoMovimento);
             }
             catch (Exception e)
@@ -971,7 +971,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                var listaTipoMovimento = ConexaoEntity.alteRoEntities.TIPOMOVIMENTO.Where(row => row.IDTIPOMOV == idTipoMov);
+                var listaTipoMovimento = ConexaoEntity.uNIPRODEntities.TIPOMOVIMENTO.Where(row => row.IDTIPOMOV == idTipoMov);
                 return preencherTipoMovimentoScript(listaTipoMovimento);
             }
             catch (Exception e)
@@ -1105,7 +1105,7 @@ namespace CamadaDados.DAO
             try
             {
                 // Null when no service tax has this id.
-                TIPOMOVIMENTOTRIBUTACAOSERVICO tipoMovimentoTributacaoServico = ConexaoEntity.alteRoEntities.TIPOMOVIMENTOTRIBUTACAOSERVICO.FirstOrDefault(row => row.IDTRIBSERVICO == idTribServico);
+                TIPOMOVIMENTOTRIBUTACAOSERVICO tipoMovimentoTributacaoServico = ConexaoEntity.uNIPRODEntities.TIPOMOVIMENTOTRIBUTACAOSERVICO.FirstOrDefault(row => row.IDTRIBSERVICO == idTribServico);
                 return getTipoMovimentoTributacaoServicoByPK(tipoMovimentoTributacaoServico);
             }
             catch (Exception e)
@@ -1141,7 +1141,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                TIPOMOVIMENTOTRIBUTACAOSERVICOITEM tipoMovimentoTributacaoServico = ConexaoEntity.alteRoEntities.TIPOMOVIMENTOTRIBUTACAOSERVICOITEM.FirstOrDefault(row => row.IDTRIBSERVICOITEM == idTribServicoItem);
+                TIPOMOVIMENTOTRIBUTACAOSERVICOITEM tipoMovimentoTributacaoServico = ConexaoEntity.uNIPRODEntities.TIPOMOVIMENTOTRIBUTACAOSERVICOITEM.FirstOrDefault(row => row.IDTRIBSERVICOITEM == idTribServicoItem);
                 return getTipoMovimentoTributacaoServicoItemByPK(tipoMovimentoTributacaoServico);
             }
             catch (Exception e)
@@ -1160,7 +1160,7 @@ namespace CamadaDados.DAO
             try
             {
                 // Matches on CODTIPOIPI alone; CODCOLIGADA is not part of the filter.
-                TipoIPI tipoIPI = ConexaoEntity.criarInstanciaALTEROEntities().TipoIPI.FirstOrDefault(row => row.CODTIPOIPI == codTipoIPI);
+                TipoIPI tipoIPI = ConexaoEntity.criarInstanciaUNIPRODEntities().TipoIPI.FirstOrDefault(row => row.CODTIPOIPI == codTipoIPI);
                 return getTipoIPI(tipoIPI);
             }
             catch (Exception e)
@@ -1205,8 +1205,8 @@ namespace CamadaDados.DAO
                     IDTIPOOUTROSVALORES = idTipoOutrosValores,
                     VALOROUTROS = valorOutros
                 };
-                ConexaoEntity.alteRoEntities.ITEMOUTROSVALORES.Add(itemMovOutrosV);
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntities.ITEMOUTROSVALORES.Add(itemMovOutrosV);
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
             }
             catch (Exception e)
             {
@@ -1225,7 +1225,7 @@ namespace CamadaDados.DAO
             {
                 // The stored procedure can return several rows; only the first one is mapped. The
                 // result is null when the procedure returns no rows.
-                return (from row in ConexaoEntity.alteRoEntities.TRIB_IPI(idTipoMov, idCliente, idProd, quant, precoUnitario, valorCliche, valorFrete, valorDesconto)
+                return (from row in ConexaoEntity.uNIPRODEntities.TRIB_IPI(idTipoMov, idCliente, idProd, quant, precoUnitario, valorCliche, valorFrete, valorDesconto)
                         select new SC_Tributo()
                         {
                             IdBase = row.IDBASE,
@@ -1250,7 +1250,7 @@ namespace CamadaDados.DAO
             {
                 // The same mapping as the other TRIB_ procedures, for the ICMS result. Here
                 // valorIPI is passed so the procedure can use it.
-                return (from row in ConexaoEntity.alteRoEntities.TRIB_ICMS(idEmp, idCliente, idTipoMov, valorIPI, quantidade, precoUnitario, valorCliche, valorFrete, valorDesconto)
+                return (from row in ConexaoEntity.uNIPRODEntities.TRIB_ICMS(idEmp, idCliente, idTipoMov, valorIPI, quantidade, precoUnitario, valorCliche, valorFrete, valorDesconto)
                         select new SC_Tributo()
                         {
                             IdBase = row.IDBASE,
@@ -1275,7 +1275,7 @@ namespace CamadaDados.DAO
             {
                 // This procedure takes no arguments, so its result depends only on state already
                 // in the database, not on anything passed from here.
-                return (from row in ConexaoEntity.alteRoEntities.TRIB_PIS()
+                return (from row in ConexaoEntity.uNIPRODEntities.TRIB_PIS()
                         select new SC_Tributo()
                         {
                             IdBase = row.IDBASE,
@@ -1298,7 +1298,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                return (from row in ConexaoEntity.alteRoEntities.TRIB_COFINS()
+                return (from row in ConexaoEntity.uNIPRODEntities.TRIB_COFINS()
                         select new SC_Tributo()
                         {
                             IdBase = row.IDBASE,
@@ -1321,7 +1321,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                return (from row in ConexaoEntity.alteRoEntities.TRIB_ISS()
+                return (from row in ConexaoEntity.uNIPRODEntities.TRIB_ISS()
                         select new SC_Tributo()
                         {
                             IdBase = row.IDBASE,
@@ -1344,7 +1344,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                return (from row in ConexaoEntity.alteRoEntities.TRIB_ISSRF()
+                return (from row in ConexaoEntity.uNIPRODEntities.TRIB_ISSRF()
                         select new SC_Tributo()
                         {
                             IdBase = row.IDBASE,
@@ -1367,7 +1367,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                return (from row in ConexaoEntity.alteRoEntities.TRIB_IRRF()
+                return (from row in ConexaoEntity.uNIPRODEntities.TRIB_IRRF()
                         select new SC_Tributo()
                         {
                             IdBase = row.IDBASE,
@@ -1390,7 +1390,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                return (from row in ConexaoEntity.alteRoEntities.TRIB_FCP()
+                return (from row in ConexaoEntity.uNIPRODEntities.TRIB_FCP()
                         select new SC_Tributo()
                         {
                             IdBase = row.IDBASE,
@@ -1415,7 +1415,7 @@ namespace CamadaDados.DAO
             {
                 // The DIFAL result has its own shape: internal rate at destination plus origin and
                 // destination shares, each with a rate and a value. Only the first row is used.
-                return (from row in ConexaoEntity.alteRoEntities.TRIB_DIFAL_ICMS()
+                return (from row in ConexaoEntity.uNIPRODEntities.TRIB_DIFAL_ICMS()
                         select new SC_DifalICMS()
                         {
                             IdDifalICMS = row.IDDIFALICMS,
@@ -1441,7 +1441,7 @@ namespace CamadaDados.DAO
             {
                 // The procedure returns nullable ints. Only the first value is taken, and
                 // Convert.ToString turns it into text for callers that store the CST as a string.
-                int? codSitTribICMS = ConexaoEntity.alteRoEntities.TRIB_CST_ICMS().FirstOrDefault();
+                int? codSitTribICMS = ConexaoEntity.uNIPRODEntities.TRIB_CST_ICMS().FirstOrDefault();
                 return Convert.ToString(codSitTribICMS);
             }
             catch (Exception e)
@@ -1484,7 +1484,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                TIPORECCAIXAFATURA tipoRecCaixaFaturaEntity = ConexaoEntity.alteRoEntities.TIPORECCAIXAFATURA.FirstOrDefault(row => row.ISAPRAZO == isAprazo && row.USATRIBUTO == usaTributo);
+                TIPORECCAIXAFATURA tipoRecCaixaFaturaEntity = ConexaoEntity.uNIPRODEntities.TIPORECCAIXAFATURA.FirstOrDefault(row => row.ISAPRAZO == isAprazo && row.USATRIBUTO == usaTributo);
                 return getTipoRecCaixaFaturaByPK(tipoRecCaixaFaturaEntity);
             }
             catch (Exception e)
@@ -1537,7 +1537,7 @@ namespace CamadaDados.DAO
                 // The validity window includes both ends: a row whose VigenciaFim equals dataAtual
                 // still matches. When several rows cover the date, FirstOrDefault picks one
                 // without an ordering.
-                NCMs_Tributos nCMs_TributosEntity = ConexaoEntity.criarInstanciaALTEROEntities().NCMs_Tributos.FirstOrDefault(row => row.Codigo == codNcm && row.VigenciaInício <= dataAtual && row.VigenciaFim >= dataAtual);
+                NCMs_Tributos nCMs_TributosEntity = ConexaoEntity.criarInstanciaUNIPRODEntities().NCMs_Tributos.FirstOrDefault(row => row.Codigo == codNcm && row.VigenciaInício <= dataAtual && row.VigenciaFim >= dataAtual);
                 return getTribAproximadoByPK(nCMs_TributosEntity);
             }
             catch (Exception e)
@@ -1556,7 +1556,7 @@ namespace CamadaDados.DAO
             {
                 // Projected in the database; ToList then FirstOrDefault gives null when the code
                 // is not found.
-                return (from row in ConexaoEntity.criarInstanciaALTEROEntities().TipoCSTICMS.Where(row => row.CodCSTICMS == codCSTICMS)
+                return (from row in ConexaoEntity.criarInstanciaUNIPRODEntities().TipoCSTICMS.Where(row => row.CodCSTICMS == codCSTICMS)
                         select new SC_TipoCSTICMS()
                         {
                             CODCSTICMS = row.CodCSTICMS,
@@ -1602,10 +1602,10 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.criarInstanciaALTEROEntities();
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.criarInstanciaUNIPRODEntities();
                 List<BD_TipoCSTICMS> listaRetorno = new List<BD_TipoCSTICMS>();
                 // Reads every CST ICMS row through a context created for this call.
-                foreach (TipoCSTICMS tipoCSTICMSEntity in alteRoEntities.TipoCSTICMS.AsQueryable())
+                foreach (TipoCSTICMS tipoCSTICMSEntity in uNIPRODEntities.TipoCSTICMS.AsQueryable())
                 {
                     listaRetorno.Add(getTipoCSTICMSByPK(tipoCSTICMSEntity));
                 }
@@ -1649,7 +1649,7 @@ namespace CamadaDados.DAO
             try
             {
                 List<BD_TipoCSTIPI> listaRetorno = new List<BD_TipoCSTIPI>();
-                foreach (TipoCSTIPI tipoCSTIPIEntity in ConexaoEntity.alteRoEntities.TipoCSTIPI.AsQueryable())
+                foreach (TipoCSTIPI tipoCSTIPIEntity in ConexaoEntity.uNIPRODEntities.TipoCSTIPI.AsQueryable())
                 {
                     listaRetorno.Add(getTipoCSTIPIByPK(tipoCSTIPIEntity));
                 }
@@ -1693,7 +1693,7 @@ namespace CamadaDados.DAO
             try
             {
                 List<BD_TipoCSTPISCOFINS> listaRetorno = new List<BD_TipoCSTPISCOFINS>();
-                foreach (TipoCSTPIS_COFINS tipoCSTPISCOFINSEntity in ConexaoEntity.alteRoEntities.TipoCSTPIS_COFINS.AsQueryable())
+                foreach (TipoCSTPIS_COFINS tipoCSTPISCOFINSEntity in ConexaoEntity.uNIPRODEntities.TipoCSTPIS_COFINS.AsQueryable())
                 {
                     listaRetorno.Add(getTipoCSTPISCOFINSByPK(tipoCSTPISCOFINSEntity));
                 }
@@ -1715,7 +1715,7 @@ namespace CamadaDados.DAO
             {
                 // MVA is looked up by company, NCM and state together; null when there is no row
                 // for that combination.
-                return (from row in ConexaoEntity.alteRoEntities.TRIBICMSST.Where(row => row.IDEMP == idEmp && row.CODNCM == codNcm && row.UF == uf)
+                return (from row in ConexaoEntity.uNIPRODEntities.TRIBICMSST.Where(row => row.IDEMP == idEmp && row.CODNCM == codNcm && row.UF == uf)
                         select new SC_TribICMSST()
                         {
                             IDICMSST = row.IDICMSST,
@@ -1779,7 +1779,7 @@ namespace CamadaDados.DAO
                 // A stored -1 in IDTRIBCONTRIBUINTE or IDTRIBFINALIDADE matches any argument.
                 // FirstOrDefault has no ordering here, so when a specific row and a -1 row both
                 // match, the query does not decide which one comes back.
-                TRIBICMSALIQ tribICMSAliq = ConexaoEntity.criarInstanciaALTEROEntities().TRIBICMSALIQ.FirstOrDefault(row => row.IDEMP == idEmp &&
+                TRIBICMSALIQ tribICMSAliq = ConexaoEntity.criarInstanciaUNIPRODEntities().TRIBICMSALIQ.FirstOrDefault(row => row.IDEMP == idEmp &&
                                                                                                                              row.IDPRODTRIBUTACAO == idProdTributacao &&
                                                                                                                              row.IDTRIBOPERACAO == idTribOperacao &&
                                                                                                                              row.UF == UF &&
@@ -1835,7 +1835,7 @@ namespace CamadaDados.DAO
             {
                 // Only rows with ATIVO true are considered, so a company with only inactive bases
                 // gets null.
-                TRIBICMSBASE tribICMSBase = ConexaoEntity.criarInstanciaALTEROEntities().TRIBICMSBASE.FirstOrDefault(row => row.IDEMP == idEmp &&
+                TRIBICMSBASE tribICMSBase = ConexaoEntity.criarInstanciaUNIPRODEntities().TRIBICMSBASE.FirstOrDefault(row => row.IDEMP == idEmp &&
                                                                                                                          row.ISCONTRIBUINTE == isContribuinte &&
                                                                                                                          row.ISFIMREVENDA == isFimRevenda &&
                                                                                                                          row.ATIVO == true);
@@ -1881,7 +1881,7 @@ namespace CamadaDados.DAO
             {
                 // The join to TRIBDISPOSITIVOLEGAL goes through the relation's navigation
                 // property, so only the id and description are read.
-                var tribDispositivoLegalEntity = ConexaoEntity.criarInstanciaALTEROEntities().TRIBICMSDISPOSITIVORELAC.Where(row => row.IDICMSALIQ == idIcmsAliq).Select(row1 => new { row1.TRIBDISPOSITIVOLEGAL.IDDISPOSITIVOLEGAL, row1.TRIBDISPOSITIVOLEGAL.DESCRICAO });
+                var tribDispositivoLegalEntity = ConexaoEntity.criarInstanciaUNIPRODEntities().TRIBICMSDISPOSITIVORELAC.Where(row => row.IDICMSALIQ == idIcmsAliq).Select(row1 => new { row1.TRIBDISPOSITIVOLEGAL.IDDISPOSITIVOLEGAL, row1.TRIBDISPOSITIVOLEGAL.DESCRICAO });
                 // An IdIcmsAliq with no relations gives an empty list, not null.
                 return tribDispositivoLegalEntity.Select(row1 => new BD_TribDispositivoLegal() { IDDISPOSITIVOLEGAL = row1.IDDISPOSITIVOLEGAL, DESCRICAO = row1.DESCRICAO }).ToList();
             }
@@ -1895,7 +1895,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                var tribDispositivoLegalEntity = ConexaoEntity.criarInstanciaALTEROEntities().TRIBDISPOSITIVOLEGAL.Where(row => row.IDDISPOSITIVOLEGAL == idDispositivoLegal).Select(row1 => new { row1.IDDISPOSITIVOLEGAL, row1.DESCRICAO });
+                var tribDispositivoLegalEntity = ConexaoEntity.criarInstanciaUNIPRODEntities().TRIBDISPOSITIVOLEGAL.Where(row => row.IDDISPOSITIVOLEGAL == idDispositivoLegal).Select(row1 => new { row1.IDDISPOSITIVOLEGAL, row1.DESCRICAO });
                 // Null when the dispositivo id does not exist.
                 return tribDispositivoLegalEntity.Select(row1 => new BD_TribDispositivoLegal() { IDDISPOSITIVOLEGAL = row1.IDDISPOSITIVOLEGAL, DESCRICAO = row1.DESCRICAO }).FirstOrDefault();
             }
@@ -1941,7 +1941,7 @@ namespace CamadaDados.DAO
             {
                 // The rates depend on whether the client opts into Simples; each combination is
                 // expected to be a single row.
-                TRIBCSRF tribCSRFEntity = ConexaoEntity.criarInstanciaALTEROEntities().TRIBCSRF.FirstOrDefault(row => row.IDTRIBSERVICO == idTribServico && row.ISOPTANTEPELOSIMPLESCLIENTE == isOptantePeloSimplesCliente);
+                TRIBCSRF tribCSRFEntity = ConexaoEntity.criarInstanciaUNIPRODEntities().TRIBCSRF.FirstOrDefault(row => row.IDTRIBSERVICO == idTribServico && row.ISOPTANTEPELOSIMPLESCLIENTE == isOptantePeloSimplesCliente);
                 return getTribCSRFByPK(tribCSRFEntity);
             }
             catch (Exception e)
@@ -1982,7 +1982,7 @@ namespace CamadaDados.DAO
             try
             {
                 // Only the first row for the service is used.
-                TRIBIRRF tribIRRFEntity = ConexaoEntity.criarInstanciaALTEROEntities().TRIBIRRF.FirstOrDefault(row => row.IDTRIBSERVICO == idTribServico);
+                TRIBIRRF tribIRRFEntity = ConexaoEntity.criarInstanciaUNIPRODEntities().TRIBIRRF.FirstOrDefault(row => row.IDTRIBSERVICO == idTribServico);
                 return getTribIRRFByPK(tribIRRFEntity);
             }
             catch (Exception e)
@@ -2026,7 +2026,7 @@ namespace CamadaDados.DAO
             try
             {
                 // Ignores ATIVO; use getTribIPIBalcaoSuspensoByIdEmpAtivo to filter on it.
-                TRIBIPIBALCAOSUSPENSO tribIPIBalcaoSuspensoEntity = ConexaoEntity.criarInstanciaALTEROEntities().TRIBIPIBALCAOSUSPENSO.FirstOrDefault(row => row.IDEMP == idEmp);
+                TRIBIPIBALCAOSUSPENSO tribIPIBalcaoSuspensoEntity = ConexaoEntity.criarInstanciaUNIPRODEntities().TRIBIPIBALCAOSUSPENSO.FirstOrDefault(row => row.IDEMP == idEmp);
                 return getTribIPIBalcaoSuspensoByPK(tribIPIBalcaoSuspensoEntity);
             }
             catch (Exception e)
@@ -2039,7 +2039,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                TRIBIPIBALCAOSUSPENSO tribIPIBalcaoSuspensoEntity = ConexaoEntity.criarInstanciaALTEROEntities().TRIBIPIBALCAOSUSPENSO.FirstOrDefault(row => row.IDEMP == idEmp && row.ATIVO == ativo);
+                TRIBIPIBALCAOSUSPENSO tribIPIBalcaoSuspensoEntity = ConexaoEntity.criarInstanciaUNIPRODEntities().TRIBIPIBALCAOSUSPENSO.FirstOrDefault(row => row.IDEMP == idEmp && row.ATIVO == ativo);
                 return getTribIPIBalcaoSuspensoByPK(tribIPIBalcaoSuspensoEntity);
             }
             catch (Exception e)
@@ -2082,7 +2082,7 @@ namespace CamadaDados.DAO
             {
                 // The ISS rate is chosen per service and city; null when the city has no rate for
                 // that service.
-                TRIBISS tribISS = ConexaoEntity.criarInstanciaALTEROEntities().TRIBISS.FirstOrDefault(row => row.IDTRIBSERVICO == idTribServico && row.IDCIDADE == idCidade);
+                TRIBISS tribISS = ConexaoEntity.criarInstanciaUNIPRODEntities().TRIBISS.FirstOrDefault(row => row.IDTRIBSERVICO == idTribServico && row.IDCIDADE == idCidade);
                 return getTribISSByPK(tribISS);
             }
             catch (Exception e)
@@ -2125,7 +2125,7 @@ namespace CamadaDados.DAO
             try
             {
                 // Only the first row for the emitter's Simples flag is used.
-                TRIBISSRF tribISSRF = ConexaoEntity.criarInstanciaALTEROEntities().TRIBISSRF.FirstOrDefault(row => row.EMITENTEISOPTANTEPELOSIMPLES == emitenteIsOptanteSimples);
+                TRIBISSRF tribISSRF = ConexaoEntity.criarInstanciaUNIPRODEntities().TRIBISSRF.FirstOrDefault(row => row.EMITENTEISOPTANTEPELOSIMPLES == emitenteIsOptanteSimples);
                 return getTribISSRFByPK(tribISSRF);
             }
             catch (Exception e)

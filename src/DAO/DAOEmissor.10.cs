@@ -82,7 +82,7 @@ internal partial class DAOEmissor
     }
     catch (Exception e)
     {
-      throw DAO.Excecao.lancarExcecaoInnerException(e);
+      throw Excecao.lancarExcecaoInnerException(e);
     }
   }
   #endregion
@@ -110,7 +110,7 @@ internal partial class DAOEmissor
     }
     catch (Exception e)
     {
-      throw DAO.Excecao.lancarExcecao(e);
+      throw Excecao.lancarExcecao(e);
     }
   }
   /// <summary>
@@ -130,7 +130,7 @@ internal partial class DAOEmissor
     }
     catch (Exception e)
     {
-      throw DAO.Excecao.lancarExcecao(e);
+      throw Excecao.lancarExcecao(e);
     }
   }
   #endregion

@@ -30,7 +30,7 @@ internal partial class DAOEmissor
     }
     catch (Exception e)
     {
-      throw DAO.Excecao.lancarExcecaoInnerException(e);
+      throw Excecao.lancarExcecaoInnerException(e);
     }
   }
   #endregion
@@ -57,7 +57,7 @@ internal partial class DAOEmissor
     }
     catch (Exception e)
     {
-      throw DAO.Excecao.lancarExcecao(e);
+      throw Excecao.lancarExcecao(e);
     }
   }
   #endregion

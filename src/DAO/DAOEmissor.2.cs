@@ -41,7 +41,7 @@ internal partial class DAOEmissor
     }
     catch (Exception e)
     {
-      throw DAO.Excecao.lancarExcecaoInnerException(e);
+      throw Excecao.lancarExcecaoInnerException(e);
     }
   }
   #endregion
@@ -71,7 +71,7 @@ internal partial class DAOEmissor
     }
     catch (Exception e)
     {
-      throw DAO.Excecao.lancarExcecao(e);
+      throw Excecao.lancarExcecao(e);
     }
   }
 
@@ -126,7 +126,7 @@ internal partial class DAOEmissor
     }
     catch (Exception e)
     {
-      throw DAO.Excecao.lancarExcecaoInnerException(e);
+      throw Excecao.lancarExcecaoInnerException(e);
     }
   }
   #endregion

@@ -32,7 +32,7 @@ internal partial class DAOEmissor
     }
     catch (Exception e)
     {
-      throw DAO.Excecao.lancarExcecaoInnerException(e);
+      throw Excecao.lancarExcecaoInnerException(e);
     }
   }
   #endregion
@@ -58,7 +58,7 @@ internal partial class DAOEmissor
     }
     catch (Exception e)
     {
-      throw DAO.Excecao.lancarExcecao(e);
+      throw Excecao.lancarExcecao(e);
     }
   }
   #endregion

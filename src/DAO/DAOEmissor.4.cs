@@ -25,7 +25,7 @@ internal partial class DAOEmissor
     }
     catch (Exception e)
     {
-      throw DAO.Excecao.lancarExcecaoInnerException(e);
+      throw Excecao.lancarExcecaoInnerException(e);
     }
   }
   #endregion

@@ -25,7 +25,7 @@ internal partial class DAOEmissor
     }
     catch (Exception e)
     {
-      throw DAO.Excecao.lancarExcecao(e);
+      throw Excecao.lancarExcecao(e);
     }
   }
 
@@ -88,7 +88,7 @@ internal partial class DAOEmissor
     }
     catch (Exception e)
     {
-      throw DAO.Excecao.lancarExcecaoInnerException(e);
+      throw Excecao.lancarExcecaoInnerException(e);
     }
   }
 
@@ -112,7 +112,7 @@ internal partial class DAOEmissor
     }
     catch (Exception e)
     {
-      throw DAO.Excecao.lancarExcecaoInnerException(e);
+      throw Excecao.lancarExcecaoInnerException(e);
     }
   }
 
@@ -132,7 +132,7 @@ internal partial class DAOEmissor
     }
     catch (Exception e)
     {
-      throw DAO.Excecao.lancarExcecao(e);
+      throw Excecao.lancarExcecao(e);
     }
   }
   /// <summary>
@@ -156,7 +156,7 @@ internal partial class DAOEmissor
     }
     catch (Exception e)
     {
-      throw DAO.Excecao.lancarExcecao(e);
+      throw Excecao.lancarExcecao(e);
     }
   }
   /// <summary>
@@ -190,7 +190,7 @@ internal partial class DAOEmissor
     }
     catch (Exception e)
     {
-      throw DAO.Excecao.lancarExcecao(e);
+      throw Excecao.lancarExcecao(e);
     }
   }
 
@@ -227,7 +227,7 @@ internal partial class DAOEmissor
     }
     catch (Exception e)
     {
-      throw DAO.Excecao.lancarExcecao(e);
+      throw Excecao.lancarExcecao(e);
     }
   }
   /// <summary>
@@ -250,7 +250,7 @@ internal partial class DAOEmissor
     }
     catch (Exception e)
     {
-      throw DAO.Excecao.lancarExcecao(e);
+      throw Excecao.lancarExcecao(e);
     }
   }
   #endregion

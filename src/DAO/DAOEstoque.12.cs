@@ -22,9 +22,9 @@ namespace CamadaDados.DAO
                 // IDMOV 42 found both as IDNOTA and as IDPED gives NUMERONOTA, the invoice status
                 // and TIPORESERVA NOTA.
                 return listaReservaEntity.Select(row => new { RESERVADEBOBINA = row,
-                                                       ORCAMENTO = ConexaoEntity.alteRoEntities.ORCAMENTO.FirstOrDefault(orc => orc.IDORC == row.IDMOV),
-                                                       PEDIDO = ConexaoEntity.alteRoEntities.PEDIDOes.FirstOrDefault(ped => ped.IDPED == row.IDMOV),
-                                                       NOTA = ConexaoEntity.alteRoEntities.NOTA.FirstOrDefault(nota => nota.IDNOTA == row.IDMOV)})
+                                                       ORCAMENTO = ConexaoEntity.uNIPRODEntities.ORCAMENTO.FirstOrDefault(orc => orc.IDORC == row.IDMOV),
+                                                       PEDIDO = ConexaoEntity.uNIPRODEntities.PEDIDOes.FirstOrDefault(ped => ped.IDPED == row.IDMOV),
+                                                       NOTA = ConexaoEntity.uNIPRODEntities.NOTA.FirstOrDefault(nota => nota.IDNOTA == row.IDMOV)})
                                                .Select(row => new SC_ReservaBobinaControle {
                                                     NUMEROMOV = (row.NOTA != null ? row.NOTA.NUMERONOTA : 
                                                                 (row.PEDIDO != null ? row.PEDIDO.NUMEROPED : 
@@ -59,14 +59,14 @@ namespace CamadaDados.DAO
         {
             try
             {
-                // Rows are read through alteRoEntities while removal and saving go through
-                // alteRoEntitiesModificacao.
-                foreach (RESERVADEBOBINA row in from row in ConexaoEntity.alteRoEntities.RESERVADEBOBINAs
+                // Rows are read through uNIPRODEntities while removal and saving go through
+                // uNIPRODEntitiesModificacao.
+                foreach (RESERVADEBOBINA row in from row in ConexaoEntity.uNIPRODEntities.RESERVADEBOBINAs
                                                 where row.IDMOV == idMov select row)
                 {
-                    ConexaoEntity.alteRoEntitiesModificacao.RESERVADEBOBINAs.Remove(row);
+                    ConexaoEntity.uNIPRODEntitiesModificacao.RESERVADEBOBINAs.Remove(row);
                 }
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();               
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();               
             }
             catch (Exception e)
             {
@@ -82,13 +82,13 @@ namespace CamadaDados.DAO
         {
             try
             {
-                foreach (RESERVADEBOBINA row in from row in ConexaoEntity.alteRoEntities.RESERVADEBOBINAs
+                foreach (RESERVADEBOBINA row in from row in ConexaoEntity.uNIPRODEntities.RESERVADEBOBINAs
                                                 where row.IDPROD == idProd && row.IDEDICAO == idEdicao && row.IDBOB == idBob
                                                 select row)
                 {
-                    ConexaoEntity.alteRoEntitiesModificacao.RESERVADEBOBINAs.Remove(row);
+                    ConexaoEntity.uNIPRODEntitiesModificacao.RESERVADEBOBINAs.Remove(row);
                 }
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();               
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();               
             }
             catch (Exception e)
             {
@@ -112,10 +112,10 @@ namespace CamadaDados.DAO
                                                         IDMOV = idMov,
                                                         IDITEM = idItem,
                                                         MOVIMENTO = movimento};
-                // The new row is added through alteRoEntities, while the save goes through
-                // alteRoEntitiesModificacao.
-                ConexaoEntity.alteRoEntities.RESERVADEBOBINAs.Add(r);
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                // The new row is added through uNIPRODEntities, while the save goes through
+                // uNIPRODEntitiesModificacao.
+                ConexaoEntity.uNIPRODEntities.RESERVADEBOBINAs.Add(r);
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
             }
             catch (Exception e)
             {
@@ -165,7 +165,7 @@ namespace CamadaDados.DAO
             try
             {
                 List<SC_PedidoEstoqueBalcao> lista = new List<SC_PedidoEstoqueBalcao>();
-                foreach (vwPEDIDOSBALCAO row in from row in ConexaoEntity.alteRoEntities.vwPEDIDOSBALCAO
+                foreach (vwPEDIDOSBALCAO row in from row in ConexaoEntity.uNIPRODEntities.vwPEDIDOSBALCAO
                                      where row.IDPROD == idProd && row.IDEDICAO == idEdicao
                                      select row)
                 {

@@ -20,7 +20,7 @@ namespace CamadaDados.DAO
                 {
                     REQUISICAO = row,
 
-                    LISTAREQITEM = from item in ConexaoEntity.alteRoEntities.ZZRequisicaoItem where item.IDReq == row.IDReq select item
+                    LISTAREQITEM = from item in ConexaoEntity.uNIPRODEntities.ZZRequisicaoItem where item.IDReq == row.IDReq select item
                 })
                 .SelectMany(req => req.LISTAREQITEM, (req, reqItem) => new
                 {
@@ -28,9 +28,9 @@ namespace CamadaDados.DAO
 
                     IDTIPO = req.REQUISICAO.Tipo,
 
-                    EDICAO = ConexaoEntity.alteRoEntities.EDICAO.FirstOrDefault(edicao => edicao.IDEDICAO.ToString() == reqItem.CLICHE),
+                    EDICAO = ConexaoEntity.uNIPRODEntities.EDICAO.FirstOrDefault(edicao => edicao.IDEDICAO.ToString() == reqItem.CLICHE),
 
-                    PRODUTO = ConexaoEntity.alteRoEntities.PRODUTOes.FirstOrDefault(edicao => edicao.IDPROD == reqItem.IDPRD)
+                    PRODUTO = ConexaoEntity.uNIPRODEntities.PRODUTOes.FirstOrDefault(edicao => edicao.IDPROD == reqItem.IDPRD)
                 }).Select(row => new SC_RequisicaoItem()
                 {
                     NOMEEDICAO = row.EDICAO.DESCRICAO,
@@ -76,8 +76,8 @@ namespace CamadaDados.DAO
 
                 // The pair (idRequisicao, idRequisicaoItem) is the item's identity. The update
                 // method looks an item up by that same pair.
-                ConexaoEntity.alteRoEntitiesModificacao.ZZRequisicaoItem.Add(newRequisicaoItem);
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntitiesModificacao.ZZRequisicaoItem.Add(newRequisicaoItem);
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
             }
             catch (Exception e)
             {
@@ -89,7 +89,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                var requisicaoItemEntity = ConexaoEntity.alteRoEntities.ZZRequisicaoItem
+                var requisicaoItemEntity = ConexaoEntity.uNIPRODEntities.ZZRequisicaoItem
                     .FirstOrDefault(row => row.IDReq == idRequisicao && row.IDReqItem == idRequisicaoItem);
 
                 // When no item matches the pair, nothing is changed and no error is raised.
@@ -97,7 +97,7 @@ namespace CamadaDados.DAO
                 {
                     requisicaoItemEntity.QUANTRec = quantidadeRecebida;
 
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
 
             }

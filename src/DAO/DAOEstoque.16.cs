@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using System.Data.Entity;
 using System.Linq;
 using System.Linq.Expressions;
-using CamadaDados.Utils;
 using CamadaDados.Modelos;
-using CamadaDados.Modelos.EnderecoEntrega;
-using CamadaDados.Modelos.Requisicao;
 using System.Data.Entity.Infrastructure;
 
 namespace CamadaDados.DAO
@@ -27,7 +24,7 @@ namespace CamadaDados.DAO
                              select new
                              {
                                  CLIENTEPRODEDICAO = row,
-                                 CLIENTE = ConexaoEntity.alteRoEntities.CLIENTEs.FirstOrDefault(cliente => cliente.IDCLIENTE.ToString() == row.IDCLIENTE)
+                                 CLIENTE = ConexaoEntity.uNIPRODEntities.CLIENTEs.FirstOrDefault(cliente => cliente.IDCLIENTE.ToString() == row.IDCLIENTE)
                              };
 
                 var sc_estoque = from row in result

@@ -1,5 +1,4 @@
 using CamadaDados.Modelos;
-using CamadaDados.Queries;
 using System;
 using System.Collections.Generic;
 using System.Linq;

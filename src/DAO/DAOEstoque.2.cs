@@ -80,7 +80,7 @@ namespace CamadaDados.DAO
             {
                 // Only rows with EFEITO other than "V", CONFIRMADO at least 1, ISBALCAOPROD false
                 // and LOCALESTOQUE 3 are counted.
-                IQueryable<vwESTOQUE> listaEntity = from row in ConexaoEntity.alteRoEntities.vwESTOQUE
+                IQueryable<vwESTOQUE> listaEntity = from row in ConexaoEntity.uNIPRODEntities.vwESTOQUE
                                                     where row.EFEITO != "V" && row.CONFIRMADO >= 1
                                                           && row.ISBALCAOPROD == false
                                                           && (idVen == -1 || row.IDVEN == idVen)
@@ -101,7 +101,7 @@ namespace CamadaDados.DAO
             {
                 // Same filter as getEstoquePersonalizadoByIdVen, plus an exact match on the
                 // replenishment flag.
-                IQueryable<vwESTOQUE> listaEntity = from row in ConexaoEntity.alteRoEntities.vwESTOQUE
+                IQueryable<vwESTOQUE> listaEntity = from row in ConexaoEntity.uNIPRODEntities.vwESTOQUE
                                                     where row.EFEITO != "V" && row.CONFIRMADO >= 1
                                                           && row.ISBALCAOPROD == false
                                                           && (idVen == -1 || row.IDVEN == idVen)
@@ -125,7 +125,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                IQueryable<vwESTOQUE> listaEntity = from row in ConexaoEntity.alteRoEntities.vwESTOQUE
+                IQueryable<vwESTOQUE> listaEntity = from row in ConexaoEntity.uNIPRODEntities.vwESTOQUE
                                                     where row.EFEITO == "M" && row.LOCALESTOQUE == 3
                                                     select row;
 

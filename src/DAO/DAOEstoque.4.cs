@@ -18,15 +18,15 @@ namespace CamadaDados.DAO
             {
                 // The whole expression runs as one database query. The FirstOrDefault lookups
                 // become subqueries, and nothing is loaded until ToList.
-                return (from row in ConexaoEntity.alteRoEntities.ZNTEstoque
+                return (from row in ConexaoEntity.uNIPRODEntities.ZNTEstoque
                         select new
                         {
                             // The edition is matched against CLICHE as text, so idEdicao is
                             // compared in its string form. Stock rows with no product or no
                             // invoice are dropped by the filter below.
                             ESTOQUE = row,
-                            PRODUTO = ConexaoEntity.alteRoEntities.PRODUTOes.FirstOrDefault(prod => prod.IDPROD == row.IDPRD),
-                            NOTA = ConexaoEntity.alteRoEntities.NOTA.FirstOrDefault(nota => nota.IDNOTA == row.IDMOV)
+                            PRODUTO = ConexaoEntity.uNIPRODEntities.PRODUTOes.FirstOrDefault(prod => prod.IDPROD == row.IDPRD),
+                            NOTA = ConexaoEntity.uNIPRODEntities.NOTA.FirstOrDefault(nota => nota.IDNOTA == row.IDMOV)
                         }).Where(row => row.ESTOQUE.CONFIRMADO < 1 &&
                                         row.ESTOQUE.EFEITO != "V" &&
                                         row.ESTOQUE.IDPRD == idProd &&
@@ -38,7 +38,7 @@ namespace CamadaDados.DAO
                         {
                             ESTOQUE = row.ESTOQUE,
                             NOTA = row.NOTA,
-                            ENDERECOENT = ConexaoEntity.alteRoEntities.ENDERECOes.FirstOrDefault(ent => ent.IDCLIENTE == row.NOTA.IDCLIENTE && ent.IDENDTIPO == 3)
+                            ENDERECOENT = ConexaoEntity.uNIPRODEntities.ENDERECOes.FirstOrDefault(ent => ent.IDCLIENTE == row.NOTA.IDCLIENTE && ent.IDENDTIPO == 3)
                         }).Select(row => new SC_NotaAEmbarcarBalcao
                         {
                             IDNOTA = row.NOTA.IDNOTA,

@@ -4,7 +4,6 @@ using CamadaDados.Modelos;
 using CamadaDados;
 using System;
 using System.Linq.Expressions;
-using CamadaNegocios;
 using System.Transactions;
 using System.Xml.XPath;
 

@@ -1,5 +1,4 @@
 using CamadaDados.Modelos;
-using Modelos;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -18,10 +17,10 @@ namespace CamadaDados.DAO
                 // no reservation for another movement exists and no block row points at its
                 // IDBOBSEQ. Reservations for idmov itself do not exclude it, so a movement still
                 // sees the reels it already holds.
-                var query = ConexaoEntity.alteRoEntities.ZZESTOQUEACABADOBOBINAS.Where(bobina => (bobina.IDPRD == idProd &&
+                var query = ConexaoEntity.uNIPRODEntities.ZZESTOQUEACABADOBOBINAS.Where(bobina => (bobina.IDPRD == idProd &&
                                                                             bobina.CLICHE == idEdicao.ToString() &&
-                                                                            ConexaoEntity.alteRoEntities.ReservaDeBobinas1.Where(reserva => reserva.IDBOB == bobina.IDBOB && reserva.IDPRD == bobina.IDPRD && reserva.IDEDICAO.ToString() == bobina.CLICHE && reserva.IDMOV != idmov).Count() == 0 &&
-                                                                            ConexaoEntity.alteRoEntities.REGISTROBLOQUEADOes.Where(bloqueio => bloqueio.IDORIGEM == bobina.IDBOBSEQ && bloqueio.DESCORIGEM == "IDBOB").Count() == 0));
+                                                                            ConexaoEntity.uNIPRODEntities.ReservaDeBobinas1.Where(reserva => reserva.IDBOB == bobina.IDBOB && reserva.IDPRD == bobina.IDPRD && reserva.IDEDICAO.ToString() == bobina.CLICHE && reserva.IDMOV != idmov).Count() == 0 &&
+                                                                            ConexaoEntity.uNIPRODEntities.REGISTROBLOQUEADOes.Where(bloqueio => bloqueio.IDORIGEM == bobina.IDBOBSEQ && bloqueio.DESCORIGEM == "IDBOB").Count() == 0));
                 // ToList() runs the query and closes its reader before getEstoqueBobinaByPK is
                 // called for each row.
                 foreach (var bobina in query.ToList())
@@ -45,7 +44,7 @@ namespace CamadaDados.DAO
                 // A reel is returned if at least one reservation of idMov matches its reel,
                 // product and edition (as text against CLICHE). This reads RESERVADEBOBINAs, a
                 // different set from the ReservaDeBobinas1 used for availability.
-                var query = ConexaoEntity.alteRoEntities.ZZESTOQUEACABADOBOBINAS.Where(bobina => ConexaoEntity.alteRoEntities.RESERVADEBOBINAs.Where(reserva => reserva.IDMOV == idMov
+                var query = ConexaoEntity.uNIPRODEntities.ZZESTOQUEACABADOBOBINAS.Where(bobina => ConexaoEntity.uNIPRODEntities.RESERVADEBOBINAs.Where(reserva => reserva.IDMOV == idMov
                                                                                                                     && reserva.IDBOB == bobina.IDBOB
                                                                                                                     && reserva.IDPROD == bobina.IDPRD
                                                                                                                     && reserva.IDEDICAO.ToString() == bobina.CLICHE).Count() > 0);
@@ -69,7 +68,7 @@ namespace CamadaDados.DAO
                 List<BD_EstoqueBobina> lista = new List<BD_EstoqueBobina>();
                 // Same match as the movement lookup, narrowed to reservations of item idItem. With
                 // no matching reservation the list comes back empty, not null.
-                var query = ConexaoEntity.alteRoEntities.ZZESTOQUEACABADOBOBINAS.Where(row => ConexaoEntity.alteRoEntities.RESERVADEBOBINAs.Where(reserva => reserva.IDMOV == idMov
+                var query = ConexaoEntity.uNIPRODEntities.ZZESTOQUEACABADOBOBINAS.Where(row => ConexaoEntity.uNIPRODEntities.RESERVADEBOBINAs.Where(reserva => reserva.IDMOV == idMov
                                                                                                                     && reserva.IDITEM == idItem
                                                                                                                     && reserva.IDBOB == row.IDBOB
                                                                                                                     && reserva.IDPROD == row.IDPRD

@@ -15,7 +15,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities retEntity = ConexaoEntity.alteRoEntities;
+                UNIPRODEntities retEntity = ConexaoEntity.uNIPRODEntities;
                 // A reel counts only when its IDBOB, its IDPRD and its CLICHE all match the
                 // reservation; the edition is compared as text, so 12 matches CLICHE "12" but not
                 // "012".
@@ -54,7 +54,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                var retBobinas = from bobina in ConexaoEntity.alteRoEntities.ZZESTOQUEACABADOBOBINAS
+                var retBobinas = from bobina in ConexaoEntity.uNIPRODEntities.ZZESTOQUEACABADOBOBINAS
                                  select bobina;
                 //Preenche a lista de bobina de controle script.
                 return preencherEstoqueBobinaControleScript(retBobinas.AsQueryable());

@@ -22,13 +22,13 @@ namespace CamadaDados.DAO
                     .Select(row => new
                     {
                         ESTOQUEBOBINA = row,
-                        EDICAO = ConexaoEntity.alteRoEntities.EDICAO.FirstOrDefault(edi => edi.IDEDICAO.ToString() == row.CLICHE),
-                        PRODUTO = ConexaoEntity.alteRoEntities.PRODUTOes.FirstOrDefault(prod => prod.IDPROD == row.IDPRD),
-                        RESERVABOBINAVIEW = ConexaoEntity.alteRoEntities.ReservaDeBobinas1.FirstOrDefault(res => res.IDPRD == row.IDPRD
+                        EDICAO = ConexaoEntity.uNIPRODEntities.EDICAO.FirstOrDefault(edi => edi.IDEDICAO.ToString() == row.CLICHE),
+                        PRODUTO = ConexaoEntity.uNIPRODEntities.PRODUTOes.FirstOrDefault(prod => prod.IDPROD == row.IDPRD),
+                        RESERVABOBINAVIEW = ConexaoEntity.uNIPRODEntities.ReservaDeBobinas1.FirstOrDefault(res => res.IDPRD == row.IDPRD
                                     && res.IDEDICAO.ToString() == row.CLICHE
                                     && res.IDBOB == row.IDBOB)
                     })
-                    .Where(row => ConexaoEntity.alteRoEntities.TMOVTEMPOS
+                    .Where(row => ConexaoEntity.uNIPRODEntities.TMOVTEMPOS
                             .Count(movTempos => movTempos.IDMOV == row.RESERVABOBINAVIEW.IDMOV
                             && movTempos.CONFIRMAENTREGA != 9
                             && movTempos.CONFIRMAENTREGA > 1) == 0)
@@ -38,12 +38,12 @@ namespace CamadaDados.DAO
                         RESERVABOBINAVIEW = row.RESERVABOBINAVIEW,
                         EDICAO = row.EDICAO,
                         PRODUTO = row.PRODUTO,
-                        CLIENTE = ConexaoEntity.alteRoEntities.CLIENTEs.FirstOrDefault(cli => cli.IDCLIENTE == row.EDICAO.CODARQUIVO),
-                        ORCAMENTO = ConexaoEntity.alteRoEntities.ORCAMENTO.FirstOrDefault(orc => orc.IDORC == row.RESERVABOBINAVIEW.IDMOV),
-                        PEDIDO = ConexaoEntity.alteRoEntities.PEDIDOes.FirstOrDefault(ped => ped.IDPED == row.RESERVABOBINAVIEW.IDMOV),
-                        NOTA = ConexaoEntity.alteRoEntities.NOTA.FirstOrDefault(nota => nota.IDNOTA == row.RESERVABOBINAVIEW.IDMOV),
-                        REGISTROBLOQUEADO = ConexaoEntity.alteRoEntities.REGISTROBLOQUEADOes.FirstOrDefault(bloqueio => bloqueio.IDORIGEM == row.ESTOQUEBOBINA.IDBOBSEQ && bloqueio.DESCORIGEM == "IDBOB"),
-                        RESERVADEBOBINATABELA = ConexaoEntity.alteRoEntities.RESERVADEBOBINAs.FirstOrDefault(reserva => reserva.IDPROD == row.ESTOQUEBOBINA.IDPRD
+                        CLIENTE = ConexaoEntity.uNIPRODEntities.CLIENTEs.FirstOrDefault(cli => cli.IDCLIENTE == row.EDICAO.CODARQUIVO),
+                        ORCAMENTO = ConexaoEntity.uNIPRODEntities.ORCAMENTO.FirstOrDefault(orc => orc.IDORC == row.RESERVABOBINAVIEW.IDMOV),
+                        PEDIDO = ConexaoEntity.uNIPRODEntities.PEDIDOes.FirstOrDefault(ped => ped.IDPED == row.RESERVABOBINAVIEW.IDMOV),
+                        NOTA = ConexaoEntity.uNIPRODEntities.NOTA.FirstOrDefault(nota => nota.IDNOTA == row.RESERVABOBINAVIEW.IDMOV),
+                        REGISTROBLOQUEADO = ConexaoEntity.uNIPRODEntities.REGISTROBLOQUEADOes.FirstOrDefault(bloqueio => bloqueio.IDORIGEM == row.ESTOQUEBOBINA.IDBOBSEQ && bloqueio.DESCORIGEM == "IDBOB"),
+                        RESERVADEBOBINATABELA = ConexaoEntity.uNIPRODEntities.RESERVADEBOBINAs.FirstOrDefault(reserva => reserva.IDPROD == row.ESTOQUEBOBINA.IDPRD
                                             && reserva.IDEDICAO.ToString() == row.ESTOQUEBOBINA.CLICHE
                                             && reserva.IDBOB == row.ESTOQUEBOBINA.IDBOB
                                             && reserva.IDMOV == row.RESERVABOBINAVIEW.IDMOV)

@@ -5,7 +5,7 @@ using CamadaDados.Modelos;
 
 namespace CamadaDados.DAO
 {
-    class DAOEstoque
+    internal partial class DAOEstoque
     {
         #region [ ESTOQUEDISPONIVEL ]
 
@@ -43,10 +43,10 @@ namespace CamadaDados.DAO
         {
             try
             {
-                // This uses a fresh context from criarInstanciaALTEROEntities, while the
-                // ZNTEstoque lookups use the shared alteRoEntities. Only the first matching row
+                // This uses a fresh context from criarInstanciaUNIPRODEntities, while the
+                // ZNTEstoque lookups use the shared uNIPRODEntities. Only the first matching row
                 // is returned, with no ordering.
-                var estoqueDispEntity = ConexaoEntity.criarInstanciaALTEROEntities().ESTOQUEDISPONIVEL_V2.FirstOrDefault(row => row.IDPROD == idProd && row.IDEDICAO == idEdicao);
+                var estoqueDispEntity = ConexaoEntity.criarInstanciaUNIPRODEntities().ESTOQUEDISPONIVEL_V2.FirstOrDefault(row => row.IDPROD == idProd && row.IDEDICAO == idEdicao);
                 return getEstoqueDisponivelByPK(estoqueDispEntity);
             }
             catch (Exception e)
@@ -67,7 +67,7 @@ namespace CamadaDados.DAO
                 // PEDIDO only counts on rows with effect "P" and CONFIRMADO == 1; every other row
                 // subtracts 0. Example: entries 10, balance 5, exits 3 and a confirmed order of 4
                 // give 8.
-                var estoque = ConexaoEntity.alteRoEntities.ZNTEstoque.Where(row => row.IDPRD == idProd && row.CLICHE == idEdicao.ToString() && row.EFEITO != "V" && row.EFEITO != "M").Select(row => new
+                var estoque = ConexaoEntity.uNIPRODEntities.ZNTEstoque.Where(row => row.IDPRD == idProd && row.CLICHE == idEdicao.ToString() && row.EFEITO != "V" && row.EFEITO != "M").Select(row => new
                 {
                     ENTRADA = row.ENTRADAS,
                     SAIDA = row.SAIDAS,
@@ -147,7 +147,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                var query = ConexaoEntity.alteRoEntities.ZNTEstoque.Where(row => row.IDMOV == idmov);
+                var query = ConexaoEntity.uNIPRODEntities.ZNTEstoque.Where(row => row.IDMOV == idmov);
                 return getEstoqueByPK(query);
             }
             catch (Exception e)
@@ -164,7 +164,7 @@ namespace CamadaDados.DAO
                 // getEstoqueByProdEdicaoEfeito filters on IDEDICAO. The two lookups can match
                 // different rows. Only the first matching row is returned, and no order is
                 // applied.
-                var estoqueEntity = ConexaoEntity.alteRoEntities.ZNTEstoque.FirstOrDefault(row => row.IDPRD == idProd && row.CLICHE == idEdicao.ToString());
+                var estoqueEntity = ConexaoEntity.uNIPRODEntities.ZNTEstoque.FirstOrDefault(row => row.IDPRD == idProd && row.CLICHE == idEdicao.ToString());
                 return getEstoqueByPK(estoqueEntity);
             }
             catch (Exception e)
@@ -180,7 +180,7 @@ namespace CamadaDados.DAO
                 List<BD_Estoque> lista = new List<BD_Estoque>();
                 // Filters on IDEDICAO rather than CLICHE. The returned IDEDICAO is still rebuilt
                 // from CLICHE by getEstoqueByPK.
-                var query = ConexaoEntity.alteRoEntities.ZNTEstoque.Where(row => row.IDPRD == idProd && row.IDEDICAO == idEdicao && row.EFEITO == efeito);
+                var query = ConexaoEntity.uNIPRODEntities.ZNTEstoque.Where(row => row.IDPRD == idProd && row.IDEDICAO == idEdicao && row.EFEITO == efeito);
                 // Enumerating the query runs it against the database. Each row is mapped as it is
                 // read, and no match gives an empty list.
                 foreach (var estoqueEntity in query) {
@@ -203,7 +203,7 @@ namespace CamadaDados.DAO
                 // The projection is translated by Entity Framework and runs only when ToList is
                 // called. Fields are copied as they stand, with PRODUTO, EDICAO and CLASSE
                 // renamed.
-                var query = ConexaoEntity.criarInstanciaALTEROEntities().vwESTOQUEBALCAO.Select(row => new SC_EstoqueBalcao
+                var query = ConexaoEntity.criarInstanciaUNIPRODEntities().vwESTOQUEBALCAO.Select(row => new SC_EstoqueBalcao
                 {
                     AGRUPADOR = row.AGRUPADOR,
                     ORDENACAOEDICAO = row.ORDENACAOEDICAO,

@@ -60,7 +60,7 @@ namespace CamadaDados.DAO
                 // The filter matches on both idOrigem and descOrigem, so the same id under a
                 // different origin description is a separate set. Zero matches gives an empty
                 // list, never null.
-                var listaLiberacaoEntity = ConexaoEntity.alteRoEntities.LIBERACAO.Where(row => row.IDORIGEM == idOrigem && row.DESCRORIGEM == descOrigem);
+                var listaLiberacaoEntity = ConexaoEntity.uNIPRODEntities.LIBERACAO.Where(row => row.IDORIGEM == idOrigem && row.DESCRORIGEM == descOrigem);
 
                 // Enumerating the query runs it against the database, so connection errors surface
                 // inside this loop and are wrapped by the catch below.
@@ -107,11 +107,11 @@ namespace CamadaDados.DAO
                     CODPERMISSAO = idPermissao,
                 };
 
-                // The row is added to alteRoEntities, while the write is issued through
-                // alteRoEntitiesModificacao.
-                ConexaoEntity.alteRoEntities.LIBERACAO.Add(row);
+                // The row is added to uNIPRODEntities, while the write is issued through
+                // uNIPRODEntitiesModificacao.
+                ConexaoEntity.uNIPRODEntities.LIBERACAO.Add(row);
 
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
             }
             catch (Exception ex)
             {
@@ -167,7 +167,7 @@ namespace CamadaDados.DAO
 
                 // Notes are matched on IDDUP only, with no filter on TIPO, so automatic notes are
                 // included. No matches gives an empty list.
-                var listaDupInteracaoEntity = ConexaoEntity.alteRoEntities.DUPINTERACAO.Where(row => row.IDDUP == idDup);
+                var listaDupInteracaoEntity = ConexaoEntity.uNIPRODEntities.DUPINTERACAO.Where(row => row.IDDUP == idDup);
 
                 foreach (var dupInteracao in listaDupInteracaoEntity)
                 {
@@ -194,7 +194,7 @@ namespace CamadaDados.DAO
 
                 // The customer is reached through the DUPLICATA navigation, which becomes a join
                 // in the SQL.
-                var listaDupInteracaoEntity = ConexaoEntity.alteRoEntities.DUPINTERACAO.Where(row => row.DUPLICATA.IDCLIENTE == idCliente);
+                var listaDupInteracaoEntity = ConexaoEntity.uNIPRODEntities.DUPINTERACAO.Where(row => row.DUPLICATA.IDCLIENTE == idCliente);
 
                 foreach (var dupInteracao in listaDupInteracaoEntity)
                 {
@@ -219,7 +219,7 @@ namespace CamadaDados.DAO
             {
                 // This is the same customer filter as the list above, but results are projected in
                 // SQL to include the company, customer and receivable number.
-                var listaDupInteracaoEntity = ConexaoEntity.alteRoEntities.DUPINTERACAO.Where(row => row.DUPLICATA.IDCLIENTE == idCliente);
+                var listaDupInteracaoEntity = ConexaoEntity.uNIPRODEntities.DUPINTERACAO.Where(row => row.DUPLICATA.IDCLIENTE == idCliente);
 
                 return preencherDupInteracaoScript(listaDupInteracaoEntity);
             }
@@ -241,7 +241,7 @@ namespace CamadaDados.DAO
                 // TIPO == null is tested on its own because SQL treats TIPO <> 'A' as not true
                 // when TIPO is null. Without it, notes with no type would drop out of the "not
                 // automatic" list.
-                var listaDupInteracaoEntity = ConexaoEntity.alteRoEntities.DUPINTERACAO.Where(row => (row.TIPO != "A" || row.TIPO == null)
+                var listaDupInteracaoEntity = ConexaoEntity.uNIPRODEntities.DUPINTERACAO.Where(row => (row.TIPO != "A" || row.TIPO == null)
                                             && (row.DATA >= dataInico && row.DATA <= dataFim));
 
 
@@ -265,7 +265,7 @@ namespace CamadaDados.DAO
             {
                 // This is the same non-automatic and inclusive date filter as the period query,
                 // narrowed to notes whose receivable belongs to idCliente.
-                var listaDupInteracaoEntity = ConexaoEntity.alteRoEntities.DUPINTERACAO.Where(row => (row.TIPO != "A" || row.TIPO == null)
+                var listaDupInteracaoEntity = ConexaoEntity.uNIPRODEntities.DUPINTERACAO.Where(row => (row.TIPO != "A" || row.TIPO == null)
                                             && (row.DATA >= dataInico && row.DATA <= dataFim)
                                             && row.DUPLICATA.IDCLIENTE == idCliente);
 
@@ -289,7 +289,7 @@ namespace CamadaDados.DAO
             {
                 // This is the same non-automatic and inclusive date filter, narrowed by an exact
                 // match on CODUSUARIO.
-                var listaDupInteracaoEntity = ConexaoEntity.alteRoEntities.DUPINTERACAO.Where(row => (row.TIPO != "A" || row.TIPO == null)
+                var listaDupInteracaoEntity = ConexaoEntity.uNIPRODEntities.DUPINTERACAO.Where(row => (row.TIPO != "A" || row.TIPO == null)
                                             && (row.DATA >= dataInico && row.DATA <= dataFim)
                                             && row.CODUSUARIO == codUsuario);
 
@@ -358,11 +358,11 @@ namespace CamadaDados.DAO
                     TIPO = tipo
                 };
 
-                // The row is added to alteRoEntities, while the write is issued through
-                // alteRoEntitiesModificacao.
-                ConexaoEntity.alteRoEntities.DUPINTERACAO.Add(row);
+                // The row is added to uNIPRODEntities, while the write is issued through
+                // uNIPRODEntitiesModificacao.
+                ConexaoEntity.uNIPRODEntities.DUPINTERACAO.Add(row);
 
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
             }
             catch (Exception ex)
             {
@@ -417,7 +417,7 @@ namespace CamadaDados.DAO
                 List<BD_PedInteracao> listaRetorno = new List<BD_PedInteracao>();
 
                 // Notes are matched on IDPED only; all types are returned.
-                var listaPedInteracaoEntity = ConexaoEntity.alteRoEntities.PEDINTERACAO.Where(row => row.IDPED == idPed);
+                var listaPedInteracaoEntity = ConexaoEntity.uNIPRODEntities.PEDINTERACAO.Where(row => row.IDPED == idPed);
 
                 foreach (var pedInteracao in listaPedInteracaoEntity)
                 {
@@ -444,7 +444,7 @@ namespace CamadaDados.DAO
 
                 // The customer is reached through the PEDIDO navigation, which becomes a join in
                 // the SQL.
-                var listaDupInteracaoEntity = ConexaoEntity.alteRoEntities.PEDINTERACAO.Where(row => row.PEDIDO.IDCLIENTE == idCliente);
+                var listaDupInteracaoEntity = ConexaoEntity.uNIPRODEntities.PEDINTERACAO.Where(row => row.PEDIDO.IDCLIENTE == idCliente);
 
                 foreach (var pedInteracao in listaDupInteracaoEntity)
                 {
@@ -469,12 +469,12 @@ namespace CamadaDados.DAO
             {
                 // The query is not run until RemoveRange enumerates it. When no notes exist for
                 // idPed, nothing is removed and SaveChanges has no changes to write.
-                var listaPedInteracao = ConexaoEntity.alteRoEntities.PEDINTERACAO.Where(row => row.IDPED == idPed);
+                var listaPedInteracao = ConexaoEntity.uNIPRODEntities.PEDINTERACAO.Where(row => row.IDPED == idPed);
 
-                ConexaoEntity.alteRoEntitiesModificacao.PEDINTERACAO.RemoveRange(listaPedInteracao);
+                ConexaoEntity.uNIPRODEntitiesModificacao.PEDINTERACAO.RemoveRange(listaPedInteracao);
 
                 // The deletion reaches the database only when this call completes.
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
             }
             catch (Exception ex)
             {
@@ -506,11 +506,11 @@ namespace CamadaDados.DAO
                     TIPO = tipo
                 };
 
-                // The row is added to alteRoEntities, while the write is issued through
-                // alteRoEntitiesModificacao.
-                ConexaoEntity.alteRoEntities.PEDINTERACAO.Add(row);
+                // The row is added to uNIPRODEntities, while the write is issued through
+                // uNIPRODEntitiesModificacao.
+                ConexaoEntity.uNIPRODEntities.PEDINTERACAO.Add(row);
 
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
             }
             catch (Exception ex)
             {
@@ -565,7 +565,7 @@ namespace CamadaDados.DAO
                 List<BD_NotaInteracao> listaRetorno = new List<BD_NotaInteracao>();
 
                 // Notes are matched on IDNOTA only; all types are returned.
-                var listaPedInteracaoEntity = ConexaoEntity.alteRoEntities.NOTAINTERACAO.Where(row => row.IDNOTA == idNota);
+                var listaPedInteracaoEntity = ConexaoEntity.uNIPRODEntities.NOTAINTERACAO.Where(row => row.IDNOTA == idNota);
 
                 foreach (var pedInteracao in listaPedInteracaoEntity)
                 {
@@ -594,7 +594,7 @@ namespace CamadaDados.DAO
                 // it runs as one SQL statement. CODCFO is compared as text against
                 // idCliente.ToString(), so 42 matches "42" but not "0042". A note with no TMOVNOTA
                 // row yields null there and is not returned.
-                var listaNotaInteracaoEntity = ConexaoEntity.alteRoEntities.NOTAINTERACAO.Where(row => ConexaoEntity.alteRoEntities.TMOVNOTA.FirstOrDefault(nota => nota.IDMOV == row.IDNOTA).CODCFO == idCliente.ToString());
+                var listaNotaInteracaoEntity = ConexaoEntity.uNIPRODEntities.NOTAINTERACAO.Where(row => ConexaoEntity.uNIPRODEntities.TMOVNOTA.FirstOrDefault(nota => nota.IDMOV == row.IDNOTA).CODCFO == idCliente.ToString());
 
                 foreach (var notaInteracao in listaNotaInteracaoEntity)
                 {
@@ -622,7 +622,7 @@ namespace CamadaDados.DAO
                 // empty result, and a null list throws before any query is sent.
                 List<int?> listaIdNotaNullAux = listaIdNota.Select(idNota => (int?)idNota).ToList();
 
-                IQueryable<NOTAINTERACAO> listaInteracaoEntity = ConexaoEntity.alteRoEntities.NOTAINTERACAO.Where(row => listaIdNotaNullAux.Contains(row.IDNOTA));
+                IQueryable<NOTAINTERACAO> listaInteracaoEntity = ConexaoEntity.uNIPRODEntities.NOTAINTERACAO.Where(row => listaIdNotaNullAux.Contains(row.IDNOTA));
 
                 return preencheNotaInteracaoScript(listaInteracaoEntity);
             }
@@ -646,7 +646,7 @@ namespace CamadaDados.DAO
                 return listaInteracaoEntity.Select(row => new
                 {
                     NOTAINTERACAO = row,
-                    NOTA = ConexaoEntity.alteRoEntities.NOTA.FirstOrDefault(nota => nota.IDNOTA == row.IDNOTA)
+                    NOTA = ConexaoEntity.uNIPRODEntities.NOTA.FirstOrDefault(nota => nota.IDNOTA == row.IDNOTA)
                 }).Select(row => new SC_NotaInteracao
                 {
                     NUMERONOTA = row.NOTA.NUMERONOTA,
@@ -688,11 +688,11 @@ namespace CamadaDados.DAO
                     TIPO = tipo
                 };
 
-                // The row is added to alteRoEntities, while the write is issued through
-                // alteRoEntitiesModificacao.
-                ConexaoEntity.alteRoEntities.NOTAINTERACAO.Add(row);
+                // The row is added to uNIPRODEntities, while the write is issued through
+                // uNIPRODEntitiesModificacao.
+                ConexaoEntity.uNIPRODEntities.NOTAINTERACAO.Add(row);
 
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
             }
             catch (Exception ex)
             {

@@ -51,11 +51,11 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = new ALTEROEntities()
+                UNIPRODEntities uNIPRODEntities = new UNIPRODEntities()
                 {
                     Database = { Connection = { ConnectionString = ConexaoEntity.stringConexao }, CommandTimeout = ConexaoEntity.TimeOut }
                 };
-                DbSet<USUARIO> usuarioEntities = alteRoEntities.USUARIO;
+                DbSet<USUARIO> usuarioEntities = uNIPRODEntities.USUARIO;
                 USUARIO usuario = usuarioEntities.FirstOrDefault(row => row.CODUSUARIO == codUsuario);
 
                 return preencherUsuario(usuario);
@@ -72,7 +72,7 @@ namespace CamadaDados.DAO
             {
                 List<BD_Usuario> listaUsuario = new List<BD_Usuario>();
 
-                List<USUARIO> usuarioEntities = ConexaoEntity.alteRoEntities.USUARIO.ToList();
+                List<USUARIO> usuarioEntities = ConexaoEntity.uNIPRODEntities.USUARIO.ToList();
                 foreach (USUARIO usuario in usuarioEntities)
                 {
                     listaUsuario.Add(preencherUsuario(usuario));
@@ -93,7 +93,7 @@ namespace CamadaDados.DAO
             {
                 List<BD_Usuario> listaUsuario = new List<BD_Usuario>();
 
-                IQueryable<USUARIO> usuarioEntities = ConexaoEntity.alteRoEntities.USUARIO.Where(row => row.ATIVO == true);
+                IQueryable<USUARIO> usuarioEntities = ConexaoEntity.uNIPRODEntities.USUARIO.Where(row => row.ATIVO == true);
                 foreach (USUARIO usuario in usuarioEntities)
                 {
                     listaUsuario.Add(preencherUsuario(usuario));
@@ -114,7 +114,7 @@ namespace CamadaDados.DAO
             {
                 List<BD_Usuario> listaUsuario = new List<BD_Usuario>();
 
-                IQueryable<USUARIO> usuarioEntities = ConexaoEntity.alteRoEntities.USUARIO.Where(row => row.ATIVO == true && row.SETOR.CODUSUARIOLIDER == codUsuarioLider);
+                IQueryable<USUARIO> usuarioEntities = ConexaoEntity.uNIPRODEntities.USUARIO.Where(row => row.ATIVO == true && row.SETOR.CODUSUARIOLIDER == codUsuarioLider);
                 foreach (USUARIO usuario in usuarioEntities)
                 {
                     listaUsuario.Add(preencherUsuario(usuario));
@@ -134,7 +134,7 @@ namespace CamadaDados.DAO
             {
                 List<BD_Usuario> listaUsuario = new List<BD_Usuario>();
 
-                IQueryable<USUARIO> usuarioEntities = ConexaoEntity.alteRoEntities.USUARIO.Where(row => row.ATIVO == true && row.VISITA.Count() > 0);
+                IQueryable<USUARIO> usuarioEntities = ConexaoEntity.uNIPRODEntities.USUARIO.Where(row => row.ATIVO == true && row.VISITA.Count() > 0);
                 foreach (USUARIO usuario in usuarioEntities)
                 {
                     listaUsuario.Add(preencherUsuario(usuario));
@@ -154,7 +154,7 @@ namespace CamadaDados.DAO
             {
                 List<BD_Usuario> listaUsuario = new List<BD_Usuario>();
 
-                IQueryable<USUARIO> usuarioEntities = ConexaoEntity.alteRoEntities.USUARIO.Where(row => row.IDSETOR == idSetor);
+                IQueryable<USUARIO> usuarioEntities = ConexaoEntity.uNIPRODEntities.USUARIO.Where(row => row.IDSETOR == idSetor);
                 foreach (USUARIO usuario in usuarioEntities)
                 {
                     listaUsuario.Add(preencherUsuario(usuario));
@@ -172,7 +172,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                USUARIO usuario = ConexaoEntity.alteRoEntities.USUARIO.FirstOrDefault(row => row.CODUSUARIO == codUsuario);
+                USUARIO usuario = ConexaoEntity.uNIPRODEntities.USUARIO.FirstOrDefault(row => row.CODUSUARIO == codUsuario);
 
                 return usuario?.ISMODOLEVE;
             }
@@ -186,14 +186,14 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.alteRoEntities;
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.uNIPRODEntities;
 
-                USUARIO usuario = alteRoEntities.USUARIO.FirstOrDefault(row => row.CODUSUARIO == codUsuario);
+                USUARIO usuario = uNIPRODEntities.USUARIO.FirstOrDefault(row => row.CODUSUARIO == codUsuario);
                 if (usuario != null)
                 {
                     usuario.CORFOCO = codigoCor;
 
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception ex)
@@ -206,14 +206,14 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.alteRoEntities;
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.uNIPRODEntities;
 
-                USUARIO usuario = alteRoEntities.USUARIO.FirstOrDefault(row => row.CODUSUARIO == codUsuario);
+                USUARIO usuario = uNIPRODEntities.USUARIO.FirstOrDefault(row => row.CODUSUARIO == codUsuario);
                 if (usuario != null)
                 {
                     usuario.EMAIL = email;
 
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception ex)
@@ -226,9 +226,9 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.alteRoEntities;
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.uNIPRODEntities;
 
-                USUARIO usuario = alteRoEntities.USUARIO.FirstOrDefault(row => row.CODUSUARIO == codUsuario);
+                USUARIO usuario = uNIPRODEntities.USUARIO.FirstOrDefault(row => row.CODUSUARIO == codUsuario);
                 if (usuario != null)
                 {
                     usuario.ATIVO = ativo;
@@ -241,7 +241,7 @@ namespace CamadaDados.DAO
                     usuario.IDSETOR = idSetor;
                     usuario.ISMODOLEVE = isModoLeve;
 
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception ex)
@@ -254,13 +254,13 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.alteRoEntities;
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.uNIPRODEntities;
 
-                USUARIO usuario = alteRoEntities.USUARIO.FirstOrDefault(row => row.CODUSUARIO == codUsuario);
+                USUARIO usuario = uNIPRODEntities.USUARIO.FirstOrDefault(row => row.CODUSUARIO == codUsuario);
                 if (usuario != null)
                 {
-                    ConexaoEntity.alteRoEntitiesModificacao.USUARIO.Remove(usuario);
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.USUARIO.Remove(usuario);
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception ex)
@@ -285,8 +285,8 @@ namespace CamadaDados.DAO
                 novoUsuario.IDSETOR = idSetor;
                 novoUsuario.ISMODOLEVE = isModoLeve;
 
-                ConexaoEntity.alteRoEntitiesModificacao.USUARIO.Add(novoUsuario);
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntitiesModificacao.USUARIO.Add(novoUsuario);
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
             }
             catch (Exception ex)
             {
@@ -308,8 +308,8 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.alteRoEntities;
-                DbSet<USUARIOLOGADO> usuariologadoEntity = alteRoEntities.USUARIOLOGADO;
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.uNIPRODEntities;
+                DbSet<USUARIOLOGADO> usuariologadoEntity = uNIPRODEntities.USUARIOLOGADO;
                 USUARIOLOGADO usuariologado = usuariologadoEntity.FirstOrDefault(row => row.IDPROCESSADOR == enderecoMac && row.USUARIOWINDOWS == usuarioWindows);
                 BD_UsuarioLogado usuariologadoModel = null;
                 if (usuariologado != null)
@@ -334,8 +334,8 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.alteRoEntities;
-                DbSet<USUARIOLOGADO> usuarioLogadoOrigin = alteRoEntities.USUARIOLOGADO;
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.uNIPRODEntities;
+                DbSet<USUARIOLOGADO> usuarioLogadoOrigin = uNIPRODEntities.USUARIOLOGADO;
                 USUARIOLOGADO usuarioLogado = null;
 
                 usuarioLogado = usuarioLogadoOrigin.FirstOrDefault(row => row.IDPROCESSADOR == enderecoMac && row.USUARIOWINDOWS == usuarioWindows);
@@ -355,9 +355,9 @@ namespace CamadaDados.DAO
                         IDEMP = idEmpresa
                     };
 
-                    alteRoEntities.USUARIOLOGADO.Add(usuarioLogado);
+                    uNIPRODEntities.USUARIOLOGADO.Add(usuarioLogado);
                 }
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
             }
             catch (Exception ex)
             {
@@ -407,7 +407,7 @@ namespace CamadaDados.DAO
             {
                 List<BD_UsuarioPermissao> listaUsuarioPermissao = new List<BD_UsuarioPermissao>();
 
-                IQueryable<USUARIOPERMISSAO> usuarioPermissaoEntities = ConexaoEntity.alteRoEntities.USUARIOPERMISSAO.Where(row => row.CODUSUARIO == codUsuario && row.IDEMP == idEmp);
+                IQueryable<USUARIOPERMISSAO> usuarioPermissaoEntities = ConexaoEntity.uNIPRODEntities.USUARIOPERMISSAO.Where(row => row.CODUSUARIO == codUsuario && row.IDEMP == idEmp);
                 foreach (USUARIOPERMISSAO usuarioPermissao in usuarioPermissaoEntities)
                 {
                     listaUsuarioPermissao.Add(preencherUsuarioPermissao(usuarioPermissao));
@@ -427,7 +427,7 @@ namespace CamadaDados.DAO
             {
                 List<BD_UsuarioPermissao> listaUsuarioPermissao = new List<BD_UsuarioPermissao>();
 
-                IQueryable<USUARIOPERMISSAO> usuarioPermissaoEntities = ConexaoEntity.alteRoEntities.USUARIOPERMISSAO.Where(row => row.CODUSUARIO == codUsuario);
+                IQueryable<USUARIOPERMISSAO> usuarioPermissaoEntities = ConexaoEntity.uNIPRODEntities.USUARIOPERMISSAO.Where(row => row.CODUSUARIO == codUsuario);
                 foreach (USUARIOPERMISSAO usuarioPermissao in usuarioPermissaoEntities)
                 {
                     listaUsuarioPermissao.Add(preencherUsuarioPermissao(usuarioPermissao));
@@ -445,9 +445,9 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.alteRoEntities;
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.uNIPRODEntities;
 
-                USUARIOPERMISSAO usuarioPermissaoEntity = alteRoEntities.USUARIOPERMISSAO.FirstOrDefault(row => row.CODUSUARIO == codUsuario && row.IDPERMISSAO == idPermissao && row.IDEMP == idEmp);
+                USUARIOPERMISSAO usuarioPermissaoEntity = uNIPRODEntities.USUARIOPERMISSAO.FirstOrDefault(row => row.CODUSUARIO == codUsuario && row.IDPERMISSAO == idPermissao && row.IDEMP == idEmp);
 
                 return preencherUsuarioPermissao(usuarioPermissaoEntity);
             }
@@ -463,11 +463,11 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.criarInstanciaALTEROEntities();
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.criarInstanciaUNIPRODEntities();
 
                 List<BD_UsuarioPermissao> listaUsuarioPermissao = new List<BD_UsuarioPermissao>();
 
-                IQueryable<USUARIOPERMISSAO> usuarioPermissaoEntities = alteRoEntities.USUARIOPERMISSAO.Where(row => row.CODUSUARIO == codUsuario && row.IDPERMISSAO == idPermissao);
+                IQueryable<USUARIOPERMISSAO> usuarioPermissaoEntities = uNIPRODEntities.USUARIOPERMISSAO.Where(row => row.CODUSUARIO == codUsuario && row.IDPERMISSAO == idPermissao);
                 foreach (USUARIOPERMISSAO usuarioPermissao in usuarioPermissaoEntities)
                 {
                     listaUsuarioPermissao.Add(preencherUsuarioPermissao(usuarioPermissao));
@@ -488,7 +488,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                IQueryable<USUARIOPERMISSAO> listaPermisoesEntity = ConexaoEntity.alteRoEntities.USUARIOPERMISSAO.Where(row => row.CODUSUARIO == codUsuario && row.IDEMP == idEmp);
+                IQueryable<USUARIOPERMISSAO> listaPermisoesEntity = ConexaoEntity.uNIPRODEntities.USUARIOPERMISSAO.Where(row => row.CODUSUARIO == codUsuario && row.IDEMP == idEmp);
 
                 return preencherUsuarioPermissaoScript(listaPermisoesEntity);
             }
@@ -538,8 +538,8 @@ namespace CamadaDados.DAO
                 novoUsuarioPermissao.FIM_PERMISSAO = fimPermissao;
                 novoUsuarioPermissao.IDPERMISSAO = idPermissao;
 
-                ConexaoEntity.alteRoEntitiesModificacao.USUARIOPERMISSAO.Add(novoUsuarioPermissao);
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntitiesModificacao.USUARIOPERMISSAO.Add(novoUsuarioPermissao);
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
             }
             catch (Exception ex)
             {
@@ -551,13 +551,13 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.alteRoEntities;
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.uNIPRODEntities;
 
-                USUARIOPERMISSAO usuarioPermissao = alteRoEntities.USUARIOPERMISSAO.FirstOrDefault(row => row.IDPERMISSAO == idPermissao && row.CODUSUARIO == codUsuario && row.IDEMP == idEmp);
+                USUARIOPERMISSAO usuarioPermissao = uNIPRODEntities.USUARIOPERMISSAO.FirstOrDefault(row => row.IDPERMISSAO == idPermissao && row.CODUSUARIO == codUsuario && row.IDEMP == idEmp);
                 if (usuarioPermissao != null)
                 {
-                    ConexaoEntity.alteRoEntitiesModificacao.USUARIOPERMISSAO.Remove(usuarioPermissao);
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.USUARIOPERMISSAO.Remove(usuarioPermissao);
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception ex)
@@ -570,13 +570,13 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.alteRoEntities;
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.uNIPRODEntities;
 
-                var usuarioPermissaoEntity = alteRoEntities.USUARIOPERMISSAO.Where(row => row.CODUSUARIO == codUsuario);
+                var usuarioPermissaoEntity = uNIPRODEntities.USUARIOPERMISSAO.Where(row => row.CODUSUARIO == codUsuario);
                 if (usuarioPermissaoEntity != null)
                 {
-                    ConexaoEntity.alteRoEntitiesModificacao.USUARIOPERMISSAO.RemoveRange(usuarioPermissaoEntity);
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.USUARIOPERMISSAO.RemoveRange(usuarioPermissaoEntity);
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception ex)
@@ -626,7 +626,7 @@ namespace CamadaDados.DAO
             {
                 List<BD_Formulario> listaFormulario = new List<BD_Formulario>();
 
-                IQueryable<FORMULARIO> formularioEntities = ConexaoEntity.alteRoEntities.FORMULARIO.Where(row => row.IDMODULO == idModulo);
+                IQueryable<FORMULARIO> formularioEntities = ConexaoEntity.uNIPRODEntities.FORMULARIO.Where(row => row.IDMODULO == idModulo);
                 foreach (FORMULARIO formulario in formularioEntities)
                 {
                     listaFormulario.Add(preencherFormulario(formulario));
@@ -644,11 +644,11 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = new ALTEROEntities()
+                UNIPRODEntities uNIPRODEntities = new UNIPRODEntities()
                 {
                     Database = { Connection = { ConnectionString = ConexaoEntity.stringConexao }, CommandTimeout = ConexaoEntity.TimeOut }
                 };
-                DbSet<FORMULARIO> formularioEntities = alteRoEntities.FORMULARIO;
+                DbSet<FORMULARIO> formularioEntities = uNIPRODEntities.FORMULARIO;
                 FORMULARIO formulario = formularioEntities.FirstOrDefault(row => row.NOMEFORM == nomeFormulario && row.MODULO.NOMEMODULO == nomeModulo);
 
                 return preencherFormulario(formulario);
@@ -663,9 +663,9 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.alteRoEntities;
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.uNIPRODEntities;
 
-                FORMULARIO formularioEntity = alteRoEntities.FORMULARIO.FirstOrDefault(row => row.IDFORM == idForm);
+                FORMULARIO formularioEntity = uNIPRODEntities.FORMULARIO.FirstOrDefault(row => row.IDFORM == idForm);
 
                 return preencherFormulario(formularioEntity);
             }
@@ -683,7 +683,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                List<FORMULARIO> listaFormularioEntity = ConexaoEntity.alteRoEntities.FORMULARIO.ToList();
+                List<FORMULARIO> listaFormularioEntity = ConexaoEntity.uNIPRODEntities.FORMULARIO.ToList();
 
                 return preencherFormularioScript(listaFormularioEntity);
             }
@@ -724,16 +724,16 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.alteRoEntities;
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.uNIPRODEntities;
 
-                FORMULARIO formulario = alteRoEntities.FORMULARIO.FirstOrDefault(row => row.IDFORM == idForm);
+                FORMULARIO formulario = uNIPRODEntities.FORMULARIO.FirstOrDefault(row => row.IDFORM == idForm);
                 if (formulario != null)
                 {
                     formulario.IDPERMISSAO = idPermissao;
                     formulario.NOMEFORM = nomeForm;
                     formulario.IDMODULO = idModulo;
 
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception ex)
@@ -746,13 +746,13 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.alteRoEntities;
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.uNIPRODEntities;
 
-                FORMULARIO formulario = alteRoEntities.FORMULARIO.FirstOrDefault(row => row.IDFORM == idForm);
+                FORMULARIO formulario = uNIPRODEntities.FORMULARIO.FirstOrDefault(row => row.IDFORM == idForm);
                 if (formulario != null)
                 {
-                    ConexaoEntity.alteRoEntitiesModificacao.FORMULARIO.Remove(formulario);
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.FORMULARIO.Remove(formulario);
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception ex)
@@ -765,13 +765,13 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.alteRoEntities;
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.uNIPRODEntities;
 
-                IQueryable<FORMULARIO> formulario = alteRoEntities.FORMULARIO.Where(row => row.IDMODULO == idModulo);
+                IQueryable<FORMULARIO> formulario = uNIPRODEntities.FORMULARIO.Where(row => row.IDMODULO == idModulo);
                 if (formulario != null)
                 {
-                    ConexaoEntity.alteRoEntitiesModificacao.FORMULARIO.RemoveRange(formulario);
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.FORMULARIO.RemoveRange(formulario);
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception ex)
@@ -789,8 +789,8 @@ namespace CamadaDados.DAO
                 novoFormulario.NOMEFORM = nomeForm;
                 novoFormulario.IDMODULO = idModulo;
 
-                ConexaoEntity.alteRoEntitiesModificacao.FORMULARIO.Add(novoFormulario);
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntitiesModificacao.FORMULARIO.Add(novoFormulario);
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
             }
             catch (Exception ex)
             {
@@ -835,9 +835,9 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.alteRoEntities;
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.uNIPRODEntities;
 
-                MODULO moduloEntity = alteRoEntities.MODULOes.FirstOrDefault(row => row.IDMODULO == idModulo);
+                MODULO moduloEntity = uNIPRODEntities.MODULOes.FirstOrDefault(row => row.IDMODULO == idModulo);
 
                 return preencherModulo(moduloEntity);
             }
@@ -852,9 +852,9 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.alteRoEntities;
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.uNIPRODEntities;
 
-                MODULO moduloEntity = alteRoEntities.MODULOes.FirstOrDefault(row => row.NOMEMODULO == nomeModulo);
+                MODULO moduloEntity = uNIPRODEntities.MODULOes.FirstOrDefault(row => row.NOMEMODULO == nomeModulo);
 
                 return preencherModulo(moduloEntity);
             }
@@ -870,7 +870,7 @@ namespace CamadaDados.DAO
             {
                 List<BD_Modulo> listaModulo = new List<BD_Modulo>();
 
-                List<MODULO> moduloEntities = ConexaoEntity.alteRoEntities.MODULOes.ToList();
+                List<MODULO> moduloEntities = ConexaoEntity.uNIPRODEntities.MODULOes.ToList();
                 foreach (MODULO modulo in moduloEntities)
                 {
                     BD_Modulo itemModulo = preencherModulo(modulo);
@@ -889,14 +889,14 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.alteRoEntities;
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.uNIPRODEntities;
 
-                MODULO modulo = alteRoEntities.MODULOes.FirstOrDefault(row => row.IDMODULO == idModulo);
+                MODULO modulo = uNIPRODEntities.MODULOes.FirstOrDefault(row => row.IDMODULO == idModulo);
                 if (modulo != null)
                 {
                     modulo.NOMEMODULO = nomeModulo;
 
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception ex)
@@ -909,13 +909,13 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.alteRoEntities;
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.uNIPRODEntities;
 
-                MODULO modulo = alteRoEntities.MODULOes.FirstOrDefault(row => row.IDMODULO == idModulo);
+                MODULO modulo = uNIPRODEntities.MODULOes.FirstOrDefault(row => row.IDMODULO == idModulo);
                 if (modulo != null)
                 {
-                    ConexaoEntity.alteRoEntitiesModificacao.MODULOes.Remove(modulo);
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.MODULOes.Remove(modulo);
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception ex)
@@ -931,8 +931,8 @@ namespace CamadaDados.DAO
                 MODULO novoModulo = new MODULO();
                 novoModulo.NOMEMODULO = nomeModulo;
 
-                ConexaoEntity.alteRoEntitiesModificacao.MODULOes.Add(novoModulo);
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntitiesModificacao.MODULOes.Add(novoModulo);
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
 
                 return novoModulo.IDMODULO;
             }
@@ -987,7 +987,7 @@ namespace CamadaDados.DAO
             {
                 List<BD_LogFoco> listaLogFoco = new List<BD_LogFoco>();
 
-                IQueryable<LOGFOCO> logFocoEntities = ConexaoEntity.alteRoEntities.LOGFOCOes.Where(row => row.DATA >= dataInicio && row.DATA <= dataFim);
+                IQueryable<LOGFOCO> logFocoEntities = ConexaoEntity.uNIPRODEntities.LOGFOCOes.Where(row => row.DATA >= dataInicio && row.DATA <= dataFim);
 
                 foreach (LOGFOCO logFocoEntity in logFocoEntities)
                 {
@@ -1009,7 +1009,7 @@ namespace CamadaDados.DAO
             {
                 List<BD_LogFoco> listaLogFoco = new List<BD_LogFoco>();
 
-                IQueryable<LOGFOCO> logFocoEntities = ConexaoEntity.alteRoEntities.LOGFOCOes.Where(row => row.IDORIGEM == idOrigem && row.DATA >= dataInicio && row.DATA <= dataFim);
+                IQueryable<LOGFOCO> logFocoEntities = ConexaoEntity.uNIPRODEntities.LOGFOCOes.Where(row => row.IDORIGEM == idOrigem && row.DATA >= dataInicio && row.DATA <= dataFim);
 
                 foreach (LOGFOCO logFocoEntity in logFocoEntities)
                 {
@@ -1031,7 +1031,7 @@ namespace CamadaDados.DAO
             {
                 List<BD_LogFoco> listaLogFoco = new List<BD_LogFoco>();
 
-                IQueryable<LOGFOCO> logFocoEntities = ConexaoEntity.alteRoEntities.LOGFOCOes.Where(row => row.IDORIGEM == idOrigem && row.DESCORIGEM == descOrigem && row.DATA >= dataInicio && row.DATA <= dataFim);
+                IQueryable<LOGFOCO> logFocoEntities = ConexaoEntity.uNIPRODEntities.LOGFOCOes.Where(row => row.IDORIGEM == idOrigem && row.DESCORIGEM == descOrigem && row.DATA >= dataInicio && row.DATA <= dataFim);
 
                 foreach (LOGFOCO logFocoEntity in logFocoEntities)
                 {
@@ -1053,7 +1053,7 @@ namespace CamadaDados.DAO
             {
                 List<BD_LogFoco> listaLogFoco = new List<BD_LogFoco>();
 
-                IQueryable<LOGFOCO> logFocoEntities = ConexaoEntity.alteRoEntities.LOGFOCOes.Where(row => row.DESCORIGEM == descOrigem && row.DATA >= dataInicio && row.DATA <= dataFim);
+                IQueryable<LOGFOCO> logFocoEntities = ConexaoEntity.uNIPRODEntities.LOGFOCOes.Where(row => row.DESCORIGEM == descOrigem && row.DATA >= dataInicio && row.DATA <= dataFim);
 
                 foreach (LOGFOCO logFocoEntity in logFocoEntities)
                 {
@@ -1075,7 +1075,7 @@ namespace CamadaDados.DAO
             {
                 List<BD_LogFoco> listaLogFoco = new List<BD_LogFoco>();
 
-                IQueryable<LOGFOCO> logFocoEntities = ConexaoEntity.alteRoEntities.LOGFOCOes.Where(row => row.DESCRICAO.ToUpper().Contains(descricao) && row.DATA >= dataInicio && row.DATA <= dataFim);
+                IQueryable<LOGFOCO> logFocoEntities = ConexaoEntity.uNIPRODEntities.LOGFOCOes.Where(row => row.DESCRICAO.ToUpper().Contains(descricao) && row.DATA >= dataInicio && row.DATA <= dataFim);
 
                 foreach (LOGFOCO logFocoEntity in logFocoEntities)
                 {
@@ -1097,7 +1097,7 @@ namespace CamadaDados.DAO
             {
                 List<BD_LogFoco> listaLogFoco = new List<BD_LogFoco>();
 
-                IQueryable<LOGFOCO> logFocoEntities = ConexaoEntity.alteRoEntities.LOGFOCOes.Where(row => row.FORMULARIO == formulario && row.DATA >= dataInicio && row.DATA <= dataFim);
+                IQueryable<LOGFOCO> logFocoEntities = ConexaoEntity.uNIPRODEntities.LOGFOCOes.Where(row => row.FORMULARIO == formulario && row.DATA >= dataInicio && row.DATA <= dataFim);
 
                 foreach (LOGFOCO logFocoEntity in logFocoEntities)
                 {
@@ -1119,7 +1119,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                return ConexaoEntity.alteRoEntities.LOGFOCOes
+                return ConexaoEntity.uNIPRODEntities.LOGFOCOes
                     .Select(grupo => new SC_FormularioLog()
                     {
                         NOMEFORMULARIOLOG = grupo.FORMULARIO
@@ -1150,8 +1150,8 @@ namespace CamadaDados.DAO
                     DESCORIGEM = descOrigem
                 };
 
-                ConexaoEntity.alteRoEntities.LOGFOCOes.Add(logFoco);
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntities.LOGFOCOes.Add(logFoco);
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
 
             }
             catch (Exception ex)
@@ -1164,11 +1164,11 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = new ALTEROEntities()
+                UNIPRODEntities uNIPRODEntities = new UNIPRODEntities()
                 {
                     Database = { Connection = { ConnectionString = ConexaoEntity.stringConexao }, CommandTimeout = ConexaoEntity.TimeOut }
                 };
-                return alteRoEntities.Database.SqlQuery<DateTime>("SELECT GETDATE()").Single();
+                return uNIPRODEntities.Database.SqlQuery<DateTime>("SELECT GETDATE()").Single();
             }
             catch (Exception ex)
             {
@@ -1215,8 +1215,8 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.alteRoEntities;
-                FERIADO feriadoEntity = alteRoEntities.FERIADO.FirstOrDefault(row => row.DIA == dia && row.MES == mes && row.ANO == ano);
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.uNIPRODEntities;
+                FERIADO feriadoEntity = uNIPRODEntities.FERIADO.FirstOrDefault(row => row.DIA == dia && row.MES == mes && row.ANO == ano);
                 return preencherFeriado(feriadoEntity);
             }
             catch (Exception ex)
@@ -1230,8 +1230,8 @@ namespace CamadaDados.DAO
             try
             {
                 List<BD_Feriado> listaFeriado = new List<BD_Feriado>();
-                ALTEROEntities alteRoEntities = ConexaoEntity.alteRoEntities;
-                List<FERIADO> feriadoEntities = alteRoEntities.FERIADO.ToList();
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.uNIPRODEntities;
+                List<FERIADO> feriadoEntities = uNIPRODEntities.FERIADO.ToList();
                 foreach (FERIADO feriado in feriadoEntities)
                 {
                     listaFeriado.Add(preencherFeriado(feriado));
@@ -1259,8 +1259,8 @@ namespace CamadaDados.DAO
                     DESCRICAO = descricao
                 };
 
-                ConexaoEntity.alteRoEntities.FERIADO.Add(novoFeriado);
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntities.FERIADO.Add(novoFeriado);
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
 
             }
             catch (Exception ex)
@@ -1273,13 +1273,13 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.alteRoEntities;
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.uNIPRODEntities;
 
-                FERIADO feriado = alteRoEntities.FERIADO.FirstOrDefault(row => row.DIA == dia && row.MES == mes && row.ANO == ano);
+                FERIADO feriado = uNIPRODEntities.FERIADO.FirstOrDefault(row => row.DIA == dia && row.MES == mes && row.ANO == ano);
                 if (feriado != null)
                 {
-                    ConexaoEntity.alteRoEntitiesModificacao.FERIADO.Remove(feriado);
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.FERIADO.Remove(feriado);
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception ex)
@@ -1310,8 +1310,8 @@ namespace CamadaDados.DAO
                     ISCHAMADO = isChamado
                 };
 
-                ConexaoEntity.alteRoEntities.NOTIFICACAO.Add(notificacao);
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntities.NOTIFICACAO.Add(notificacao);
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
 
             }
             catch (Exception ex)
@@ -1366,8 +1366,8 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.criarInstanciaALTEROEntities();
-                EMPRESA empresaEntity = alteRoEntities.EMPRESAs.FirstOrDefault(row => row.IDEMP == idEmp);
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.criarInstanciaUNIPRODEntities();
+                EMPRESA empresaEntity = uNIPRODEntities.EMPRESAs.FirstOrDefault(row => row.IDEMP == idEmp);
                 return preencherEmpresa(empresaEntity);
             }
             catch (Exception ex)
@@ -1381,8 +1381,8 @@ namespace CamadaDados.DAO
             try
             {
                 List<BD_Empresa> listaEmpresa = new List<BD_Empresa>();
-                ALTEROEntities alteRoEntities = ConexaoEntity.criarInstanciaALTEROEntities();
-                IQueryable<EMPRESA> empresaEntities = alteRoEntities.EMPRESAs.AsQueryable();
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.criarInstanciaUNIPRODEntities();
+                IQueryable<EMPRESA> empresaEntities = uNIPRODEntities.EMPRESAs.AsQueryable();
                 foreach (EMPRESA empresa in empresaEntities)
                 {
                     listaEmpresa.Add(preencherEmpresa(empresa));
@@ -1401,7 +1401,7 @@ namespace CamadaDados.DAO
             {
                 List<BD_Empresa> listaEmpresa = new List<BD_Empresa>();
 
-                List<EMPRESA> empresaEntities = ConexaoEntity.alteRoEntities.EMPRESAs.Where(row => row.EMITEPEDIDO == true).ToList();
+                List<EMPRESA> empresaEntities = ConexaoEntity.uNIPRODEntities.EMPRESAs.Where(row => row.EMITEPEDIDO == true).ToList();
 
                 foreach (EMPRESA empresa in empresaEntities)
                 {
@@ -1422,7 +1422,7 @@ namespace CamadaDados.DAO
             {
                 List<BD_Empresa> listaEmpresa = new List<BD_Empresa>();
 
-                IQueryable<EMPRESA> empresaEntities = ConexaoEntity.alteRoEntities.EMPRESAs.Where(row => row.CLIENTEEMPRESA.CNPJCPF == cnpj);
+                IQueryable<EMPRESA> empresaEntities = ConexaoEntity.uNIPRODEntities.EMPRESAs.Where(row => row.CLIENTEEMPRESA.CNPJCPF == cnpj);
                 foreach (EMPRESA empresa in empresaEntities)
                 {
                     listaEmpresa.Add(preencherEmpresa(empresa));
@@ -1444,7 +1444,7 @@ namespace CamadaDados.DAO
             {
                 List<BD_Empresa> listaEmpresa = new List<BD_Empresa>();
 
-                IQueryable<EMPRESA> empresaEntities = ConexaoEntity.alteRoEntities.EMPRESAs.Where(row => row.USAEMISSORNFSE == true);
+                IQueryable<EMPRESA> empresaEntities = ConexaoEntity.uNIPRODEntities.EMPRESAs.Where(row => row.USAEMISSORNFSE == true);
 
                 foreach (EMPRESA empresa in empresaEntities)
                 {
@@ -1465,7 +1465,7 @@ namespace CamadaDados.DAO
             try
             {
                 List<BD_Empresa> listaEmpresa = new List<BD_Empresa>();
-                IQueryable<EMPRESA> empresaEntities = ConexaoEntity.alteRoEntities.EMPRESAs.Where(row => listaIdEmp.Contains(row.IDEMP));
+                IQueryable<EMPRESA> empresaEntities = ConexaoEntity.uNIPRODEntities.EMPRESAs.Where(row => listaIdEmp.Contains(row.IDEMP));
 
                 foreach (EMPRESA empresa in empresaEntities)
                 {
@@ -1485,7 +1485,7 @@ namespace CamadaDados.DAO
             {
                 List<BD_Empresa> listaEmpresa = new List<BD_Empresa>();
 
-                List<EMPRESA> empresaEntities = ConexaoEntity.alteRoEntities.EMPRESAs.Where(row => row.ISFATURAFRANQUIA == true && row.ATIVO == true).ToList();
+                List<EMPRESA> empresaEntities = ConexaoEntity.uNIPRODEntities.EMPRESAs.Where(row => row.ISFATURAFRANQUIA == true && row.ATIVO == true).ToList();
 
                 foreach (EMPRESA empresa in empresaEntities)
                 {
@@ -1504,7 +1504,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                EMPRESA empresa = ConexaoEntity.alteRoEntities.EMPRESAs.FirstOrDefault(row => row.IDEMP == idEmp);
+                EMPRESA empresa = ConexaoEntity.uNIPRODEntities.EMPRESAs.FirstOrDefault(row => row.IDEMP == idEmp);
                 return empresa?.CONTABILIDADECNPJNFE;
             }
             catch (Exception ex)
@@ -1517,7 +1517,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                EMPRESA empresa = ConexaoEntity.alteRoEntities.EMPRESAs.FirstOrDefault(row => row.IDEMP == idEmp);
+                EMPRESA empresa = ConexaoEntity.uNIPRODEntities.EMPRESAs.FirstOrDefault(row => row.IDEMP == idEmp);
                 return empresa?.USAIMPORTADORXML;
             }
             catch (Exception ex)
@@ -1530,7 +1530,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                EMPRESAPERCFATURA percEmpresa = ConexaoEntity.criarInstanciaALTEROEntities().EMPRESAPERCFATURA.FirstOrDefault(row => row.IDEMP == idEmp && row.IDSUBCATEGORIA == idSubCategoria);
+                EMPRESAPERCFATURA percEmpresa = ConexaoEntity.criarInstanciaUNIPRODEntities().EMPRESAPERCFATURA.FirstOrDefault(row => row.IDEMP == idEmp && row.IDSUBCATEGORIA == idSubCategoria);
                 return percEmpresa?.PERCFATURA;
             }
             catch (Exception ex)
@@ -1572,7 +1572,7 @@ namespace CamadaDados.DAO
             try
             {
 
-                IQueryable<EMPRESALOCALXML> listaEntity = ConexaoEntity.criarInstanciaALTEROEntities().EMPRESALOCALXML.Where(localXml => localXml.IDEMP == idEmp);
+                IQueryable<EMPRESALOCALXML> listaEntity = ConexaoEntity.criarInstanciaUNIPRODEntities().EMPRESALOCALXML.Where(localXml => localXml.IDEMP == idEmp);
 
                 return PreencherEmpresaLocalXml(listaEntity).FirstOrDefault();
             }
@@ -1592,13 +1592,13 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.criarInstanciaALTEROEntities();
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.criarInstanciaUNIPRODEntities();
 
                 int autoIncValue = 0;
 
                 System.Data.Entity.Core.Objects.ObjectResult<int?> retAutoInc;
 
-                retAutoInc = alteRoEntities.RETORNARGAUTOINC(codAutoInc);
+                retAutoInc = uNIPRODEntities.RETORNARGAUTOINC(codAutoInc);
                 if (retAutoInc != null)
                 {
                     autoIncValue = retAutoInc.FirstOrDefault() ?? 0;
@@ -1617,10 +1617,10 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.criarInstanciaALTEROEntities();
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.criarInstanciaUNIPRODEntities();
 
                 System.Data.Entity.Core.Objects.ObjectResult<int?> retAutoIncByCodSerie;
-                retAutoIncByCodSerie = alteRoEntities.RETORNARGAUTOINC_CODSERIE(codSerie);
+                retAutoIncByCodSerie = uNIPRODEntities.RETORNARGAUTOINC_CODSERIE(codSerie);
 
                 return retAutoIncByCodSerie?.FirstOrDefault() ?? 0;
             }
@@ -1637,7 +1637,7 @@ namespace CamadaDados.DAO
             {
                 int count;
 
-                count = ConexaoEntity.criarInstanciaALTEROEntities().AUTOINC.Count(row => row.CODAUTOINC == codAutoInc);
+                count = ConexaoEntity.criarInstanciaUNIPRODEntities().AUTOINC.Count(row => row.CODAUTOINC == codAutoInc);
 
                 return count;
             }
@@ -1653,7 +1653,7 @@ namespace CamadaDados.DAO
             {
                 int count;
 
-                count = ConexaoEntity.criarInstanciaALTEROEntities().AUTOINC.Count(row => row.CODSERIE == codSerie);
+                count = ConexaoEntity.criarInstanciaUNIPRODEntities().AUTOINC.Count(row => row.CODSERIE == codSerie);
 
                 return count;
             }
@@ -1699,9 +1699,9 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.alteRoEntities;
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.uNIPRODEntities;
 
-                REGISTROBLOQUEADO registroBloqueadoEntity = alteRoEntities.REGISTROBLOQUEADOes.FirstOrDefault(row => row.IDORIGEM == idOrigem && row.DESCORIGEM == descOrigem);
+                REGISTROBLOQUEADO registroBloqueadoEntity = uNIPRODEntities.REGISTROBLOQUEADOes.FirstOrDefault(row => row.IDORIGEM == idOrigem && row.DESCORIGEM == descOrigem);
 
                 return preencherRegistroBloqueado(registroBloqueadoEntity);
             }
@@ -1714,7 +1714,7 @@ namespace CamadaDados.DAO
         public List<BD_RegistroBloqueado> getRegistroBloqueadoByTodos()
         {
 
-            List<REGISTROBLOQUEADO> registroBloqueadoEntities = ConexaoEntity.alteRoEntities.REGISTROBLOQUEADOes.ToList();
+            List<REGISTROBLOQUEADO> registroBloqueadoEntities = ConexaoEntity.uNIPRODEntities.REGISTROBLOQUEADOes.ToList();
             List<BD_RegistroBloqueado> listaRegistroBloqueado = new List<BD_RegistroBloqueado>();
             foreach (REGISTROBLOQUEADO registroBloqueado in registroBloqueadoEntities)
             {
@@ -1729,7 +1729,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                REGISTROBLOQUEADO registroBloqueadoEntity = ConexaoEntity.alteRoEntities.REGISTROBLOQUEADOes.FirstOrDefault(row => row.IDORIGEM == idOrigem && row.DESCORIGEM == descOrigem);
+                REGISTROBLOQUEADO registroBloqueadoEntity = ConexaoEntity.uNIPRODEntities.REGISTROBLOQUEADOes.FirstOrDefault(row => row.IDORIGEM == idOrigem && row.DESCORIGEM == descOrigem);
 
                 if (registroBloqueadoEntity != null)
                 {
@@ -1747,8 +1747,8 @@ namespace CamadaDados.DAO
                         CODUSUARIO = codUsuario
                     };
 
-                    ConexaoEntity.alteRoEntities.REGISTROBLOQUEADOes.Add(registroBloqueadoEntity_);
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntities.REGISTROBLOQUEADOes.Add(registroBloqueadoEntity_);
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception ex)
@@ -1761,13 +1761,13 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.alteRoEntities;
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.uNIPRODEntities;
 
-                REGISTROBLOQUEADO registroBloqueado = alteRoEntities.REGISTROBLOQUEADOes.FirstOrDefault(row => row.IDORIGEM == idOrigem && row.DESCORIGEM == descOrigem);
+                REGISTROBLOQUEADO registroBloqueado = uNIPRODEntities.REGISTROBLOQUEADOes.FirstOrDefault(row => row.IDORIGEM == idOrigem && row.DESCORIGEM == descOrigem);
                 if (registroBloqueado != null)
                 {
-                    ConexaoEntity.alteRoEntitiesModificacao.REGISTROBLOQUEADOes.Remove(registroBloqueado);
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.REGISTROBLOQUEADOes.Remove(registroBloqueado);
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception ex)
@@ -1815,9 +1815,9 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.alteRoEntities;
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.uNIPRODEntities;
 
-                PERMISSAO permissaoEntity = alteRoEntities.PERMISSAO.FirstOrDefault(row => row.IDPERMISSAO == idPermissao);
+                PERMISSAO permissaoEntity = uNIPRODEntities.PERMISSAO.FirstOrDefault(row => row.IDPERMISSAO == idPermissao);
 
                 return preencherPermissao(permissaoEntity);
             }
@@ -1833,7 +1833,7 @@ namespace CamadaDados.DAO
             {
                 List<BD_Permissao> listaPermissao = new List<BD_Permissao>();
 
-                List<PERMISSAO> permissaoEntities = ConexaoEntity.alteRoEntities.PERMISSAO.ToList();
+                List<PERMISSAO> permissaoEntities = ConexaoEntity.uNIPRODEntities.PERMISSAO.ToList();
                 foreach (PERMISSAO permissao in permissaoEntities)
                 {
                     BD_Permissao itemPermissao = preencherPermissao(permissao);
@@ -1854,7 +1854,7 @@ namespace CamadaDados.DAO
             {
                 List<BD_Permissao> listaPermissao = new List<BD_Permissao>();
 
-                IQueryable<PERMISSAO> permissaoEntities = ConexaoEntity.alteRoEntities.PERMISSAO.Where(row => row.USUARIOPERMISSAO.Where(usuaPerm => usuaPerm.CODUSUARIO == codUsuario && usuaPerm.IDEMP == idEmp).Count() == 0);
+                IQueryable<PERMISSAO> permissaoEntities = ConexaoEntity.uNIPRODEntities.PERMISSAO.Where(row => row.USUARIOPERMISSAO.Where(usuaPerm => usuaPerm.CODUSUARIO == codUsuario && usuaPerm.IDEMP == idEmp).Count() == 0);
                 foreach (PERMISSAO permissao in permissaoEntities)
                 {
                     BD_Permissao itemPermissao = preencherPermissao(permissao);
@@ -1875,7 +1875,7 @@ namespace CamadaDados.DAO
             {
                 List<BD_Permissao> listaPermissao = new List<BD_Permissao>();
 
-                IQueryable<PERMISSAO> permissaoEntities = ConexaoEntity.alteRoEntities.PERMISSAO.Where(
+                IQueryable<PERMISSAO> permissaoEntities = ConexaoEntity.uNIPRODEntities.PERMISSAO.Where(
                     row => row.USUARIOPERMISSAO.Where(usuaPerm => usuaPerm.CODUSUARIO == codUsuario && usuaPerm.IDEMP == idEmp).Count() == 0 &&
                         row.USUARIOPERMISSAO.Where(usuaPerm => usuaPerm.CODUSUARIO == codLider && usuaPerm.IDEMP == idEmp).Count() > 0);
                 foreach (PERMISSAO permissao in permissaoEntities)
@@ -1896,7 +1896,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                return ConexaoEntity.alteRoEntities.PERMISSAO.Max(row => row.IDPERMISSAO);
+                return ConexaoEntity.uNIPRODEntities.PERMISSAO.Max(row => row.IDPERMISSAO);
             }
             catch (Exception ex)
             {
@@ -1908,16 +1908,16 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.alteRoEntities;
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.uNIPRODEntities;
 
-                PERMISSAO permissao = alteRoEntities.PERMISSAO.FirstOrDefault(row => row.IDPERMISSAO == idPermissao);
+                PERMISSAO permissao = uNIPRODEntities.PERMISSAO.FirstOrDefault(row => row.IDPERMISSAO == idPermissao);
                 if (permissao != null)
                 {
                     permissao.DESCRICAO = descricao;
                     permissao.LOCAL = local;
                     permissao.ATIVA = ativa;
 
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception ex)
@@ -1930,13 +1930,13 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.alteRoEntities;
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.uNIPRODEntities;
 
-                PERMISSAO permissao = alteRoEntities.PERMISSAO.FirstOrDefault(row => row.IDPERMISSAO == idPermissao);
+                PERMISSAO permissao = uNIPRODEntities.PERMISSAO.FirstOrDefault(row => row.IDPERMISSAO == idPermissao);
                 if (permissao != null)
                 {
-                    ConexaoEntity.alteRoEntitiesModificacao.PERMISSAO.Remove(permissao);
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.PERMISSAO.Remove(permissao);
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception ex)
@@ -1955,8 +1955,8 @@ namespace CamadaDados.DAO
                 novoPermissao.LOCAL = local;
                 novoPermissao.ATIVA = ativa;
 
-                ConexaoEntity.alteRoEntitiesModificacao.PERMISSAO.Add(novoPermissao);
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntitiesModificacao.PERMISSAO.Add(novoPermissao);
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
             }
             catch (Exception ex)
             {
@@ -2061,9 +2061,9 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.criarInstanciaALTEROEntities();
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.criarInstanciaUNIPRODEntities();
 
-                ZZGPARAMS paramsEntity = alteRoEntities.ZZGPARAMS.FirstOrDefault(row => row.IDEMP == idEmp);
+                ZZGPARAMS paramsEntity = uNIPRODEntities.ZZGPARAMS.FirstOrDefault(row => row.IDEMP == idEmp);
 
                 return preencherParams(paramsEntity);
             }
@@ -2078,7 +2078,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                List<ZZGPARAMS> listaParams = ConexaoEntity.alteRoEntities.ZZGPARAMS.ToList();
+                List<ZZGPARAMS> listaParams = ConexaoEntity.uNIPRODEntities.ZZGPARAMS.ToList();
 
                 if (listaParams != null && listaParams.Count > 0)
                 {
@@ -2087,7 +2087,7 @@ namespace CamadaDados.DAO
                         paramsEntity.DATAAPLICACAOPRECO = dataAplicacaoPreco;
                     }
 
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception ex)
@@ -2100,14 +2100,14 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.alteRoEntities;
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.uNIPRODEntities;
 
-                ZZGPARAMS paramsEntity = alteRoEntities.ZZGPARAMS.FirstOrDefault(row => row.IDEMP == idEmp);
+                ZZGPARAMS paramsEntity = uNIPRODEntities.ZZGPARAMS.FirstOrDefault(row => row.IDEMP == idEmp);
                 if (paramsEntity != null)
                 {
                     paramsEntity.APURANDOCAIXA = apurandoCaixa;
 
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
 
             }
@@ -2121,13 +2121,13 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.criarInstanciaALTEROEntities();
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.criarInstanciaUNIPRODEntities();
 
-                foreach (ZZGPARAMS paramsEntity in alteRoEntities.ZZGPARAMS.AsQueryable())
+                foreach (ZZGPARAMS paramsEntity in uNIPRODEntities.ZZGPARAMS.AsQueryable())
                 {
                     paramsEntity.ULTIMAEXECCRIADORPED = ultimaExec;
                 }
-                alteRoEntities.SaveChanges();
+                uNIPRODEntities.SaveChanges();
             }
             catch (Exception ex)
             {
@@ -2139,9 +2139,9 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.alteRoEntities;
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.uNIPRODEntities;
 
-                var paramsEntity = alteRoEntities.ZZGPARAMS.FirstOrDefault(row => row.IDEMP == idEmp);
+                var paramsEntity = uNIPRODEntities.ZZGPARAMS.FirstOrDefault(row => row.IDEMP == idEmp);
 
                 return paramsEntity.LIMITEHORATRANSP;
             }
@@ -2155,9 +2155,9 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.alteRoEntities;
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.uNIPRODEntities;
 
-                var paramsEntity = alteRoEntities.ZZGPARAMS.FirstOrDefault(row => row.IDEMP == idEmp);
+                var paramsEntity = uNIPRODEntities.ZZGPARAMS.FirstOrDefault(row => row.IDEMP == idEmp);
 
                 return paramsEntity.LIMITEHORACASASOL;
             }
@@ -2171,9 +2171,9 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.alteRoEntities;
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.uNIPRODEntities;
 
-                var paramsEntity = alteRoEntities.ZZGPARAMS.FirstOrDefault(row => row.IDEMP == idEmp);
+                var paramsEntity = uNIPRODEntities.ZZGPARAMS.FirstOrDefault(row => row.IDEMP == idEmp);
 
                 var hora = paramsEntity.horaCarroDefinido;
 
@@ -2223,9 +2223,9 @@ namespace CamadaDados.DAO
         {
             try
             {
-                ALTEROEntities alteRoEntities = ConexaoEntity.alteRoEntities;
+                UNIPRODEntities uNIPRODEntities = ConexaoEntity.uNIPRODEntities;
 
-                SETOR setorEntity = alteRoEntities.SETORs.FirstOrDefault(row => row.IDSETOR == idSetor);
+                SETOR setorEntity = uNIPRODEntities.SETORs.FirstOrDefault(row => row.IDSETOR == idSetor);
 
                 return preencherSetor(setorEntity);
             }
@@ -2242,7 +2242,7 @@ namespace CamadaDados.DAO
             {
                 List<BD_Setor> listaSetor = new List<BD_Setor>();
 
-                List<SETOR> setorEntities = ConexaoEntity.alteRoEntities.SETORs.ToList();
+                List<SETOR> setorEntities = ConexaoEntity.uNIPRODEntities.SETORs.ToList();
                 foreach (SETOR setor in setorEntities)
                 {
                     BD_Setor itemSetor = preencherSetor(setor);

@@ -48,7 +48,7 @@ namespace CamadaDados.DAO
             try
             {
                 IMPORTRESPOSTASEFAZ importRespostaSefaz;
-                importRespostaSefaz = ConexaoEntity.alteRoEntities.IMPORTRESPOSTASEFAZ.Where(row => row.IDEMP == idEmp && row.IDTIPOORIGEM == idTipoOrigem && row.NSU == NSU).FirstOrDefault();
+                importRespostaSefaz = ConexaoEntity.uNIPRODEntities.IMPORTRESPOSTASEFAZ.Where(row => row.IDEMP == idEmp && row.IDTIPOORIGEM == idTipoOrigem && row.NSU == NSU).FirstOrDefault();
                 return getImportRespostaSefazPK(importRespostaSefaz);
             }
             catch (Exception e)
@@ -65,7 +65,7 @@ namespace CamadaDados.DAO
                 // Both bounds are inclusive, and rows whose DATASEFAZ is null never match. Rows
                 // are read from the database while the loop runs, so the context stays busy until
                 // the loop ends.
-                foreach (IMPORTRESPOSTASEFAZ row in ConexaoEntity.alteRoEntities.IMPORTRESPOSTASEFAZ.Where(row => (row.DATASEFAZ >= dataInicioSefaz && row.DATASEFAZ <= dataFimSefaz)))
+                foreach (IMPORTRESPOSTASEFAZ row in ConexaoEntity.uNIPRODEntities.IMPORTRESPOSTASEFAZ.Where(row => (row.DATASEFAZ >= dataInicioSefaz && row.DATASEFAZ <= dataFimSefaz)))
                 {
                     importRespostaSefazModeloList.Add(getImportRespostaSefazPK(row));
                 }
@@ -84,7 +84,7 @@ namespace CamadaDados.DAO
                 List<BD_ImportRespostaSefaz> importRespostaSefazModeloList = new List<BD_ImportRespostaSefaz>();
                 // An idTipoOrigem of -1 means any origin type. Any other value filters on that
                 // type only.
-                foreach (IMPORTRESPOSTASEFAZ row in ConexaoEntity.alteRoEntities.IMPORTRESPOSTASEFAZ
+                foreach (IMPORTRESPOSTASEFAZ row in ConexaoEntity.uNIPRODEntities.IMPORTRESPOSTASEFAZ
                     .Where(row => (row.DATASEFAZ >= dataInicioSefaz &&
                     row.DATASEFAZ <= dataFimSefaz
                     && (idTipoOrigem == -1 || row.IDTIPOORIGEM == idTipoOrigem))))
@@ -106,7 +106,7 @@ namespace CamadaDados.DAO
                 List<BD_ImportRespostaSefaz> importRespostaSefazModeloList = new List<BD_ImportRespostaSefaz>();
                 // An idTipoOrigem of -1 lists every origin type. Both date bounds are inclusive,
                 // so a range ending at midnight leaves out later times on that day.
-                foreach (IMPORTRESPOSTASEFAZ row in ConexaoEntity.alteRoEntities.IMPORTRESPOSTASEFAZ
+                foreach (IMPORTRESPOSTASEFAZ row in ConexaoEntity.uNIPRODEntities.IMPORTRESPOSTASEFAZ
                     .Where(row => (row.DATACRIACAO >= dataInicioCriacao &&
                     row.DATACRIACAO <= dataFimCriacao
                     && (idTipoOrigem == -1 || row.IDTIPOORIGEM == idTipoOrigem))))
@@ -145,8 +145,8 @@ namespace CamadaDados.DAO
                     DATASEFAZ = dataSefaz,
                     DATACRIACAO = dataCriacao,
                 };
-                ConexaoEntity.alteRoEntitiesModificacao.IMPORTRESPOSTASEFAZ.Add(row);
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntitiesModificacao.IMPORTRESPOSTASEFAZ.Add(row);
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
             }
             catch (Exception e)
             {
@@ -161,7 +161,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                int countReg = ConexaoEntity.alteRoEntities.IMPORTRESPOSTASEFAZ
+                int countReg = ConexaoEntity.uNIPRODEntities.IMPORTRESPOSTASEFAZ
                               .Where(row => row.NSU == NSU && row.IDTIPOORIGEM == idTipoOrigem).Count();
                 return countReg;
             }
@@ -177,7 +177,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                int countReg = ConexaoEntity.alteRoEntities.IMPORTRESPOSTASEFAZ
+                int countReg = ConexaoEntity.uNIPRODEntities.IMPORTRESPOSTASEFAZ
                               .Where(row => row.NSU == NSU && row.IDTIPOORIGEM == idTipoOrigem && row.IDEMP == idEmp).Count();
                 return countReg;
             }
@@ -195,7 +195,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                string retorno = ConexaoEntity.alteRoEntities.IMPORTRESPOSTASEFAZ
+                string retorno = ConexaoEntity.uNIPRODEntities.IMPORTRESPOSTASEFAZ
                               .Where(row => row.IDTIPOORIGEM == idTipoOrigem && row.IDEMP == idEmp).Max(row => row.NSU);
                 return retorno;
             }
@@ -234,7 +234,7 @@ namespace CamadaDados.DAO
             try
             {
                 List<BD_ImportRespostaSefazTipoOrigem> importXmlTipoModeloList = new List<BD_ImportRespostaSefazTipoOrigem>();
-                foreach (IMPORTRESPOSTASEFAZTIPOORIGEM row in ConexaoEntity.alteRoEntities.IMPORTRESPOSTASEFAZTIPOORIGEM.AsQueryable())
+                foreach (IMPORTRESPOSTASEFAZTIPOORIGEM row in ConexaoEntity.uNIPRODEntities.IMPORTRESPOSTASEFAZTIPOORIGEM.AsQueryable())
                 {
                     importXmlTipoModeloList.Add(getImportRespostaSefazTipoOrigemPK(row));
                 }
@@ -281,7 +281,7 @@ namespace CamadaDados.DAO
             try
             {
                 IMPORTRESPOSTASEFAZCONSULTA importRespostaConsulta;
-                importRespostaConsulta = ConexaoEntity.alteRoEntities.IMPORTRESPOSTASEFAZCONSULTA.Where(row => row.IDEMP == idEmp && row.IDTIPOORIGEM == idTipoOrigem).FirstOrDefault();
+                importRespostaConsulta = ConexaoEntity.uNIPRODEntities.IMPORTRESPOSTASEFAZCONSULTA.Where(row => row.IDEMP == idEmp && row.IDTIPOORIGEM == idTipoOrigem).FirstOrDefault();
                 return getImportRespostaSefazConsultaPK(importRespostaConsulta);
             }
             catch (Exception e)
@@ -305,8 +305,8 @@ namespace CamadaDados.DAO
                     NSU = nsu,
                     DATACONSULTA = dataConsulta,
                 };
-                ConexaoEntity.alteRoEntities.IMPORTRESPOSTASEFAZCONSULTA.Add(importResposta);
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntities.IMPORTRESPOSTASEFAZCONSULTA.Add(importResposta);
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
             }
             catch (Exception e)
             {
@@ -321,12 +321,12 @@ namespace CamadaDados.DAO
         {
             try
             {
-                IMPORTRESPOSTASEFAZCONSULTA importResposta = ConexaoEntity.alteRoEntities.IMPORTRESPOSTASEFAZCONSULTA.Where(row => row.IDEMP == idEmp && row.IDTIPOORIGEM == idTipoOrigem).FirstOrDefault();
+                IMPORTRESPOSTASEFAZCONSULTA importResposta = ConexaoEntity.uNIPRODEntities.IMPORTRESPOSTASEFAZCONSULTA.Where(row => row.IDEMP == idEmp && row.IDTIPOORIGEM == idTipoOrigem).FirstOrDefault();
                 if (importResposta != null)
                 {
                     importResposta.NSU = nsu;
                     importResposta.DATACONSULTA = dataConsulta;
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception e)

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using CamadaDados.Modelos;
-using CamadaDados.UtilitarioBanco;
 
 namespace CamadaDados.DAO
 {
@@ -74,7 +73,7 @@ namespace CamadaDados.DAO
             try
             {
                 // Null when the id is unknown, through the mapper.
-                CTRCEMITIDO ctrcEmitidoEntity = ConexaoEntity.alteRoEntities.CTRCEMITIDO.FirstOrDefault(row => row.IDCTRCEMITIDO == idCTRCEmitido);
+                CTRCEMITIDO ctrcEmitidoEntity = ConexaoEntity.uNIPRODEntities.CTRCEMITIDO.FirstOrDefault(row => row.IDCTRCEMITIDO == idCTRCEmitido);
                 return getCTRCEmitidoByPK(ctrcEmitidoEntity);
             }
             catch (Exception ex)
@@ -92,7 +91,7 @@ namespace CamadaDados.DAO
                 // date at midnight leaves out the rest of that day. A null idCliente matches every
                 // client. Otherwise the client matches as recipient or as sender, but not as
                 // payer. Cancelled statuses are left out.
-                foreach (CTRCEMITIDO ent in ConexaoEntity.criarInstanciaALTEROEntities().CTRCEMITIDO.Where(row => row.DATAEMISSAO >= dataInicioEmissao && row.DATAEMISSAO <= dataFimEmissao && row.IDEMPEMITENTE == idEmp && 
+                foreach (CTRCEMITIDO ent in ConexaoEntity.criarInstanciaUNIPRODEntities().CTRCEMITIDO.Where(row => row.DATAEMISSAO >= dataInicioEmissao && row.DATAEMISSAO <= dataFimEmissao && row.IDEMPEMITENTE == idEmp && 
                             (idCliente == null || row.IDCLIENTEDESTINATARIO == idCliente || row.IDCLIENTEREMETENTE == idCliente)
                             && row.STATUSMOV.RELCANCELADO == 0 //statusmov
                             ))
@@ -193,7 +192,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                IQueryable<CTRCEMITIDO> listaCTRCEmitido = ConexaoEntity.alteRoEntities.CTRCEMITIDO.Where(row => row.IDCTRCEMITIDO == idCTRCEmitido);
+                IQueryable<CTRCEMITIDO> listaCTRCEmitido = ConexaoEntity.uNIPRODEntities.CTRCEMITIDO.Where(row => row.IDCTRCEMITIDO == idCTRCEmitido);
                 // The filter is on the key, so at most one row comes back. A missing id gives
                 // null.
                 return preencherCTRCEmitidoScript(listaCTRCEmitido).FirstOrDefault();
@@ -210,7 +209,7 @@ namespace CamadaDados.DAO
             {
                 // Only documents that are not cancelled are returned, so a cancelled document is
                 // never offered for export whatever its flag says.
-                IQueryable<CTRCEMITIDO> listaCTRCEmitido = ConexaoEntity.alteRoEntities.CTRCEMITIDO.Where(row => row.ISEXPORTADO == isExportado && row.STATUSMOV.RELCANCELADO == 0);
+                IQueryable<CTRCEMITIDO> listaCTRCEmitido = ConexaoEntity.uNIPRODEntities.CTRCEMITIDO.Where(row => row.ISEXPORTADO == isExportado && row.STATUSMOV.RELCANCELADO == 0);
                 return preencherCTRCEmitidoScript(listaCTRCEmitido);
             }
             catch (Exception ex)
@@ -225,7 +224,7 @@ namespace CamadaDados.DAO
             {
                 // A number can repeat across series, so this can return more than one document.
                 // Cancelled ones are kept.
-                IQueryable<CTRCEMITIDO> listaCTRCEmitido = ConexaoEntity.alteRoEntities.CTRCEMITIDO.Where(row => row.NUMEROCTE == numeroCTe);
+                IQueryable<CTRCEMITIDO> listaCTRCEmitido = ConexaoEntity.uNIPRODEntities.CTRCEMITIDO.Where(row => row.NUMEROCTE == numeroCTe);
                 return preencherCTRCEmitidoScript(listaCTRCEmitido);
             }
             catch (Exception ex)
@@ -239,7 +238,7 @@ namespace CamadaDados.DAO
             try
             {
                 // The dates are inclusive on both ends, and cancelled documents are kept.
-                IQueryable<CTRCEMITIDO> listaCTRCEmitido = ConexaoEntity.alteRoEntities.CTRCEMITIDO.Where(row => row.IDCLIENTEREMETENTE == idClienteRemetente && row.DATAEMISSAO >= dataInicioEmissao && row.DATAEMISSAO <= dataFimEmissao);
+                IQueryable<CTRCEMITIDO> listaCTRCEmitido = ConexaoEntity.uNIPRODEntities.CTRCEMITIDO.Where(row => row.IDCLIENTEREMETENTE == idClienteRemetente && row.DATAEMISSAO >= dataInicioEmissao && row.DATAEMISSAO <= dataFimEmissao);
                 return preencherCTRCEmitidoScript(listaCTRCEmitido);
             }
             catch (Exception ex)
@@ -253,7 +252,7 @@ namespace CamadaDados.DAO
             try
             {
                 // Every document of the recipient is returned regardless of date or status.
-                IQueryable<CTRCEMITIDO> listaCTRCEmitido = ConexaoEntity.alteRoEntities.CTRCEMITIDO.Where(row => row.IDCLIENTEDESTINATARIO == idClienteDestinatario);
+                IQueryable<CTRCEMITIDO> listaCTRCEmitido = ConexaoEntity.uNIPRODEntities.CTRCEMITIDO.Where(row => row.IDCLIENTEDESTINATARIO == idClienteDestinatario);
                 return preencherCTRCEmitidoScript(listaCTRCEmitido);
             }
             catch (Exception ex)
@@ -268,7 +267,7 @@ namespace CamadaDados.DAO
             {
                 // The dates are inclusive on both ends, and cancelled documents are included as
                 // well.
-                IQueryable<CTRCEMITIDO> listaCTRCEmitido = ConexaoEntity.alteRoEntities.CTRCEMITIDO.Where(row => row.DATAEMISSAO >= dataInicioEmissao && row.DATAEMISSAO <= dataFimEmissao);
+                IQueryable<CTRCEMITIDO> listaCTRCEmitido = ConexaoEntity.uNIPRODEntities.CTRCEMITIDO.Where(row => row.DATAEMISSAO >= dataInicioEmissao && row.DATAEMISSAO <= dataFimEmissao);
                 return preencherCTRCEmitidoScript(listaCTRCEmitido);
             }
             catch (Exception ex)
@@ -284,7 +283,7 @@ namespace CamadaDados.DAO
                 // This keeps only documents that are not cancelled and that have no live
                 // receivable. A document whose receivables are all cancelled still counts as
                 // having none, so it is listed again.
-                IQueryable<CTRCEMITIDO> listaCTRCEmitido = ConexaoEntity.alteRoEntities.CTRCEMITIDO.Where(row => row.DATAEMISSAO >= dataInicioEmissao && row.DATAEMISSAO <= dataFimEmissao && row.STATUSMOV.RELCANCELADO == 0 && row.LISTADUPLICATA.Count(dup => dup.DUPSTATUS.RELCANCELADO == false) == 0);
+                IQueryable<CTRCEMITIDO> listaCTRCEmitido = ConexaoEntity.uNIPRODEntities.CTRCEMITIDO.Where(row => row.DATAEMISSAO >= dataInicioEmissao && row.DATAEMISSAO <= dataFimEmissao && row.STATUSMOV.RELCANCELADO == 0 && row.LISTADUPLICATA.Count(dup => dup.DUPSTATUS.RELCANCELADO == false) == 0);
                 return preencherCTRCEmitidoScript(listaCTRCEmitido);
             }
             catch (Exception ex)
@@ -299,7 +298,7 @@ namespace CamadaDados.DAO
             {
                 // The id list becomes an IN filter on the query. An empty list returns an empty
                 // result. This query uses a new context instance rather than the shared one.
-                IQueryable<CTRCEMITIDO> listaCTRCEmitido = ConexaoEntity.criarInstanciaALTEROEntities().CTRCEMITIDO.Where(row => listaIdCTRCEmitido.Contains(row.IDCTRCEMITIDO));
+                IQueryable<CTRCEMITIDO> listaCTRCEmitido = ConexaoEntity.criarInstanciaUNIPRODEntities().CTRCEMITIDO.Where(row => listaIdCTRCEmitido.Contains(row.IDCTRCEMITIDO));
                 return preencherCTRCEmitidoScript(listaCTRCEmitido);
             }
             catch (Exception ex)
@@ -358,8 +357,8 @@ namespace CamadaDados.DAO
                     CODUSUARIOCRIACAO = codUsuarioCriacao,
                     RNTRC=RNTRC
                 };
-                ConexaoEntity.alteRoEntitiesModificacao.CTRCEMITIDO.Add(ctrcEmitidoEntity);
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntitiesModificacao.CTRCEMITIDO.Add(ctrcEmitidoEntity);
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 // SaveChanges fills in the key the database generated, so the new id can only be
                 // read after that call.
                 return ctrcEmitidoEntity.IDCTRCEMITIDO;
@@ -377,11 +376,11 @@ namespace CamadaDados.DAO
         {
             try
             {
-                CTRCEMITIDO ctrcEmitido = ConexaoEntity.alteRoEntities.CTRCEMITIDO.FirstOrDefault(row => row.IDCTRCEMITIDO == idCTRCEmitido);
+                CTRCEMITIDO ctrcEmitido = ConexaoEntity.uNIPRODEntities.CTRCEMITIDO.FirstOrDefault(row => row.IDCTRCEMITIDO == idCTRCEmitido);
                 if (ctrcEmitido != null)
                 {
                     ctrcEmitido.ISEXPORTADO = isExportado;
-                    ConexaoEntity.alteRoEntities.SaveChanges();
+                    ConexaoEntity.uNIPRODEntities.SaveChanges();
                 }
             }
             catch (Exception ex)
@@ -398,11 +397,11 @@ namespace CamadaDados.DAO
         {
             try
             {
-                CTRCEMITIDO ctrcEmitidoEntity = ConexaoEntity.alteRoEntities.CTRCEMITIDO.FirstOrDefault(row => row.IDCTRCEMITIDO == idCTRCEmitido);
+                CTRCEMITIDO ctrcEmitidoEntity = ConexaoEntity.uNIPRODEntities.CTRCEMITIDO.FirstOrDefault(row => row.IDCTRCEMITIDO == idCTRCEmitido);
                 if (ctrcEmitidoEntity != null)
                 {
                     ctrcEmitidoEntity.CODSTATUSMOV = codStatusMov;
-                    ConexaoEntity.alteRoEntities.SaveChanges();
+                    ConexaoEntity.uNIPRODEntities.SaveChanges();
                 }
             }
             catch (Exception ex)
@@ -415,7 +414,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                var ctrcEmitidoEntity = ConexaoEntity.alteRoEntities.CTRCEMITIDO.FirstOrDefault(row => row.IDCTRCEMITIDO == idCTRCEmitido);
+                var ctrcEmitidoEntity = ConexaoEntity.uNIPRODEntities.CTRCEMITIDO.FirstOrDefault(row => row.IDCTRCEMITIDO == idCTRCEmitido);
                 // Returns null both for an unknown id and for a document that has no key yet.
                 return ctrcEmitidoEntity == null ? null : ctrcEmitidoEntity.CHAVEACESSOCTE;
             }
@@ -459,7 +458,7 @@ namespace CamadaDados.DAO
                 List<BD_CTRCEmitidoNotaRelac> listaRelac = new List<BD_CTRCEmitidoNotaRelac>();
                 // Each link row maps to one entry. A document without notes gives an empty list,
                 // never null.
-                foreach (CTRCEMITIDONOTARELAC ent in ConexaoEntity.alteRoEntities.CTRCEMITIDONOTARELAC.Where(row => row.IDCTRCEMITIDO == idCTRCEmitido))
+                foreach (CTRCEMITIDONOTARELAC ent in ConexaoEntity.uNIPRODEntities.CTRCEMITIDONOTARELAC.Where(row => row.IDCTRCEMITIDO == idCTRCEmitido))
                 {
                     listaRelac.Add(getCTRCEmitidoNotaRelacByPK(ent));
                 }
@@ -475,7 +474,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                IQueryable<CTRCEMITIDONOTARELAC> listaCTRCEmitido = ConexaoEntity.alteRoEntities.CTRCEMITIDONOTARELAC.Where(row => row.IDCTRCEMITIDO == idCTRCEmitido);
+                IQueryable<CTRCEMITIDONOTARELAC> listaCTRCEmitido = ConexaoEntity.uNIPRODEntities.CTRCEMITIDONOTARELAC.Where(row => row.IDCTRCEMITIDO == idCTRCEmitido);
                 return preencherCTRCEmitidoNotaRelacScript (listaCTRCEmitido);
             }
             catch (Exception ex)
@@ -520,8 +519,8 @@ namespace CamadaDados.DAO
                     IDNOTA = idNota,
                     NOTACHAVEACESSO = chaveAcessoNota
                 };
-                ConexaoEntity.alteRoEntitiesModificacao.CTRCEMITIDONOTARELAC.Add(entity);
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntitiesModificacao.CTRCEMITIDONOTARELAC.Add(entity);
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
             }
             catch (Exception ex)
             { 
@@ -539,7 +538,7 @@ namespace CamadaDados.DAO
             {
                 // An unknown document returns an empty list rather than null. The receivables are
                 // read through the navigation property.
-                CTRCEMITIDO entity = ConexaoEntity.alteRoEntities.CTRCEMITIDO.FirstOrDefault(row => row.IDCTRCEMITIDO == idCTRCEmitido);
+                CTRCEMITIDO entity = ConexaoEntity.uNIPRODEntities.CTRCEMITIDO.FirstOrDefault(row => row.IDCTRCEMITIDO == idCTRCEmitido);
                 if (entity == null)
                 {
                     return new List<BD_CTRCEmitidoDuplicataRelac>();
@@ -558,7 +557,7 @@ namespace CamadaDados.DAO
             {
                 // This is the reverse direction. An unknown receivable gives an empty list, and
                 // otherwise every linked document is listed with that receivable id.
-                DUPLICATA entity = ConexaoEntity.alteRoEntities.DUPLICATA.FirstOrDefault(row => row.IDDUP == idDup);
+                DUPLICATA entity = ConexaoEntity.uNIPRODEntities.DUPLICATA.FirstOrDefault(row => row.IDDUP == idDup);
                 if (entity == null)
                 {
                     return new List<BD_CTRCEmitidoDuplicataRelac>();
@@ -577,14 +576,14 @@ namespace CamadaDados.DAO
             {
                 // Both ends must exist for the link to be added. If either is missing, nothing is
                 // written and no error is raised.
-                CTRCEMITIDO ctrcEmitidoEntity = ConexaoEntity.alteRoEntities.CTRCEMITIDO.FirstOrDefault(row => row.IDCTRCEMITIDO == idCTRCEmitido);
+                CTRCEMITIDO ctrcEmitidoEntity = ConexaoEntity.uNIPRODEntities.CTRCEMITIDO.FirstOrDefault(row => row.IDCTRCEMITIDO == idCTRCEmitido);
                 if (ctrcEmitidoEntity != null)
                 {
-                    DUPLICATA dupEntity = ConexaoEntity.alteRoEntitiesModificacao.DUPLICATA.FirstOrDefault(row => row.IDDUP == idDup);
+                    DUPLICATA dupEntity = ConexaoEntity.uNIPRODEntitiesModificacao.DUPLICATA.FirstOrDefault(row => row.IDDUP == idDup);
                     if (dupEntity != null)
                     {
                         ctrcEmitidoEntity.LISTADUPLICATA.Add(dupEntity);
-                        ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                        ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                     }
                 }
             }
@@ -606,7 +605,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                return ConexaoEntity.alteRoEntities.CHAVEACESSOCTE(idTipoEmis, numeroCTe, dataEmissao, serie, idEmpEmitente).FirstOrDefault();
+                return ConexaoEntity.uNIPRODEntities.CHAVEACESSOCTE(idTipoEmis, numeroCTe, dataEmissao, serie, idEmpEmitente).FirstOrDefault();
             }
             catch (Exception ex)
             {
@@ -627,8 +626,8 @@ namespace CamadaDados.DAO
                     SERIECODIGO = serieCodigo,
                     NUMEROCTE = numeroCTe
                 };
-                ConexaoEntity.alteRoEntitiesModificacao.CTRCEMITIDORECNUM.Add(entity);
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntitiesModificacao.CTRCEMITIDORECNUM.Add(entity);
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
             }
             catch (Exception ex)
             { 
@@ -644,11 +643,11 @@ namespace CamadaDados.DAO
         {
             try
             {
-                CTRCEMITIDORECNUM entity = ConexaoEntity.alteRoEntities.CTRCEMITIDORECNUM.FirstOrDefault(row => row.SERIECODIGO == serieCodigo && row.NUMEROCTE == numeroCTE);
+                CTRCEMITIDORECNUM entity = ConexaoEntity.uNIPRODEntities.CTRCEMITIDORECNUM.FirstOrDefault(row => row.SERIECODIGO == serieCodigo && row.NUMEROCTE == numeroCTE);
                 if (entity != null)
                 {
-                    ConexaoEntity.alteRoEntitiesModificacao.CTRCEMITIDORECNUM.Remove(entity);
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.CTRCEMITIDORECNUM.Remove(entity);
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception ex)
@@ -666,7 +665,7 @@ namespace CamadaDados.DAO
             try
             {
                 int? numeroMin = null;
-                IQueryable<CTRCEMITIDORECNUM> listaRecNum = ConexaoEntity.alteRoEntities.CTRCEMITIDORECNUM.Where(row => row.SERIECODIGO == serieCodigo);
+                IQueryable<CTRCEMITIDORECNUM> listaRecNum = ConexaoEntity.uNIPRODEntities.CTRCEMITIDORECNUM.Where(row => row.SERIECODIGO == serieCodigo);
                 // Count is checked first because Min over an empty set of non-nullable numbers
                 // throws in Entity Framework. An empty series returns null, meaning there is no
                 // number to reuse.
@@ -718,7 +717,7 @@ namespace CamadaDados.DAO
             {
                 // FirstOrDefault with no ordering. If several rules share an activity branch, any
                 // one of them may come back. If none exists, the result is null.
-                CTRCEMITIDOTRIBUTACAOCFOP ctrcEmitidoEntity = ConexaoEntity.alteRoEntities.CTRCEMITIDOTRIBUTACAOCFOP.FirstOrDefault(row => row.IDRAMOATIVIDADE == idRamoAtividade);
+                CTRCEMITIDOTRIBUTACAOCFOP ctrcEmitidoEntity = ConexaoEntity.uNIPRODEntities.CTRCEMITIDOTRIBUTACAOCFOP.FirstOrDefault(row => row.IDRAMOATIVIDADE == idRamoAtividade);
                 return getCTRCEmitidoByPK(ctrcEmitidoEntity);
             }
             catch (Exception ex)
@@ -765,7 +764,7 @@ namespace CamadaDados.DAO
             {
                 // The rule is picked only by whether the payer opts for the simplified regime.
                 // There is no ordering, so it is the first match, or null when none exists.
-                CTRCEMITIDOTRIBUTACAOICMS ctrcEmitidoEntity = ConexaoEntity.alteRoEntities.CTRCEMITIDOTRIBUTACAOICMS.FirstOrDefault(row => row.ISOPTANTESIMPLESTOMADOR == isOptanteSimplesTomador);
+                CTRCEMITIDOTRIBUTACAOICMS ctrcEmitidoEntity = ConexaoEntity.uNIPRODEntities.CTRCEMITIDOTRIBUTACAOICMS.FirstOrDefault(row => row.ISOPTANTESIMPLESTOMADOR == isOptanteSimplesTomador);
                 return getCTRCEmitidoByPK(ctrcEmitidoEntity);
             }
             catch (Exception ex)

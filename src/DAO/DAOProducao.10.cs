@@ -1,5 +1,4 @@
 using CamadaDados.Modelos;
-using CamadaNegocio;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -20,7 +19,7 @@ namespace CamadaDados.DAO
                 // The query is deferred and runs only when preencherOrdemDesempenhoProducao
                 // enumerates it, so database errors arise inside this try.
                 var lista = (
-                        from row in ConexaoEntity.alteRoEntities.ORDEMPRODLANC
+                        from row in ConexaoEntity.uNIPRODEntities.ORDEMPRODLANC
                         where (row.DATAFIMPROD >= dataInicio && row.DATAFIMPROD <= dataFim)
                         select row);
 

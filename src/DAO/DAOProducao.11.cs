@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Dapper;
 using System.Data.Entity;
 using System.Data.Entity.SqlServer;
 
@@ -57,7 +56,7 @@ namespace CamadaDados.DAO
             {
                 // Any failure, including query translation errors raised at ToList, is rethrown
                 // through the shared exception helper.
-                throw DAO.Excecao.lancarExcecaoInnerException(e);
+                throw Excecao.lancarExcecaoInnerException(e);
             }
         }
 

@@ -1,4 +1,3 @@
-using CamadaDados.Camada_de_Dados___CD.DAO;
 using CamadaDados.Modelos;
 using System;
 using System.Collections.Generic;

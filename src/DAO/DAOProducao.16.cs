@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using CamadaDados.Modelos;
-using CamadaDados.ConexaoEntity;
 using System.Transactions;
 using System.Linq;
-using CamadaDados.UtilGeral;
 
 namespace CamadaDados.DAO
 {

@@ -20,8 +20,8 @@ namespace CamadaDados.DAO
                             // numeric, so the numeric id is converted to text before comparing. A
                             // CODCFO with leading zeros or spaces will therefore match no client.
                             RELCONFORMIDADE = row,
-                            CLIENTE = ConexaoEntity.alteRoEntities.CLIENTEs.FirstOrDefault(cli => cli.IDCLIENTE.ToString() == row.CODCFO),
-                            ENDERECO = ConexaoEntity.alteRoEntities.ENDERECOes.FirstOrDefault(end => end.IDCLIENTE.ToString() == row.CODCFO && end.IDENDTIPO == 1)
+                            CLIENTE = ConexaoEntity.uNIPRODEntities.CLIENTEs.FirstOrDefault(cli => cli.IDCLIENTE.ToString() == row.CODCFO),
+                            ENDERECO = ConexaoEntity.uNIPRODEntities.ENDERECOes.FirstOrDefault(end => end.IDCLIENTE.ToString() == row.CODCFO && end.IDENDTIPO == 1)
                         }).Select(row => new SC_RelConformidadePesq()
                         {
                             NOMEFANTASIACLIENTE = row.CLIENTE.NOMEFANTASIA,
@@ -52,7 +52,7 @@ namespace CamadaDados.DAO
             {
                 // CODCFO is compared as given, with no trimming or conversion. A null idCliente is
                 // passed into the query as is.
-                var relConformidadeEntity = ConexaoEntity.alteRoEntities.ZZRelNConformidade.Where(row => row.CODCFO == idCliente);
+                var relConformidadeEntity = ConexaoEntity.uNIPRODEntities.ZZRelNConformidade.Where(row => row.CODCFO == idCliente);
                 return preencheRelConformidadeScriptPesq(relConformidadeEntity);
             }
             catch (Exception e)
@@ -70,7 +70,7 @@ namespace CamadaDados.DAO
                 // only the date part in Data, passing 10 to 20 at midnight includes reports made
                 // at any hour of day 20. A dataFim with a time of day has no further effect on
                 // Data unless it falls on another day.
-                var relConformidadeEntity = ConexaoEntity.alteRoEntities.ZZRelNConformidade.Where(row => row.Data >= dataInicio && row.Data <= dataFim && (idTipo == -1 || row.Tipo == idTipo));
+                var relConformidadeEntity = ConexaoEntity.uNIPRODEntities.ZZRelNConformidade.Where(row => row.Data >= dataInicio && row.Data <= dataFim && (idTipo == -1 || row.Tipo == idTipo));
                 return preencheRelConformidadeScriptPesq(relConformidadeEntity);
             }
             catch (Exception e)
@@ -85,7 +85,7 @@ namespace CamadaDados.DAO
             {
                 // When no report has this id, nothing is changed and no error is raised, so
                 // callers cannot tell a missing report from a successful update.
-                var relConformidadeEntity = ConexaoEntity.alteRoEntities.ZZRelNConformidade.FirstOrDefault(row => row.Id == idRelConformidade);
+                var relConformidadeEntity = ConexaoEntity.uNIPRODEntities.ZZRelNConformidade.FirstOrDefault(row => row.Id == idRelConformidade);
                 if (relConformidadeEntity != null)
                 {
                     relConformidadeEntity.CODCFO = idCliente;
@@ -93,7 +93,7 @@ namespace CamadaDados.DAO
                     // Passing a null idTipo clears the report's type. Data, HORARIO and Usuario
                     // are never changed by an update.
                     relConformidadeEntity.Tipo = idTipo;
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception e)
@@ -118,8 +118,8 @@ namespace CamadaDados.DAO
                     Tipo = idTipo,
                     Usuario = codUsuario
                 };
-                ConexaoEntity.alteRoEntitiesModificacao.ZZRelNConformidade.Add(zzRelNConformidade);
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntitiesModificacao.ZZRelNConformidade.Add(zzRelNConformidade);
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 // The Id is only available here because SaveChanges has already written the row
                 // and filled in its generated key.
                 return zzRelNConformidade.Id;
@@ -163,7 +163,7 @@ namespace CamadaDados.DAO
             try
             {
                 List<BD_RelConformidadeTipo> listaRelConformidade = new List<BD_RelConformidadeTipo>();
-                foreach (var relConformidadeEntity in ConexaoEntity.alteRoEntities.RELCONFORMIDADETIPO.AsQueryable())
+                foreach (var relConformidadeEntity in ConexaoEntity.uNIPRODEntities.RELCONFORMIDADETIPO.AsQueryable())
                 {
                     listaRelConformidade.Add(getRelConformidadeTipoByPK(relConformidadeEntity));
                 }
@@ -207,7 +207,7 @@ namespace CamadaDados.DAO
             {
                 BD_Operador operador = null;
                 // Returns null when no operator has this id.
-                var operadorEntity = ConexaoEntity.alteRoEntities.OPERADOR.FirstOrDefault(row => row.IDOPERADOR == idOperador);
+                var operadorEntity = ConexaoEntity.uNIPRODEntities.OPERADOR.FirstOrDefault(row => row.IDOPERADOR == idOperador);
                 if (operadorEntity != null)
                 {
                     operador = getOperadorByPK(operadorEntity);
@@ -227,7 +227,7 @@ namespace CamadaDados.DAO
                 List<BD_Operador> listaOperador = new List<BD_Operador>();
                 // Only active operators are returned. The query is streamed and mapped row by row
                 // into a new list.
-                foreach (var operadorEntity in ConexaoEntity.alteRoEntities.OPERADOR.Where(row => row.ATIVO == true))
+                foreach (var operadorEntity in ConexaoEntity.uNIPRODEntities.OPERADOR.Where(row => row.ATIVO == true))
                 {
                     listaOperador.Add(getOperadorByPK(operadorEntity));
                 }
@@ -246,7 +246,7 @@ namespace CamadaDados.DAO
                 List<BD_Operador> listaOperador = new List<BD_Operador>();
                 // Both conditions must hold: the operator must be active and have exactly this
                 // type. Inactive operators are never returned, whatever their type.
-                foreach (var operadorEntity in ConexaoEntity.alteRoEntities.OPERADOR.Where(row => row.ATIVO == true && row.IDTIPO == idTipo))
+                foreach (var operadorEntity in ConexaoEntity.uNIPRODEntities.OPERADOR.Where(row => row.ATIVO == true && row.IDTIPO == idTipo))
                 {
                     listaOperador.Add(getOperadorByPK(operadorEntity));
                 }
@@ -264,7 +264,7 @@ namespace CamadaDados.DAO
             {
                 List<BD_Operador> listaOperador = new List<BD_Operador>();
                 // Returns all operators, both active and inactive.
-                foreach (var operadorEntity in ConexaoEntity.alteRoEntities.OPERADOR.AsQueryable())
+                foreach (var operadorEntity in ConexaoEntity.uNIPRODEntities.OPERADOR.AsQueryable())
                 {
                     listaOperador.Add(getOperadorByPK(operadorEntity));
                 }
@@ -303,7 +303,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                var listaOperadorEntity = ConexaoEntity.alteRoEntities.OPERADOR;
+                var listaOperadorEntity = ConexaoEntity.uNIPRODEntities.OPERADOR;
                 return preencherOperadorScript(listaOperadorEntity);
             }
             catch (Exception e)
@@ -317,13 +317,13 @@ namespace CamadaDados.DAO
             try
             {
                 // When the id does not exist, the call does nothing and raises no error.
-                var operadorEntity = ConexaoEntity.alteRoEntities.OPERADOR.FirstOrDefault(row => row.IDOPERADOR == idOperador);
+                var operadorEntity = ConexaoEntity.uNIPRODEntities.OPERADOR.FirstOrDefault(row => row.IDOPERADOR == idOperador);
                 if (operadorEntity != null)
                 {
                     operadorEntity.NOME = nome;
                     operadorEntity.ATIVO = ativo;
                     operadorEntity.IDTIPO = idTipo;
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception e)
@@ -345,8 +345,8 @@ namespace CamadaDados.DAO
                     ATIVO = ativo,
                     IDTIPO = idTipo
                 };
-                ConexaoEntity.alteRoEntitiesModificacao.OPERADOR.Add(operadorEntity);
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntitiesModificacao.OPERADOR.Add(operadorEntity);
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 return operadorEntity.IDOPERADOR;
             }
             catch (Exception e)
@@ -383,7 +383,7 @@ namespace CamadaDados.DAO
                 List<BD_OperadorTipo> listaOperadorTipo = new List<BD_OperadorTipo>();
                 // Enumerating the set runs the query and lists every operator type. An empty table
                 // gives an empty list.
-                foreach (var operadorTipoEntity in ConexaoEntity.alteRoEntities.OPERADORTIPO)
+                foreach (var operadorTipoEntity in ConexaoEntity.uNIPRODEntities.OPERADORTIPO)
                 {
                     listaOperadorTipo.Add(getOperadorTipoByPK(operadorTipoEntity));
                 }

@@ -28,7 +28,7 @@ namespace CamadaDados.DAO
                 // and does not drop the row. Example: net weight 2.5, quantity 100, 40 produced
                 // gives 150 still to produce. Overproduction gives a negative value that lowers
                 // the group sums.
-                var queryable = ConexaoEntity.alteRoEntities.PEDIDOITEMs.Where(row => (row.CODSTATUSPROD == "G" || row.CODSTATUSPROD == "H" || row.CODSTATUSPROD == "J" || row.CODSTATUSPROD == "F") && row.PEDIDO.STATUSMOV.RELCANCELADO == 0 && row.PEDIDO.CODSTATUSMOV != "R" && listaIdEmp.Contains(row.PEDIDO.IDEMP) && row.PRODUTO.IDCLASSE != 9 && row.PRODUTO.IDCLASSE != 10).
+                var queryable = ConexaoEntity.uNIPRODEntities.PEDIDOITEMs.Where(row => (row.CODSTATUSPROD == "G" || row.CODSTATUSPROD == "H" || row.CODSTATUSPROD == "J" || row.CODSTATUSPROD == "F") && row.PEDIDO.STATUSMOV.RELCANCELADO == 0 && row.PEDIDO.CODSTATUSMOV != "R" && listaIdEmp.Contains(row.PEDIDO.IDEMP) && row.PRODUTO.IDCLASSE != 9 && row.PRODUTO.IDCLASSE != 10).
                 Select(row => new
                 {
                     row.PRODUTO.LARGURA,
@@ -68,7 +68,7 @@ namespace CamadaDados.DAO
                     APROGRAMAR = grupo.Where(row => row.CODSTATUSPROD == "H" && row.IDSTATUSPROD >= 1).Sum(row => row.PESOAPRODUZIR),
                     EMPRODUCAO = grupo.Where(row => row.CODSTATUSPROD == "J").Sum(row => row.PESOAPRODUZIR),
                     TOTAL = grupo.Where(row => row.CODSTATUSPROD == "G" || row.CODSTATUSPROD == "H" || row.CODSTATUSPROD == "J" || row.CODSTATUSPROD == "F").Sum(row => row.PESOAPRODUZIR),
-                    ORCAMENTO = ConexaoEntity.alteRoEntities.ORCAMENTOITEM.Where(orc => 
+                    ORCAMENTO = ConexaoEntity.uNIPRODEntities.ORCAMENTOITEM.Where(orc => 
                               orc.PRODUTO.IDPAPELGRAMATURA == grupo.Key.IDPAPELGRAMATURA && 
                               orc.PRODUTO.LARGURA == grupo.Key.LARGURA &&
                               (orc.PRODUTO.IDCLASSE == 1 || orc.PRODUTO.IDCLASSE == 3 || orc.PRODUTO.IDCLASSE == 5) &&

@@ -1,4 +1,3 @@
-using CamadaDados.ConexaoBancos;
 using CamadaDados.Modelos;
 using System;
 using System.Collections.Generic;

@@ -16,7 +16,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                var listaDesempenho = ConexaoEntity.alteRoEntities.DESEMPENHOPRODUCAO.Where(row => row.IDDESEMPENHO == idDesempenho);
+                var listaDesempenho = ConexaoEntity.uNIPRODEntities.DESEMPENHOPRODUCAO.Where(row => row.IDDESEMPENHO == idDesempenho);
 
                 return preencherDesempenhoProducaoScript(listaDesempenho).FirstOrDefault();
             }
@@ -33,7 +33,7 @@ namespace CamadaDados.DAO
                 // Both bounds are inclusive. If DATA carries a time of day, a dataFim at midnight
                 // leaves out the rest of that day. A dataInicio later than dataFim yields an empty
                 // list.
-                var listaDesempenho = ConexaoEntity.alteRoEntities.DESEMPENHOPRODUCAO.Where(row => row.DATA >= dataInicio && row.DATA <= dataFim);
+                var listaDesempenho = ConexaoEntity.uNIPRODEntities.DESEMPENHOPRODUCAO.Where(row => row.DATA >= dataInicio && row.DATA <= dataFim);
 
                 return preencherDesempenhoProducaoScript(listaDesempenho);
             }
@@ -50,7 +50,7 @@ namespace CamadaDados.DAO
                 // An idOperador of -1 disables the operator filter, so the result matches
                 // getDesempenhoProducaoScriptByPeriodo. Any other value, including 0, filters on
                 // that exact id.
-                var listaDesempenho = ConexaoEntity.alteRoEntities.DESEMPENHOPRODUCAO.Where(row => row.DATA >= dataInicio && row.DATA <= dataFim && (idOperador == -1 || row.IDOPERADOR == idOperador));
+                var listaDesempenho = ConexaoEntity.uNIPRODEntities.DESEMPENHOPRODUCAO.Where(row => row.DATA >= dataInicio && row.DATA <= dataFim && (idOperador == -1 || row.IDOPERADOR == idOperador));
 
                 return preencherDesempenhoProducaoScript(listaDesempenho);
             }
@@ -67,7 +67,7 @@ namespace CamadaDados.DAO
                 // Each id argument uses -1 to mean "all". With all four set to -1, only the date
                 // range applies. The cost centre filter goes through the record's production line,
                 // because the record itself holds no cost centre id.
-                var listaDesempenho = ConexaoEntity.alteRoEntities.DESEMPENHOPRODUCAO.Where(row => row.DATA >= dataInicio && row.DATA <= dataFim && (idOperador == -1 || row.IDOPERADOR == idOperador) && (idOperadorCoord == -1 || row.IDOPERADORCOORD == idOperadorCoord) && (idLinhaProdutiva == -1 || row.IDLINHAPRODUTIVA == idLinhaProdutiva) && (idCentroCusto == -1 || row.LINHAPRODUTIVA.IDCENTROCUSTO == idCentroCusto));
+                var listaDesempenho = ConexaoEntity.uNIPRODEntities.DESEMPENHOPRODUCAO.Where(row => row.DATA >= dataInicio && row.DATA <= dataFim && (idOperador == -1 || row.IDOPERADOR == idOperador) && (idOperadorCoord == -1 || row.IDOPERADORCOORD == idOperadorCoord) && (idLinhaProdutiva == -1 || row.IDLINHAPRODUTIVA == idLinhaProdutiva) && (idCentroCusto == -1 || row.LINHAPRODUTIVA.IDCENTROCUSTO == idCentroCusto));
 
                 return preencherDesempenhoProducaoScript(listaDesempenho);
             }
@@ -83,7 +83,7 @@ namespace CamadaDados.DAO
             {
                 // Same filters as the report query but without the operator, with -1 again meaning
                 // "all".
-                var listaDesempenho = ConexaoEntity.alteRoEntities.DESEMPENHOPRODUCAO.Where(row => row.DATA >= dataInicio && row.DATA <= dataFim && (idOperadorCoord == -1 || row.IDOPERADORCOORD == idOperadorCoord) && (idLinhaProdutiva == -1 || row.IDLINHAPRODUTIVA == idLinhaProdutiva) && (idCentroCusto == -1 || row.LINHAPRODUTIVA.IDCENTROCUSTO == idCentroCusto));
+                var listaDesempenho = ConexaoEntity.uNIPRODEntities.DESEMPENHOPRODUCAO.Where(row => row.DATA >= dataInicio && row.DATA <= dataFim && (idOperadorCoord == -1 || row.IDOPERADORCOORD == idOperadorCoord) && (idLinhaProdutiva == -1 || row.IDLINHAPRODUTIVA == idLinhaProdutiva) && (idCentroCusto == -1 || row.LINHAPRODUTIVA.IDCENTROCUSTO == idCentroCusto));
 
                 return preencherDesempenhoProducaoScript(listaDesempenho);
             }
@@ -108,8 +108,8 @@ namespace CamadaDados.DAO
                                select new
                                {
                                    DESEMPENHOPRODUCAO = row,
-                                   OPERADOR = ConexaoEntity.alteRoEntities.OPERADOR.FirstOrDefault(op => op.IDOPERADOR == row.IDOPERADOR),
-                                   COORDENADOR = ConexaoEntity.alteRoEntities.OPERADOR.FirstOrDefault(op => op.IDOPERADOR == row.IDOPERADORCOORD)
+                                   OPERADOR = ConexaoEntity.uNIPRODEntities.OPERADOR.FirstOrDefault(op => op.IDOPERADOR == row.IDOPERADOR),
+                                   COORDENADOR = ConexaoEntity.uNIPRODEntities.OPERADOR.FirstOrDefault(op => op.IDOPERADOR == row.IDOPERADORCOORD)
                                }
 
                               ).Select(
@@ -147,20 +147,20 @@ namespace CamadaDados.DAO
         }
 
         /// <summary>
-        /// Deleting an id that does not exist is silently a no-op. The lookup uses alteRoEntities,
-        /// while the removal and save go through alteRoEntitiesModificacao.
+        /// Deleting an id that does not exist is silently a no-op. The lookup uses uNIPRODEntities,
+        /// while the removal and save go through uNIPRODEntitiesModificacao.
         /// </summary>
         public void deleteDesempenhoProducaoByIdDesempenho(int idDesempenho)
         {
             try
             {
-                var desempenho = ConexaoEntity.alteRoEntities.DESEMPENHOPRODUCAO.FirstOrDefault(row => row.IDDESEMPENHO == idDesempenho);
+                var desempenho = ConexaoEntity.uNIPRODEntities.DESEMPENHOPRODUCAO.FirstOrDefault(row => row.IDDESEMPENHO == idDesempenho);
 
                 if (desempenho != null)
                 {
-                    ConexaoEntity.alteRoEntitiesModificacao.DESEMPENHOPRODUCAO.Remove(desempenho);
+                    ConexaoEntity.uNIPRODEntitiesModificacao.DESEMPENHOPRODUCAO.Remove(desempenho);
 
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception exception)

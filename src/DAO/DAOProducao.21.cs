@@ -4,7 +4,6 @@ using System.Linq;
 using System.Data;
 using System.Data.Entity;
 using CamadaDados.Modelos;
-using CamadaDados.TDO;
 
 namespace CamadaDados.DAO
 {
@@ -20,7 +19,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                DESEMPENHOPRODUCAO desperfEntity = ConexaoEntity.alteRoEntities.DESEMPENHOPRODUCAO.Where(row => row.IDDESEMPENHO == idDesempenho).FirstOrDefault();
+                DESEMPENHOPRODUCAO desperfEntity = ConexaoEntity.uNIPRODEntities.DESEMPENHOPRODUCAO.Where(row => row.IDDESEMPENHO == idDesempenho).FirstOrDefault();
                 // A missing record is a silent no-op, so callers cannot tell whether an update
                 // took place.
                 if (desperfEntity != null)
@@ -39,7 +38,7 @@ namespace CamadaDados.DAO
                     desperfEntity.IDOPERADORCOORD = idOperadorCoord;
                     desperfEntity.PESOREALIZADO = pesoRealizado;
                     desperfEntity.IDLINHAPRODUTIVA = idLinhaProdutiva;
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception exc)
@@ -56,13 +55,13 @@ namespace CamadaDados.DAO
         {
             try
             {
-                DESEMPENHOPRODUCAO desExists = ConexaoEntity.alteRoEntities.DESEMPENHOPRODUCAO.Where(row => row.IDDESEMPENHO == idDesempenho).FirstOrDefault();
+                DESEMPENHOPRODUCAO desExists = ConexaoEntity.uNIPRODEntities.DESEMPENHOPRODUCAO.Where(row => row.IDDESEMPENHO == idDesempenho).FirstOrDefault();
                 if (desExists != null)
                 {
                     desExists.PESOPERDA = pesoPerda;
                     desExists.METAREALIZADO = metaRealizado;
                     desExists.PESOREALIZADO = pesoRealizado;
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception exc)
@@ -92,8 +91,8 @@ namespace CamadaDados.DAO
                     PESOREALIZADO = pesoRealizado,
                     IDLINHAPRODUTIVA = idLinhaProdutiva
                 };
-                ConexaoEntity.alteRoEntitiesModificacao.DESEMPENHOPRODUCAO.Add(despEntity);
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntitiesModificacao.DESEMPENHOPRODUCAO.Add(despEntity);
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 // The generated key is read only after SaveChanges, because Entity Framework fills
                 // IDDESEMPENHO from the database on insert. Before the save it still holds its
                 // default value.
@@ -113,7 +112,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                return ConexaoEntity.alteRoEntities.DESEMPENHOPRODUCAO.Count(row => row.DATA == data);
+                return ConexaoEntity.uNIPRODEntities.DESEMPENHOPRODUCAO.Count(row => row.DATA == data);
             }
             catch (Exception exc)
             {
@@ -133,7 +132,7 @@ namespace CamadaDados.DAO
             {
                 // DATA is compared exactly here too, so the caller must pass the same time
                 // component that was stored.
-                DESEMPENHOPRODUCAO desempenhoEntity = ConexaoEntity.alteRoEntities.DESEMPENHOPRODUCAO.Where(row => row.IDLINHAPRODUTIVA == idLinhaProdutiva &&  row.IDOPERADOR == idOperador && row.IDOPERADORCOORD == idOperadorCoord && row.DATA == data).FirstOrDefault();
+                DESEMPENHOPRODUCAO desempenhoEntity = ConexaoEntity.uNIPRODEntities.DESEMPENHOPRODUCAO.Where(row => row.IDLINHAPRODUTIVA == idLinhaProdutiva &&  row.IDOPERADOR == idOperador && row.IDOPERADORCOORD == idOperadorCoord && row.DATA == data).FirstOrDefault();
                 if (desempenhoEntity == null)
                     idDesempenho = null;
                 else
@@ -179,7 +178,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                DESEMPENHOPRODUCAOOBS desempenhoObsEntity = ConexaoEntity.alteRoEntities.DESEMPENHOPRODUCAOOBS.Where(row => row.IDDESEMPENHOOBS == idDesempenhoObs).FirstOrDefault();
+                DESEMPENHOPRODUCAOOBS desempenhoObsEntity = ConexaoEntity.uNIPRODEntities.DESEMPENHOPRODUCAOOBS.Where(row => row.IDDESEMPENHOOBS == idDesempenhoObs).FirstOrDefault();
                 return getDesempenhoProducaoObsByPK(desempenhoObsEntity);
             }
             catch (Exception exc)
@@ -198,7 +197,7 @@ namespace CamadaDados.DAO
             try
             {
                 List<BD_DesempenhoProducaoObs> desempenhoObsBDList = new List<BD_DesempenhoProducaoObs>();
-                foreach (DESEMPENHOPRODUCAOOBS desempenhoObsEntity in ConexaoEntity.alteRoEntities.DESEMPENHOPRODUCAOOBS.Where(row => row.IDDESEMPENHO == idDesempenho))
+                foreach (DESEMPENHOPRODUCAOOBS desempenhoObsEntity in ConexaoEntity.uNIPRODEntities.DESEMPENHOPRODUCAOOBS.Where(row => row.IDDESEMPENHO == idDesempenho))
                 {
                     desempenhoObsBDList.Add(getDesempenhoProducaoObsByPK(desempenhoObsEntity));
                 }
@@ -218,11 +217,11 @@ namespace CamadaDados.DAO
         {
             try
             {
-                DESEMPENHOPRODUCAOOBS despDesempenhoObsEntity = ConexaoEntity.alteRoEntities.DESEMPENHOPRODUCAOOBS.Where(row => row.IDDESEMPENHOOBS == idDesempenhoObs).FirstOrDefault();
+                DESEMPENHOPRODUCAOOBS despDesempenhoObsEntity = ConexaoEntity.uNIPRODEntities.DESEMPENHOPRODUCAOOBS.Where(row => row.IDDESEMPENHOOBS == idDesempenhoObs).FirstOrDefault();
                 if (despDesempenhoObsEntity != null)
                 {
-                    ConexaoEntity.alteRoEntitiesModificacao.DESEMPENHOPRODUCAOOBS.Remove(despDesempenhoObsEntity);
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.DESEMPENHOPRODUCAOOBS.Remove(despDesempenhoObsEntity);
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception exc)
@@ -235,13 +234,13 @@ namespace CamadaDados.DAO
         {
             try
             {
-                IQueryable<DESEMPENHOPRODUCAOOBS> despDesempenhoObsEntityIQuer = ConexaoEntity.alteRoEntities.DESEMPENHOPRODUCAOOBS.Where(row => row.IDDESEMPENHO == idDesempenho);
+                IQueryable<DESEMPENHOPRODUCAOOBS> despDesempenhoObsEntityIQuer = ConexaoEntity.uNIPRODEntities.DESEMPENHOPRODUCAOOBS.Where(row => row.IDDESEMPENHO == idDesempenho);
                 // The Count check skips the save when there are no notes. The removal therefore
                 // runs only when at least one note matched.
                 if ((despDesempenhoObsEntityIQuer != null) && (despDesempenhoObsEntityIQuer.Count() > 0))
                 {
-                    ConexaoEntity.alteRoEntitiesModificacao.DESEMPENHOPRODUCAOOBS.RemoveRange(despDesempenhoObsEntityIQuer);
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.DESEMPENHOPRODUCAOOBS.RemoveRange(despDesempenhoObsEntityIQuer);
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception exc)
@@ -262,8 +261,8 @@ namespace CamadaDados.DAO
                     IDDESEMPENHO=idDesempenho,
                     OBSERVACAO=observacao
                 };
-                ConexaoEntity.alteRoEntitiesModificacao.DESEMPENHOPRODUCAOOBS.Add(despDesempenhoObsEntity);
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                ConexaoEntity.uNIPRODEntitiesModificacao.DESEMPENHOPRODUCAOOBS.Add(despDesempenhoObsEntity);
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
             }
             catch (Exception exc)
             {

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CamadaDados.UtilitarioDAO;
 using System.Data.Entity;
 using CamadaDados.Modelos;
-using ObbeRen.Exceptions;
 
 namespace CamadaDados.DAO
 

@@ -18,7 +18,7 @@ namespace CamadaDados.DAO
             {
                 // A fresh context is created per call and handed to the filler, so the query is
                 // enumerated against it there.
-                ALTEROEntities _dbContext = ConexaoEntity.criarInstanciaALTEROEntities();
+                UNIPRODEntities _dbContext = ConexaoEntity.criarInstanciaUNIPRODEntities();
 
                 // Any nonzero ativo becomes true and 0 becomes false; the value is only used when
                 // ativo is not -1.
@@ -52,7 +52,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                PRODUTO prod = ConexaoEntity.alteRoEntities.PRODUTOes.FirstOrDefault(row => row.ATIVO == true 
+                PRODUTO prod = ConexaoEntity.uNIPRODEntities.PRODUTOes.FirstOrDefault(row => row.ATIVO == true 
                             && row.LARGURA == largura
                             && row.IDPAPEL == idPapel
                             && row.GRAMATURA == gramatura
@@ -74,7 +74,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                PRODUTO prod = ConexaoEntity.alteRoEntities.PRODUTOes.FirstOrDefault(row => row.CODIGOPROD == codigoProd && row.IDPROD != idProd);
+                PRODUTO prod = ConexaoEntity.uNIPRODEntities.PRODUTOes.FirstOrDefault(row => row.CODIGOPROD == codigoProd && row.IDPROD != idProd);
 
                 return prod == null ? (int?)null : prod.IDPROD;
             }
@@ -92,7 +92,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                PRODUTO prod = ConexaoEntity.alteRoEntities.PRODUTOes.FirstOrDefault(row => row.IDPROD == idProd);
+                PRODUTO prod = ConexaoEntity.uNIPRODEntities.PRODUTOes.FirstOrDefault(row => row.IDPROD == idProd);
 
                 return prod == null ? (int?)null : prod.IDEMPEXCLUSIVO;
             }
@@ -110,7 +110,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                PRODUTO prod = ConexaoEntity.alteRoEntities.PRODUTOes.FirstOrDefault(row => row.IDPROD == idProd);
+                PRODUTO prod = ConexaoEntity.uNIPRODEntities.PRODUTOes.FirstOrDefault(row => row.IDPROD == idProd);
 
                 return prod == null ? (int?)null : prod.IDPRODINSULMO;
             }
@@ -134,11 +134,11 @@ namespace CamadaDados.DAO
                 // New IDPROD is the current maximum plus one, read outside any transaction, so two
                 // inserts running at once can compute the same value. Max throws on an empty
                 // table, which reaches the catch and is rethrown.
-                int c = ConexaoEntity.alteRoEntities.PRODUTOes.Max(row => row.IDPROD) + 1;
+                int c = ConexaoEntity.uNIPRODEntities.PRODUTOes.Max(row => row.IDPROD) + 1;
                 // CODREDUZIDO is stored as a string but parsed here as an int; one non-numeric
                 // value in the column makes Convert.ToInt32 throw. Example: a maximum of "1042"
                 // gives a new code of "1043".
-                int codReduzido = Convert.ToInt32(ConexaoEntity.alteRoEntities.PRODUTOes.Max(row => row.CODREDUZIDO)) + 1;
+                int codReduzido = Convert.ToInt32(ConexaoEntity.uNIPRODEntities.PRODUTOes.Max(row => row.CODREDUZIDO)) + 1;
 
                 PRODUTO prod = new PRODUTO()
                 {
@@ -181,9 +181,9 @@ namespace CamadaDados.DAO
                 };
 
                 // The entity is added to and saved on the modification context, while the Max
-                // values above were read from alteRoEntities.
-                ConexaoEntity.alteRoEntitiesModificacao.PRODUTOes.Add(prod);
-                ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                // values above were read from uNIPRODEntities.
+                ConexaoEntity.uNIPRODEntitiesModificacao.PRODUTOes.Add(prod);
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
 
                 return prod.IDPROD;
             }
@@ -204,10 +204,10 @@ namespace CamadaDados.DAO
         {
             try
             {
-                // The row is loaded from alteRoEntities but SaveChanges is called on
-                // alteRoEntitiesModificacao, so these field changes only persist if both names
+                // The row is loaded from uNIPRODEntities but SaveChanges is called on
+                // uNIPRODEntitiesModificacao, so these field changes only persist if both names
                 // refer to the same context instance.
-                PRODUTO updat = ConexaoEntity.alteRoEntities.PRODUTOes.FirstOrDefault(prod => prod.IDPROD == idProd);
+                PRODUTO updat = ConexaoEntity.uNIPRODEntities.PRODUTOes.FirstOrDefault(prod => prod.IDPROD == idProd);
 
                 if (updat != null)
                 {
@@ -247,7 +247,7 @@ namespace CamadaDados.DAO
 
                     // Runs only when a product with idProd exists; an unknown id returns without
                     // error or feedback.
-                    ConexaoEntity.alteRoEntitiesModificacao.SaveChanges();
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                 }
             }
             catch (Exception e)
@@ -260,15 +260,15 @@ namespace CamadaDados.DAO
         {
             try
             {
-                PRODUTO updat = ConexaoEntity.alteRoEntities.PRODUTOes.FirstOrDefault(row => row.IDPROD == idProd);
+                PRODUTO updat = ConexaoEntity.uNIPRODEntities.PRODUTOes.FirstOrDefault(row => row.IDPROD == idProd);
 
                 if (updat != null)
                 {
                     updat.IDPRODCAIXA = idProdCaixa;
 
-                    // Unlike updateProduto, this saves on alteRoEntities, the same context the
+                    // Unlike updateProduto, this saves on uNIPRODEntities, the same context the
                     // row was read from.
-                    ConexaoEntity.alteRoEntities.SaveChanges();
+                    ConexaoEntity.uNIPRODEntities.SaveChanges();
                 }
             }
             catch(Exception e)
@@ -281,7 +281,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                PRODUTO updat = ConexaoEntity.alteRoEntities.PRODUTOes.FirstOrDefault(row => row.IDPROD == idProd);
+                PRODUTO updat = ConexaoEntity.uNIPRODEntities.PRODUTOes.FirstOrDefault(row => row.IDPROD == idProd);
 
                 if (updat != null)
                 {
@@ -289,7 +289,7 @@ namespace CamadaDados.DAO
 
                     // Saved on the same context the row was loaded from; a missing idProd is
                     // silently ignored.
-                    ConexaoEntity.alteRoEntities.SaveChanges();
+                    ConexaoEntity.uNIPRODEntities.SaveChanges();
                 }
             }
             catch (Exception e)
@@ -329,9 +329,9 @@ namespace CamadaDados.DAO
         {
             try
             {
-                // Uses a new context per call, unlike the shared alteRoEntities used by most
+                // Uses a new context per call, unlike the shared uNIPRODEntities used by most
                 // other methods.
-                PRODUND prodUnd = ConexaoEntity.criarInstanciaALTEROEntities().PRODUND.FirstOrDefault(row => row.CODUND == codUnd);
+                PRODUND prodUnd = ConexaoEntity.criarInstanciaUNIPRODEntities().PRODUND.FirstOrDefault(row => row.CODUND == codUnd);
 
                 return getProdUndByPK(prodUnd);
             }
@@ -349,7 +349,7 @@ namespace CamadaDados.DAO
 
                 // AsQueryable enumerates the whole PRODUND table; order is whatever the database
                 // returns.
-                foreach (var prodUnd in ConexaoEntity.alteRoEntities.PRODUND.AsQueryable())
+                foreach (var prodUnd in ConexaoEntity.uNIPRODEntities.PRODUND.AsQueryable())
                 {
                     listModelProdUnd.Add(getProdUndByPK(prodUnd));
                 }
@@ -394,7 +394,7 @@ namespace CamadaDados.DAO
             {
                 // Width must match exactly as a decimal; with no row for that width the result is
                 // null.
-                BOBPESOMEDIO pesoMedio = ConexaoEntity.alteRoEntities.BOBPESOMEDIO.FirstOrDefault(a => a.LARGURA == largura);
+                BOBPESOMEDIO pesoMedio = ConexaoEntity.uNIPRODEntities.BOBPESOMEDIO.FirstOrDefault(a => a.LARGURA == largura);
 
                 return getBobPesoMedioByPK(pesoMedio);
             }

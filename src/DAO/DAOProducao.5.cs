@@ -15,7 +15,7 @@ namespace CamadaDados.DAO
             try
             {
                 //obtendo o objeto ef
-                var statusPedItemProdEntity = ConexaoEntity.alteRoEntities.PEDITEMSTATUSPROD.FirstOrDefault(row => row.CODSTATUSPROD == codStatusProd);
+                var statusPedItemProdEntity = ConexaoEntity.uNIPRODEntities.PEDITEMSTATUSPROD.FirstOrDefault(row => row.CODSTATUSPROD == codStatusProd);
 
                 // A code with no status row gives null here, and that null goes straight into
                 // getStatusProdItemByPK.
@@ -95,7 +95,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                var listaOrdemProdEntity = ConexaoEntity.alteRoEntities.ORDEMPRODUCAO.Where(row => row.IDPROD == idProd && row.IDEDICAO == idEdicao);
+                var listaOrdemProdEntity = ConexaoEntity.uNIPRODEntities.ORDEMPRODUCAO.Where(row => row.IDPROD == idProd && row.IDEDICAO == idEdicao);
 
                 List<BD_OrdemProducao> listaOrdemProd = new List<BD_OrdemProducao>();
 
@@ -122,7 +122,7 @@ namespace CamadaDados.DAO
             try
             {
                 //obtendo o objeto ef
-                var listaOrdemProdEntity = ConexaoEntity.alteRoEntities.ORDEMPRODUCAO.Where(row => row.IDCLIENTE == idCliente);
+                var listaOrdemProdEntity = ConexaoEntity.uNIPRODEntities.ORDEMPRODUCAO.Where(row => row.IDCLIENTE == idCliente);
 
                 return preencherOrdemProducaoScript(listaOrdemProdEntity);
             }
@@ -150,9 +150,9 @@ namespace CamadaDados.DAO
                                             // and gives null when none matches.
                                             ORDEMPRODUCAO = row,
                                             ORDEMRELAC = row.ORDEMRELAC.ToList(),
-                                            CLIENTE = ConexaoEntity.alteRoEntities.CLIENTEs.FirstOrDefault(cli => cli.IDCLIENTE == row.IDCLIENTE),
-                                            EDICAO = ConexaoEntity.alteRoEntities.EDICAO.FirstOrDefault(edicao => edicao.IDEDICAO == row.IDEDICAO),
-                                            PRODUTO = ConexaoEntity.alteRoEntities.PRODUTOes.Select(prod => new { PROD = prod, PAPEL = ConexaoEntity.alteRoEntities.PRODUTOes.FirstOrDefault(papel => papel.IDPAPEL == prod.IDPAPEL) }).FirstOrDefault(prod => prod.PROD.IDPROD == row.IDPROD),
+                                            CLIENTE = ConexaoEntity.uNIPRODEntities.CLIENTEs.FirstOrDefault(cli => cli.IDCLIENTE == row.IDCLIENTE),
+                                            EDICAO = ConexaoEntity.uNIPRODEntities.EDICAO.FirstOrDefault(edicao => edicao.IDEDICAO == row.IDEDICAO),
+                                            PRODUTO = ConexaoEntity.uNIPRODEntities.PRODUTOes.Select(prod => new { PROD = prod, PAPEL = ConexaoEntity.uNIPRODEntities.PRODUTOes.FirstOrDefault(papel => papel.IDPAPEL == prod.IDPAPEL) }).FirstOrDefault(prod => prod.PROD.IDPROD == row.IDPROD),
                                         };
 
 
@@ -168,7 +168,7 @@ namespace CamadaDados.DAO
                     {
                         // One extra query per linked row: an order with three ORDEMRELAC rows
                         // costs three PEDIDOes lookups on top of the main query.
-                        var pedidoEntity = ConexaoEntity.alteRoEntities.PEDIDOes.FirstOrDefault(row => row.IDPED == rowOrdemRelac.IDPED);
+                        var pedidoEntity = ConexaoEntity.uNIPRODEntities.PEDIDOes.FirstOrDefault(row => row.IDPED == rowOrdemRelac.IDPED);
                         // A linked row whose IDPED matches no sales order adds nothing to the
                         // result, so an order with no sales orders found never shows up here.
                         if (pedidoEntity != null)
@@ -242,7 +242,7 @@ namespace CamadaDados.DAO
             try
             {
                 //obtendo o objeto ef
-                var listaOrdemProdEntity = ConexaoEntity.alteRoEntities.ORDEMPRODUCAO.Where(row => row.IDORDEM == idOrdem);
+                var listaOrdemProdEntity = ConexaoEntity.uNIPRODEntities.ORDEMPRODUCAO.Where(row => row.IDORDEM == idOrdem);
 
                 return preencherOrdemProducaoDetalhe(listaOrdemProdEntity).FirstOrDefault();
             }

@@ -27,9 +27,9 @@ namespace CamadaDados.DAO
                         let record = new
                         {
                             ORDEMPRODUCAO = row,
-                            PRODUTO = ConexaoEntity.alteRoEntities.PRODUTOes.FirstOrDefault(prod => prod.IDPROD == row.IDPROD),
-                            EDICAO = ConexaoEntity.alteRoEntities.EDICAO.FirstOrDefault(edicao => edicao.IDEDICAO == row.IDEDICAO),
-                            CLIENTE = ConexaoEntity.alteRoEntities.CLIENTEs.FirstOrDefault(cliente => cliente.IDCLIENTE == row.IDCLIENTE)
+                            PRODUTO = ConexaoEntity.uNIPRODEntities.PRODUTOes.FirstOrDefault(prod => prod.IDPROD == row.IDPROD),
+                            EDICAO = ConexaoEntity.uNIPRODEntities.EDICAO.FirstOrDefault(edicao => edicao.IDEDICAO == row.IDEDICAO),
+                            CLIENTE = ConexaoEntity.uNIPRODEntities.CLIENTEs.FirstOrDefault(cliente => cliente.IDCLIENTE == row.IDCLIENTE)
                         }
                         select new SC_OrdemProducaoDetalhe()
                         {

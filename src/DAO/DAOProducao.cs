@@ -43,10 +43,10 @@ namespace CamadaDados.DAO
         {
             try
             {
-                // The by-id lookups take their context from criarInstanciaALTEROEntities, while
-                // the list methods read through alteRoEntities. Keep each method on its own
+                // The by-id lookups take their context from criarInstanciaUNIPRODEntities, while
+                // the list methods read through uNIPRODEntities. Keep each method on its own
                 // accessor when editing, so its behaviour stays as it is.
-                CENTROCUSTO centroCusto = (from row in ConexaoEntity.criarInstanciaALTEROEntities().CENTROCUSTO
+                CENTROCUSTO centroCusto = (from row in ConexaoEntity.criarInstanciaUNIPRODEntities().CENTROCUSTO
                                            where row.IDCENTROCUSTO == idCentroCusto
                                            select row).FirstOrDefault();
 
@@ -69,7 +69,7 @@ namespace CamadaDados.DAO
             try
             {
                 List<CamadaDados.Modelos.BD_CentroCusto> lst_centroCustoModelo = new List<Modelos.BD_CentroCusto>();
-                var result = from row in ConexaoEntity.alteRoEntities.CENTROCUSTO
+                var result = from row in ConexaoEntity.uNIPRODEntities.CENTROCUSTO
                              where row.ATIVO == true
                              select row;
                 // The query runs as this loop enumerates it. Database errors therefore surface
@@ -123,7 +123,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                LOCALESTOQUE localEstoque = (from row in ConexaoEntity.criarInstanciaALTEROEntities().LOCALESTOQUEs
+                LOCALESTOQUE localEstoque = (from row in ConexaoEntity.criarInstanciaUNIPRODEntities().LOCALESTOQUEs
                                              where row.IDLOCALESTOQUE == idLocalEstoque
                                              select row).FirstOrDefault();
 
@@ -143,7 +143,7 @@ namespace CamadaDados.DAO
             try
             {
                 List<CamadaDados.Modelos.BD_LocalEstoque> lst_localEstoqueModelo = new List<Modelos.BD_LocalEstoque>();
-                var result = from row in ConexaoEntity.alteRoEntities.LOCALESTOQUEs
+                var result = from row in ConexaoEntity.uNIPRODEntities.LOCALESTOQUEs
                              select row;
                 foreach (var item in result)
                 {
@@ -199,7 +199,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                PRODCATEGORIA prodCategoria = (from row in ConexaoEntity.criarInstanciaALTEROEntities().PRODCATEGORIAs
+                PRODCATEGORIA prodCategoria = (from row in ConexaoEntity.criarInstanciaUNIPRODEntities().PRODCATEGORIAs
                                                where row.IDCATEGORIA == idCategoria
                                                select row).FirstOrDefault();
 
@@ -219,7 +219,7 @@ namespace CamadaDados.DAO
             try
             {
                 List<CamadaDados.Modelos.BD_ProdCategoria> lst_prodCategoriaModelo = new List<Modelos.BD_ProdCategoria>();
-                var result = from row in ConexaoEntity.alteRoEntities.PRODCATEGORIAs
+                var result = from row in ConexaoEntity.uNIPRODEntities.PRODCATEGORIAs
                              where row.ATIVO == true
                              select row;
                 foreach (var item in result)
@@ -276,7 +276,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                PRODSUBCATEGORIA prodSubCategoria = (from row in ConexaoEntity.criarInstanciaALTEROEntities().PRODSUBCATEGORIAs
+                PRODSUBCATEGORIA prodSubCategoria = (from row in ConexaoEntity.criarInstanciaUNIPRODEntities().PRODSUBCATEGORIAs
                                                      where row.IDSUBCATEGORIA == idSubCategoria
                                                      select row).FirstOrDefault();
 
@@ -295,7 +295,7 @@ namespace CamadaDados.DAO
             try
             {
                 List<CamadaDados.Modelos.BD_ProdSubCategoria> lst_prodSubCategoriaModelo = new List<Modelos.BD_ProdSubCategoria>();
-                var result = from row in ConexaoEntity.alteRoEntities.PRODSUBCATEGORIAs
+                var result = from row in ConexaoEntity.uNIPRODEntities.PRODSUBCATEGORIAs
                              where row.ATIVO == true
                              select row;
                 foreach (var item in result)
@@ -356,7 +356,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                PRODCLASSE prodClasse = (from row in ConexaoEntity.criarInstanciaALTEROEntities().PRODCLASSE
+                PRODCLASSE prodClasse = (from row in ConexaoEntity.criarInstanciaUNIPRODEntities().PRODCLASSE
                                          where row.IDCLASSE == idClasse
                                          select row).FirstOrDefault();
 
@@ -376,7 +376,7 @@ namespace CamadaDados.DAO
             try
             {
                 List<CamadaDados.Modelos.BD_ProdClasse> lst_prodClasseModelo = new List<Modelos.BD_ProdClasse>();
-                var result = from row in ConexaoEntity.alteRoEntities.PRODCLASSE
+                var result = from row in ConexaoEntity.uNIPRODEntities.PRODCLASSE
                              where row.ATIVO == true
                              select row;
                 foreach (var item in result)
@@ -400,7 +400,7 @@ namespace CamadaDados.DAO
             try
             {
                 List<CamadaDados.Modelos.BD_ProdClasse> lst_prodClasseModelo = new List<Modelos.BD_ProdClasse>();
-                var result = from row in ConexaoEntity.alteRoEntities.PRODCLASSE
+                var result = from row in ConexaoEntity.uNIPRODEntities.PRODCLASSE
                              where row.ATIVO == true && row.ISCOMERCIAL == true
                              select row;
                 foreach (var item in result)
@@ -428,7 +428,7 @@ namespace CamadaDados.DAO
 
             try
             {
-                PRODCLASSE prodClasse = (from row in ConexaoEntity.alteRoEntities.PRODCLASSE
+                PRODCLASSE prodClasse = (from row in ConexaoEntity.uNIPRODEntities.PRODCLASSE
                                          where row.IDCLASSE == idClasse
                                          select row).FirstOrDefault();
                 // This guard is needed because FirstOrDefault yields null for an unknown id.
@@ -483,7 +483,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                PRODFORMAFISCAL prodFormaFiscal = (from row in ConexaoEntity.criarInstanciaALTEROEntities().PRODFORMAFISCALs
+                PRODFORMAFISCAL prodFormaFiscal = (from row in ConexaoEntity.criarInstanciaUNIPRODEntities().PRODFORMAFISCALs
                                                    where row.CODFORMAFISCAL == codFormaFiscal
                                                    select row).FirstOrDefault();
 
@@ -503,7 +503,7 @@ namespace CamadaDados.DAO
             try
             {
                 List<CamadaDados.Modelos.BD_ProdFormaFiscal> lst_prodFormaFiscalModelo = new List<Modelos.BD_ProdFormaFiscal>();
-                var result = from row in ConexaoEntity.alteRoEntities.PRODFORMAFISCALs
+                var result = from row in ConexaoEntity.uNIPRODEntities.PRODFORMAFISCALs
                              select row;
                 foreach (var item in result)
                 {
@@ -556,7 +556,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                PRODPAPEL prodPapel = (from row in ConexaoEntity.criarInstanciaALTEROEntities().PRODPAPELs
+                PRODPAPEL prodPapel = (from row in ConexaoEntity.criarInstanciaUNIPRODEntities().PRODPAPELs
                                        where row.IDPAPEL == idPapel
                                        select row).FirstOrDefault();
 
@@ -575,7 +575,7 @@ namespace CamadaDados.DAO
             try
             {
                 List<CamadaDados.Modelos.BD_ProdPapel> lst_prodPapelModelo = new List<Modelos.BD_ProdPapel>();
-                var result = from row in ConexaoEntity.alteRoEntities.PRODPAPELs
+                var result = from row in ConexaoEntity.uNIPRODEntities.PRODPAPELs
                              where row.ATIVO == true
                              select row;
                 foreach (var item in result)
@@ -630,7 +630,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                PRODPAPELGRAMATURA papelGramatura = (from row in ConexaoEntity.criarInstanciaALTEROEntities().PRODPAPELGRAMATURAs
+                PRODPAPELGRAMATURA papelGramatura = (from row in ConexaoEntity.criarInstanciaUNIPRODEntities().PRODPAPELGRAMATURAs
                                                      where row.IDPAPELGRAMATURA == idPapelGramatura
                                                      select row).FirstOrDefault();
 
@@ -650,7 +650,7 @@ namespace CamadaDados.DAO
             try
             {
                 List<CamadaDados.Modelos.BD_ProdPapelGramatura> lst_ListprodPapelGramaturaModelo = new List<Modelos.BD_ProdPapelGramatura>();
-                var result = from row in ConexaoEntity.alteRoEntities.PRODPAPELGRAMATURAs
+                var result = from row in ConexaoEntity.uNIPRODEntities.PRODPAPELGRAMATURAs
                              where row.ATIVO == true
                              select row;
                 foreach (var item in result)
@@ -678,7 +678,7 @@ namespace CamadaDados.DAO
             try
             {
                 List<CamadaDados.Modelos.BD_ProdPapelGramatura> lst_ListprodPapelGramaturaModelo = new List<Modelos.BD_ProdPapelGramatura>();
-                var result = from row in ConexaoEntity.alteRoEntities.PRODPAPELGRAMATURAs
+                var result = from row in ConexaoEntity.uNIPRODEntities.PRODPAPELGRAMATURAs
                              where row.ATIVO == true && row.IDPAPEL == idPapel
                              select row;
                 foreach (var item in result)
@@ -733,7 +733,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                PRODTRIBUTACAO prodTributacao = (from row in ConexaoEntity.criarInstanciaALTEROEntities().PRODTRIBUTACAOs
+                PRODTRIBUTACAO prodTributacao = (from row in ConexaoEntity.criarInstanciaUNIPRODEntities().PRODTRIBUTACAOs
                                                  where row.IDPRODTRIBUTACAO == idProdTributacao
                                                  select row).FirstOrDefault();
 
@@ -752,7 +752,7 @@ namespace CamadaDados.DAO
             try
             {
                 List<CamadaDados.Modelos.BD_ProdTributacao> lst_prodTributacaoModelo = new List<Modelos.BD_ProdTributacao>();
-                var result = from row in ConexaoEntity.alteRoEntities.PRODTRIBUTACAOs
+                var result = from row in ConexaoEntity.uNIPRODEntities.PRODTRIBUTACAOs
                              where row.ATIVO == true
                              select row;
                 foreach (var item in result)
@@ -808,9 +808,9 @@ namespace CamadaDados.DAO
         {
             try
             {
-                // This lookup reads through alteRoEntities, unlike the other by-id methods, which
-                // use criarInstanciaALTEROEntities.
-                GrupoComissao grupoComissao = (from row in ConexaoEntity.alteRoEntities.GrupoComissao
+                // This lookup reads through uNIPRODEntities, unlike the other by-id methods, which
+                // use criarInstanciaUNIPRODEntities.
+                GrupoComissao grupoComissao = (from row in ConexaoEntity.uNIPRODEntities.GrupoComissao
                                                where row.IDGrupo == idGrupoComissao
                                                select row).FirstOrDefault();
                 
@@ -830,7 +830,7 @@ namespace CamadaDados.DAO
             try
             {
                 List<CamadaDados.Modelos.BD_ProdGrupoComissao> lst_prodGrupoComissaoModelo = new List<Modelos.BD_ProdGrupoComissao>();
-                var result = from row in ConexaoEntity.alteRoEntities.GrupoComissao
+                var result = from row in ConexaoEntity.uNIPRODEntities.GrupoComissao
                              select row;
                 foreach (var item in result)
                 {
@@ -917,7 +917,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                PRODUTO produto = (from row in ConexaoEntity.criarInstanciaALTEROEntities().PRODUTOes
+                PRODUTO produto = (from row in ConexaoEntity.criarInstanciaUNIPRODEntities().PRODUTOes
                                    where row.IDPROD == idProd
                                    select row).FirstOrDefault();
 
@@ -937,7 +937,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                PRODUTO produto = (from row in ConexaoEntity.alteRoEntities.PRODUTOes
+                PRODUTO produto = (from row in ConexaoEntity.uNIPRODEntities.PRODUTOes
                                    where row.CODREDUZIDO == codReduzido
                                    select row).FirstOrDefault();
 

@@ -6,11 +6,6 @@ using System.Transactions;
 using System.Linq;
 using System.Data.SqlClient;
 using CamadaDados.Modelos;
-using CamadaDados.Modelos.Academico;
-using CamadaDados.Modelos.Estoque;
-using CamadaDados.Modelos.Financeiro;
-using CamadaDados.Modelos.Comercial;
-using CamadaDados.Modelos.Geral;
 using CamadaDados.DAO;
 
 namespace CamadaDados.Servicos
