@@ -11,7 +11,8 @@ namespace CamadaDados
         //Método para setar os dados da conexão
         public static void setDadosConexao()
         {
-            dados_Conexao = "Data Source = 192.168.1.254\\SQLEXPRESS; Initial Catalog = dbSisIntegrado; Persist Security Info=True;User ID = sa; Password=<password>";
+            // A string de conexão do banco ENG (dbSisIntegrado) vem da configuração "ConexaoENG" (App.config).
+            dados_Conexao = System.Configuration.ConfigurationManager.AppSettings["ConexaoENG"];
         }
 
         //Método para conectar
