@@ -54,7 +54,7 @@ namespace CamadaDados.DAO
                                       .Select(row => new
                                       {
                                           PRODUTO = row,
-                                          CLIENTEPRODEDICAO = uNIPRODEntities.CLIENTEPRODEDICAO.Where(edicao => edicao.IDPROD == row.IDPROD &&
+                                          CLIENTEPRODEDICAO = uNIPRODEntities.CLIENTEPRODEDICAOs.Where(edicao => edicao.IDPROD == row.IDPROD &&
                                                                                                                 edicao.CLIENTE.REGIAOPRECOes.Count(
                                                                                                                     reg => reg.ESTADO.SIGLA == "MG") > 0 &&
                                                                                                                 edicao.CLIENTE.CLIENTETABELA == "J")

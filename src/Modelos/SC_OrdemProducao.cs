@@ -5,6 +5,10 @@ namespace CamadaDados.Modelos
 
     public partial class SC_OrdemProducao
     {
+        /// <summary>
+        /// Values of IDSTATUSORDEM; open orders are those below 2 (Aberta or Andamento).
+        /// </summary>
+        public enum Status { Aberta = 0, Andamento = 1, Finalizada = 2 }
 
         /// <summary>
         /// Partial with the column list for the same type; members here are extra fields filled by

@@ -1,0 +1,31 @@
+namespace CamadaDados
+{
+    using System;
+    
+    public partial class EMISSOR_EMITENTE
+    {
+        public int IDNOTA { get; set; }
+        public string CNPJ { get; set; }
+        public string CPF { get; set; }
+        public string xNome { get; set; }
+        public string xFant { get; set; }
+        public string xLgr { get; set; }
+        public string nro { get; set; }
+        public string xCpl { get; set; }
+        public string xBairro { get; set; }
+        public string cMun { get; set; }
+        public string xMun { get; set; }
+        public string UF { get; set; }
+        public string CEP { get; set; }
+        public string cPais { get; set; }
+        public string xPais { get; set; }
+        public string fone { get; set; }
+        public string IE { get; set; }
+        public string IEST { get; set; }
+        public string IM { get; set; }
+        public Nullable<int> CNAE { get; set; }
+        public Nullable<int> CRT { get; set; }
+        public Nullable<int> IDCLIENTE { get; set; }
+        public int IDEMP { get; set; }
+    }
+}

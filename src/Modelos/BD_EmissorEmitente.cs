@@ -1,0 +1,32 @@
+namespace CamadaDados.Modelos
+{
+    /// <summary>
+    /// Invoice issuer for one note, keyed by IDNOTA.
+    /// </summary>
+    public class BD_EmissorEmitente
+    {
+        public string CNPJ { get; set; }
+        public string CPF { get; set; }
+        public string xNome { get; set; }
+        public string xFant { get; set; }
+        public string xLgr { get; set; }
+        public string nro { get; set; }
+        public string xCpl { get; set; }
+        public string xBairro { get; set; }
+        public string cMun { get; set; }
+        public string xMun { get; set; }
+        public string UF { get; set; }
+        public string CEP { get; set; }
+        public string cPais { get; set; }
+        public string xPais { get; set; }
+        public string fone { get; set; }
+        public string IE { get; set; }
+        public string IEST { get; set; }
+        public string IM { get; set; }
+        public int? CNAE { get; set; }
+        public int? CRT { get; set; }
+        public int? IDCLIENTE { get; set; }
+        public int IDEMP { get; set; }
+        public int IDNOTA { get; set; }
+    }
+}

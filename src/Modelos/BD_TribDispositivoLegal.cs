@@ -1,0 +1,11 @@
+namespace CamadaDados.Modelos
+{
+    /// <summary>
+    /// Legal provision.
+    /// </summary>
+    public class BD_TribDispositivoLegal
+    {
+        public int IDDISPOSITIVOLEGAL { get; set; }
+        public string DESCRICAO { get; set; }
+    }
+}
