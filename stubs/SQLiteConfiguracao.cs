@@ -18,6 +18,7 @@ namespace CamadaDados
             SetProviderFactory("System.Data.SQLite.EF6", SQLiteProviderFactory.Instance);
             SetProviderServices("System.Data.SQLite", (DbProviderServices)SQLiteProviderFactory.Instance.GetService(typeof(DbProviderServices)));
             SetProviderFactoryResolver(new ResolvedorFabrica());
+            SQLiteFunction.RegisterFunction(typeof(SQLiteGetDate));
         }
 
         // No Mono, a SQLiteConnection do netstandard não diz sua fábrica ao EF.
