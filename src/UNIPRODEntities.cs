@@ -628,7 +628,7 @@ namespace CamadaDados
             modelBuilder.Entity<EMPRESA>().HasOptional(e => e.TRANSPORTADORA).WithMany(e => e.EMPRESA).HasForeignKey(e => e.IDTRAPADRAO);
             modelBuilder.Entity<EMPRESA>().HasOptional(e => e.EMPRESA3).WithMany(e => e.EMPRESA11).HasForeignKey(e => e.IDEMPESTOQUE);
             modelBuilder.Entity<EMPRESALOCALXML>().HasRequired(e => e.EMPRESA).WithOptional(e => e.EMPRESALOCALXML);
-            modelBuilder.Entity<EMPRESAPERCFATURA>().HasRequired(e => e.EDICAO).WithMany(e => e.EMPRESAPERCFATURA).HasForeignKey(e => e.IDSUBCATEGORIA);
+            modelBuilder.Entity<EMPRESAPERCFATURA>().HasRequired(e => e.EDICAO).WithMany(e => e.EMPRESAPERCFATURA).HasForeignKey(e => e.IDEMP);
             modelBuilder.Entity<EMPRESAPERCFATURA>().HasRequired(e => e.PRODSUBCATEGORIA).WithMany(e => e.EMPRESAPERCFATURA).HasForeignKey(e => e.IDSUBCATEGORIA);
             modelBuilder.Entity<ENDERECO>().HasOptional(e => e.CLIENTE).WithMany(e => e.ENDERECOes).HasForeignKey(e => e.IDCLIENTE);
             modelBuilder.Entity<ENDERECO>().HasRequired(e => e.ENDTIPO).WithMany(e => e.ENDERECOes).HasForeignKey(e => e.IDENDTIPO);

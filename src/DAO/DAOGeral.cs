@@ -2274,6 +2274,9 @@ namespace CamadaDados.DAO
                 novoChamado.IDAREAOPERACAO = idAreaOperacao;
                 novoChamado.IDSTATUSCHAMADO = idStatusChamado;
                 novoChamado.MOTIVO = motivo;
+
+                ConexaoEntity.uNIPRODEntitiesModificacao.CHAMADO.Add(novoChamado);
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
             }
             catch (Exception ex)
             {

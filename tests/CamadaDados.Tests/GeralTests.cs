@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using CamadaDados.DAO;
 using CamadaDados.Servicos;
 using Xunit;
 
@@ -72,6 +73,85 @@ namespace CamadaDados.Tests
                 Assert.Equal("ANA", servico.getRegistroBloqueadoByOrigem(10, "IDPED").CODUSUARIO);
                 servico.deleteRegistroBloqueado(10, "IDPED");
                 Assert.Null(servico.getRegistroBloqueadoByOrigem(10, "IDPED"));
+            }
+        }
+    
+        [Fact]
+        public void Usuarios_PermissaoSessaoELider()
+        {
+            using (var banco = new BancoTeste())
+            {
+                var servico = new ServicoGeral();
+                servico.insertPermissao(5, "Faturar", "Faturamento", 1);
+                servico.insertUsuario("ANA", true, "Ana", "x", "ana@exemplo", "1", "1", "1", null, false);
+                servico.insertUsuarioPermissao(1, "ANA", 5, null, null);
+                Assert.Equal(5, servico.getUsuarioPermissaoByCodUsuario(1, "ANA").Single().IDPERMISSAO);
+                Assert.Empty(servico.getUsuarioPermissaoByCodUsuario(2, "ANA"));
+
+                servico.setUsuarioLogado("ana.win", "MAC1", "ANA", 1);
+                servico.setUsuarioLogado("ana.win", "MAC1", "ANA", 2);
+                Assert.Equal(2, servico.getUsuarioLogado("ana.win", "MAC1").IDEMPRESA);
+
+                var contexto = ConexaoEntity.uNIPRODEntitiesModificacao;
+                var setor = new SETOR { NOME = "Vendas", CODUSUARIOLIDER = "CHEFE" };
+                contexto.SETORs.Add(setor);
+                contexto.SaveChanges();
+                servico.insertUsuario("BIA", true, "Bia", "x", "bia@exemplo", "2", "1", "1", setor.IDSETOR, false);
+                Assert.Equal(new[] { "BIA" }, servico.getUsuarioByAtivoCodUsuarioLider("CHEFE").Select(u => u.CODUSUARIO).ToArray());
+            }
+        }
+
+        [Fact]
+        public void Formularios_ModulosELog()
+        {
+            using (var banco = new BancoTeste())
+            {
+                var servico = new ServicoGeral();
+                int idModulo = servico.insertModulo("Comercial");
+                servico.insertFormulario(5, "frmPedido", idModulo);
+                Assert.Equal("frmPedido", servico.getFormularioByIdModulo(idModulo).Single().NOMEFORM);
+                Assert.Equal("frmPedido", servico.getFormularioByNomeFormNomeModulo("frmPedido", "Comercial").NOMEFORM);
+
+                servico.setLogFoco("abriu", "c:\\", "frmPedido", "ANA", "10", "IDPED");
+                var log = servico.getLogFocoByPeriodo(DateTime.Now.AddMinutes(-1), DateTime.Now.AddMinutes(1)).Single();
+                Assert.Equal("frmPedido", log.FORMULARIO);
+                Assert.Empty(servico.getLogFocoByPeriodo(DateTime.Now.AddDays(-3), DateTime.Now.AddDays(-2)));
+            }
+        }
+
+        [Fact]
+        public void Notificacao_EChamado_SaoGravados()
+        {
+            using (var banco = new BancoTeste())
+            {
+                var servico = new ServicoGeral();
+                servico.setNotificacao("Pedido liberado", "ANA", "BIA", new DateTime(2026, 12, 15), false);
+                servico.insertChamado("ANA", new DateTime(2026, 12, 14), 1, 1, "Impressora parada");
+
+                var contexto = ConexaoEntity.criarInstanciaUNIPRODEntities();
+                Assert.Equal("BIA", contexto.NOTIFICACAO.Single().CODUSUARIONOT);
+                Assert.Equal("Impressora parada", contexto.CHAMADO.Single().MOTIVO);
+            }
+        }
+
+        [Fact]
+        public void Empresas_EParametros()
+        {
+            using (var banco = new BancoTeste())
+            {
+                var contexto = ConexaoEntity.uNIPRODEntitiesModificacao;
+                contexto.EMPRESAs.Add(new EMPRESA { IDEMP = 1, NOME = "Matriz", ATIVO = true });
+                contexto.EMPRESAs.Add(new EMPRESA { IDEMP = 2, NOME = "Filial", ATIVO = true });
+                contexto.EMPRESAPERCFATURA.Add(new EMPRESAPERCFATURA { IDEMP = 1, IDSUBCATEGORIA = 7, PERCFATURA = 12.5m });
+                contexto.ZZGPARAMS.Add(new ZZGPARAMS { IDPARAMS = 1, IDEMP = 2, IDMOV = 99 });
+                contexto.SaveChanges();
+                var servico = new ServicoGeral();
+
+                Assert.Equal(new[] { "Matriz", "Filial" }, servico.getEmpresaByTodas().Select(e => e.NOME).ToArray());
+                Assert.Equal("Filial", servico.getEmpresaByIdEmp(2).NOME);
+                Assert.Equal(12.5m, servico.scalarEmpresaPercFaturaByEmpSubCat(1, 7));
+                Assert.Null(servico.scalarEmpresaPercFaturaByEmpSubCat(2, 7));
+                Assert.Equal(99, servico.getParamsByIdEmp(2).IDMOV);
             }
         }
     }
