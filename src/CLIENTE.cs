@@ -12,6 +12,7 @@ namespace CamadaDados
         public CLIENTE()
         {
             this.CLIENTE1 = new HashSet<CLIENTE>();
+            this.REGIAOPRECOes = new HashSet<REGIAOPRECO>();
             this.CLIENTECONTATOes = new HashSet<CLIENTECONTATO>();
             this.ENDERECOes = new HashSet<ENDERECO>();
             this.PEDIDOes = new HashSet<PEDIDO>();
@@ -89,6 +90,7 @@ namespace CamadaDados
         public string MOTIVOSEMROTA { get; set; }
         public string INFOPRODUCAO { get; set; }
         public Nullable<bool> ISREPOSICAOESTOQUE { get; set; }
+        public string CLIENTETABELA { get; set; }
         public Nullable<bool> ISCADASTRADOSUFRAMA { get; set; }
         /// <summary>
         /// Nullable even when ISCADASTRADOSUFRAMA is true. Nothing here ties the two together.
@@ -159,5 +161,6 @@ namespace CamadaDados
         public virtual ICollection<CTRCEMITIDO> CTRCEMITIDO2 { get; set; }
         public virtual ICollection<CREDITO> CREDITO { get; set; }
         public virtual CLIENTEALVO CLIENTEALVO { get; set; }
+        public virtual ICollection<REGIAOPRECO> REGIAOPRECOes { get; set; }
     }
 }

@@ -53,6 +53,7 @@ namespace CamadaDados
         public virtual LINHAPRODUTIVA LINHAPRODUTIVA { get; set; }
         public virtual ORDEMPRODSTATUS ORDEMPRODSTATUS { get; set; }
         public virtual SEPARACAOCLICHESTATUS SEPARACAOCLICHESTATUS { get; set; }
+        public virtual EDICAO EDICAO { get; set; }
         public virtual OPERADOR OPERADOR { get; set; }
         /// <summary>
         /// A second OPERADOR reference, kept apart from OPERADOR and alongside IDOPERADORCOORD.

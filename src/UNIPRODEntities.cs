@@ -2,6 +2,7 @@ namespace CamadaDados
 {
     using System;
     using System.Data.Entity;
+    using System.ComponentModel.DataAnnotations.Schema;
     using System.Data.Entity.ModelConfiguration.Conventions;
 
     /// <summary>
@@ -69,7 +70,9 @@ namespace CamadaDados
         public virtual DbSet<DUPLICATA> DUPLICATA { get; set; }
         public virtual DbSet<DUPLICATACOMPRA> DUPLICATACOMPRA { get; set; }
         public virtual DbSet<DUPLICATAINAD> DUPLICATAINAD { get; set; }
+        public virtual DbSet<DUPRELAC> DUPRELAC { get; set; }
         public virtual DbSet<DUPSTATUS> DUPSTATUS { get; set; }
+        public virtual DbSet<DUPSTATUSCOBRANCA> DUPSTATUSCOBRANCA { get; set; }
         public virtual DbSet<EDICAO> EDICAO { get; set; }
         public virtual DbSet<EDICAOCYRELSTATUS> EDICAOCYRELSTATUS { get; set; }
         public virtual DbSet<EDICOESTINTA> EDICOESTINTA { get; set; }
@@ -187,6 +190,7 @@ namespace CamadaDados
         public virtual DbSet<REGISTROBLOQUEADO> REGISTROBLOQUEADOes { get; set; }
         public virtual DbSet<RELCONFORMIDADETIPO> RELCONFORMIDADETIPO { get; set; }
         public virtual DbSet<RESERVADEBOBINA> RESERVADEBOBINAs { get; set; }
+        public virtual DbSet<ReservaDeBobinas> ReservaDeBobinas1 { get; set; }
         public virtual DbSet<SEPARACAOCLICHESTATUS> SEPARACAOCLICHESTATUS { get; set; }
         public virtual DbSet<SETOR> SETORs { get; set; }
         public virtual DbSet<STATUSMOV> STATUSMOVs { get; set; }
@@ -281,6 +285,21 @@ namespace CamadaDados
             // O SQLite do substituto não tem tipo para TimeSpan (Edm.Time): estas horas ficam fora do modelo.
             modelBuilder.Entity<LINHAPRODUTIVA>().Ignore(e => e.HORASDISPONIVEIS);
             modelBuilder.Entity<ZZGPARAMS>().Ignore(e => e.LIMITEHORATRANSP).Ignore(e => e.LIMITEHORACASASOL);
+            // Chaves que o próprio código preenche (não são geradas pelo banco).
+            modelBuilder.Entity<BAIRROPORDIA>().Property(e => e.IDBAIRRO).HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            modelBuilder.Entity<CLIENTE>().Property(e => e.IDCLIENTE).HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            modelBuilder.Entity<CTRCEMITIDORECNUM>().Property(e => e.NUMEROCTE).HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            modelBuilder.Entity<DUPLICATA>().Property(e => e.IDDUP).HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            modelBuilder.Entity<EXTRATO>().Property(e => e.IDEXTRATO).HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            modelBuilder.Entity<NOTA>().Property(e => e.IDNOTA).HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            modelBuilder.Entity<ORCAMENTO>().Property(e => e.IDORC).HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            modelBuilder.Entity<PEDIDO>().Property(e => e.IDPED).HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            modelBuilder.Entity<PERMISSAO>().Property(e => e.IDPERMISSAO).HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            modelBuilder.Entity<PRODUTO>().Property(e => e.IDPROD).HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            modelBuilder.Entity<SaidasAvulsas>().Property(e => e.IDMOV).HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            modelBuilder.Entity<TRANSPORTADORA>().Property(e => e.IDTRA).HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            modelBuilder.Entity<ZZRequisicao>().Property(e => e.IDReq).HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            modelBuilder.Entity<ZZDevolvidas>().Property(e => e.IDDEV).HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
             modelBuilder.Entity<APPPEDIDO>().HasKey(e => new { e.IDEMP, e.IDPEDIDO });
             modelBuilder.Entity<APPPEDIDOITEM>().HasKey(e => new { e.IDPEDIDO, e.NSEQITEM });
             modelBuilder.Entity<APPPEDIDOPRONTO>().HasKey(e => e.PRONTO);
@@ -330,7 +349,9 @@ namespace CamadaDados
             modelBuilder.Entity<DUPLICATA>().HasKey(e => e.IDDUP);
             modelBuilder.Entity<DUPLICATACOMPRA>().HasKey(e => e.IDDUP);
             modelBuilder.Entity<DUPLICATAINAD>().HasKey(e => e.IDDUP);
+            modelBuilder.Entity<DUPRELAC>().HasKey(e => new { e.IDDUPORIGEM, e.IDDUPDESTINO });
             modelBuilder.Entity<DUPSTATUS>().HasKey(e => e.IDSTATUSDUP);
+            modelBuilder.Entity<DUPSTATUSCOBRANCA>().HasKey(e => e.IDSTATUSCOBRANCA);
             modelBuilder.Entity<EDICAO>().HasKey(e => e.IDEDICAO);
             modelBuilder.Entity<EDICAOCYRELSTATUS>().HasKey(e => new { e.IDSTATUSCYREL, e.ATIVOEDICAO });
             modelBuilder.Entity<EDICOESTINTA>().HasKey(e => new { e.IDEDICAO, e.IDTINTA });
@@ -361,8 +382,8 @@ namespace CamadaDados
             modelBuilder.Entity<ENDTIPOBAIRRO>().HasKey(e => e.IDTIPOBAIRRO);
             modelBuilder.Entity<ENDTIPORUA>().HasKey(e => e.IDTIPORUA);
             modelBuilder.Entity<ESTADO>().HasKey(e => e.SIGLA);
-            modelBuilder.Entity<ESTOQUEDISPONIVEL>().HasKey(e => e.Grupo);
-            modelBuilder.Entity<ESTOQUEDISPONIVEL_V2>().HasKey(e => e.DESCSENTENCA);
+            modelBuilder.Entity<ESTOQUEDISPONIVEL>().HasKey(e => new { e.IDPRD, e.Nivel2 });
+            modelBuilder.Entity<ESTOQUEDISPONIVEL_V2>().HasKey(e => new { e.IDPROD, e.IDEDICAO });
             modelBuilder.Entity<ESTOQUEMINIMO>().HasKey(e => new { e.IDPROD, e.IDEDICAO });
             modelBuilder.Entity<EXTRATO>().HasKey(e => e.IDEXTRATO);
             modelBuilder.Entity<EXTRATOSTATUS>().HasKey(e => e.IDSTATUSEXTRATO);
@@ -402,12 +423,12 @@ namespace CamadaDados
             modelBuilder.Entity<NOTA>().HasKey(e => e.IDNOTA);
             modelBuilder.Entity<NOTACOMPRA>().HasKey(e => e.IDNOTACOMPRA);
             modelBuilder.Entity<NOTACOMPRAEVENTO>().HasKey(e => e.IDEVENTO);
-            modelBuilder.Entity<NOTACOMPRAITEM>().HasKey(e => e.IDSEQITEM);
+            modelBuilder.Entity<NOTACOMPRAITEM>().HasKey(e => new { e.IDNOTACOMPRA, e.IDSEQITEM });
             modelBuilder.Entity<NOTACOMPRAMODFRETE>().HasKey(e => e.IDMODFRETE);
             modelBuilder.Entity<NOTACOMPRAPAGAMENTO>().HasKey(e => new { e.IDNOTACOMPRA, e.IDSEQPAGAMENTO });
             modelBuilder.Entity<NOTACOMPRARELACPRODUTO>().HasKey(e => new { e.NOMEPRODUTOSEFAZ, e.IDNATFIN });
             modelBuilder.Entity<NOTAINTERACAO>().HasKey(e => e.IDNOTAINTERACAO);
-            modelBuilder.Entity<NOTAITEM>().HasKey(e => e.IDSEQITEM);
+            modelBuilder.Entity<NOTAITEM>().HasKey(e => new { e.IDNOTA, e.IDSEQITEM });
             modelBuilder.Entity<NOTANFEEVENTO>().HasKey(e => new { e.IDNOTA, e.NSEQEVENTO });
             modelBuilder.Entity<NOTANFERESPOSTA>().HasKey(e => e.IDRESP);
             modelBuilder.Entity<NOTARECNUM>().HasKey(e => e.SERIE);
@@ -417,7 +438,7 @@ namespace CamadaDados
             modelBuilder.Entity<OPERADOR>().HasKey(e => e.IDOPERADOR);
             modelBuilder.Entity<OPERADORTIPO>().HasKey(e => e.IDTIPO);
             modelBuilder.Entity<ORCAMENTO>().HasKey(e => e.IDORC);
-            modelBuilder.Entity<ORCAMENTOITEM>().HasKey(e => e.IDSEQITEM);
+            modelBuilder.Entity<ORCAMENTOITEM>().HasKey(e => new { e.IDORC, e.IDSEQITEM });
             modelBuilder.Entity<ORDEMBOBINARELAC>().HasKey(e => new { e.IDORDEM, e.IDORDEMLANC, e.IDBOB });
             modelBuilder.Entity<ORDEMPRODLANC>().HasKey(e => new { e.IDORDEM, e.IDORDEMLANC });
             modelBuilder.Entity<ORDEMPRODSTATUS>().HasKey(e => e.IDSTATUSORDEM);
@@ -426,7 +447,7 @@ namespace CamadaDados
             modelBuilder.Entity<PAIS>().HasKey(e => e.IDPAIS);
             modelBuilder.Entity<PEDFATURARJUNTO>().HasKey(e => new { e.IDPED, e.IDVIN });
             modelBuilder.Entity<PEDIDO>().HasKey(e => e.IDPED);
-            modelBuilder.Entity<PEDIDOITEM>().HasKey(e => e.IDSEQITEM);
+            modelBuilder.Entity<PEDIDOITEM>().HasKey(e => new { e.IDPED, e.IDSEQITEM });
             modelBuilder.Entity<PEDINTERACAO>().HasKey(e => e.IDPEDINTERACAO);
             modelBuilder.Entity<PEDITEMSTATUSPROD>().HasKey(e => e.CODSTATUSPROD);
             modelBuilder.Entity<PEDSTATUSPROD>().HasKey(e => e.IDSTATUSPROD);
@@ -448,6 +469,7 @@ namespace CamadaDados
             modelBuilder.Entity<REGISTROBLOQUEADO>().HasKey(e => new { e.IDORIGEM, e.DESCORIGEM });
             modelBuilder.Entity<RELCONFORMIDADETIPO>().HasKey(e => e.IDTIPO);
             modelBuilder.Entity<RESERVADEBOBINA>().HasKey(e => new { e.IDPROD, e.IDEDICAO, e.IDBOB, e.IDMOV, e.IDITEM });
+            modelBuilder.Entity<ReservaDeBobinas>().HasKey(e => new { e.IDPRD, e.IDEDICAO, e.IDBOB, e.IDMOV });
             modelBuilder.Entity<SEPARACAOCLICHESTATUS>().HasKey(e => e.IDSTATUSSEPCLICHE);
             modelBuilder.Entity<SETOR>().HasKey(e => e.IDSETOR);
             modelBuilder.Entity<STATUSMOV>().HasKey(e => e.CODSTATUSMOV);
@@ -525,14 +547,15 @@ namespace CamadaDados
             modelBuilder.Entity<ZZRelNConformidadeTipo>().HasKey(e => e.IDTipo);
             modelBuilder.Entity<ZZRequisicao>().HasKey(e => e.IDReq);
             modelBuilder.Entity<ZZRequisicaoItem>().HasKey(e => new { e.IDReq, e.IDReqItem });
-            modelBuilder.Entity<vwESTOQUE>().HasKey(e => e.IDEDICAO);
-            modelBuilder.Entity<vwESTOQUEBALCAO>().HasKey(e => e.IDPROD);
-            modelBuilder.Entity<vwORCAMENTOESTOQUEBOBINA>().HasKey(e => e.IDORC);
+            modelBuilder.Entity<vwESTOQUE>().HasKey(e => new { e.IDEDICAO, e.IDPROD, e.LOCALESTOQUE });
+            modelBuilder.Entity<vwESTOQUEBALCAO>().HasKey(e => new { e.IDPROD, e.IDEDICAO });
+            modelBuilder.Entity<vwORCAMENTOESTOQUEBOBINA>().HasKey(e => new { e.IDORC, e.IDSEQITEM, e.IDPROD, e.IDEDICAO });
             modelBuilder.Entity<vwPEDIDOSBALCAO>().HasKey(e => new { e.IDPED, e.IDPROD, e.IDEDICAO });
-            modelBuilder.Entity<vwREQUISICAOITEM>().HasKey(e => e.IDREQ);
+            modelBuilder.Entity<vwREQUISICAOITEM>().HasKey(e => new { e.IDREQ, e.IDREQITEM });
             modelBuilder.Entity<ZZDevolvidas>().HasKey(e => e.IDDEV);
             modelBuilder.Entity<ZZDevolvidasItem>().HasKey(e => new { e.IDEMP, e.CODCOLIGADA, e.IDMOV, e.IDMOVItem });
 
+            modelBuilder.Entity<CLIENTE>().HasMany(e => e.REGIAOPRECOes).WithMany().Map(m => m.ToTable("CLIENTEREGIAOPRECO").MapLeftKey("IDCLIENTE").MapRightKey("IDREGIAOPRECO"));
             modelBuilder.Entity<EDICAO>().HasMany(e => e.EDICAOORIGEM).WithMany(e => e.EDICAODESTINO).Map(m => m.ToTable("RELACEDICAO").MapLeftKey("IDEDICAODESTINO").MapRightKey("IDEDICAOORIGEM"));
             modelBuilder.Entity<CONDPAGAMENTO>().HasMany(e => e.EMPRESA).WithMany(e => e.CONDPAGAMENTO).Map(m => m.ToTable("CONDPAGAMENTOEMPRESA"));
             modelBuilder.Entity<DUPLICATA>().HasMany(e => e.LISTACTRCRELAC).WithMany(e => e.LISTADUPLICATARELAC).Map(m => m.ToTable("DUPLICATALISTACTRCRELAC"));
@@ -647,7 +670,7 @@ namespace CamadaDados
             modelBuilder.Entity<EXTRATO>().HasOptional(e => e.NATUREZAFINANCEIRA).WithMany(e => e.EXTRATO).HasForeignKey(e => e.IDNATFIN);
             modelBuilder.Entity<EXTRATO>().HasOptional(e => e.TIPORECEBIMENTO).WithMany(e => e.EXTRATO).HasForeignKey(e => e.IDTIPOREC);
             modelBuilder.Entity<EXTRATO>().HasOptional(e => e.EXTRATOSTATUSEXPORTACAO).WithMany(e => e.EXTRATO).HasForeignKey(e => e.IDSTATUSEXPORTACAO);
-            modelBuilder.Entity<FATURARHOJE>().HasOptional(e => e.PEDIDOITEM).WithMany(e => e.FATURARHOJE).HasForeignKey(e => e.IDITEM);
+            modelBuilder.Entity<FATURARHOJE>().HasOptional(e => e.PEDIDOITEM).WithMany(e => e.FATURARHOJE).HasForeignKey(e => new { e.IDMOV, e.IDITEM });
             modelBuilder.Entity<FORMULARIO>().HasOptional(e => e.MODULO).WithMany(e => e.FORMULARIO).HasForeignKey(e => e.IDMODULO);
             modelBuilder.Entity<FORMULARIO>().HasOptional(e => e.PERMISSAO).WithMany(e => e.FORMULARIO).HasForeignKey(e => e.IDPERMISSAO);
             modelBuilder.Entity<IMPORTRESPOSTASEFAZ>().HasRequired(e => e.EMPRESA).WithMany(e => e.IMPORTRESPOSTASEFAZ).HasForeignKey(e => e.IDEMP);
@@ -660,9 +683,9 @@ namespace CamadaDados
             modelBuilder.Entity<INVENTARIOAPURACAO>().HasOptional(e => e.EMPRESA).WithMany(e => e.INVENTARIOAPURACAO).HasForeignKey(e => e.IDEMP);
             modelBuilder.Entity<ITEMOUTROSVALORES>().HasRequired(e => e.EMPRESA).WithMany(e => e.ITEMOUTROSVALORES).HasForeignKey(e => e.IDEMP);
             modelBuilder.Entity<ITEMOUTROSVALORES>().HasRequired(e => e.ITEMOUTROSVALORESTIPO).WithMany(e => e.ITEMOUTROSVALORES).HasForeignKey(e => e.IDTIPOOUTROSVALORES);
-            modelBuilder.Entity<ITEMOUTROSVALORES>().HasRequired(e => e.ORCAMENTOITEM).WithMany(e => e.ITEMOUTROSVALORES).HasForeignKey(e => e.IDSEQITEM);
+            modelBuilder.Entity<ITEMOUTROSVALORES>().HasOptional(e => e.ORCAMENTOITEM).WithMany(e => e.ITEMOUTROSVALORES).HasForeignKey(e => new { e.IDORC, e.IDSEQITEM });
             modelBuilder.Entity<ITEMOUTROSVALORES>().HasOptional(e => e.ORCAMENTOITEM1).WithMany(e => e.ITEMOUTROSVALORES1);
-            modelBuilder.Entity<ITEMOUTROSVALORES>().HasRequired(e => e.PEDIDOITEM).WithMany(e => e.ITEMOUTROSVALORES).HasForeignKey(e => e.IDSEQITEM);
+            modelBuilder.Entity<ITEMOUTROSVALORES>().HasOptional(e => e.PEDIDOITEM).WithMany(e => e.ITEMOUTROSVALORES).HasForeignKey(e => new { e.IDPED, e.IDSEQITEM });
             modelBuilder.Entity<ITEMOUTROSVALORESTIPO>().HasOptional(e => e.ITEMOUTROSVALORESLOCAL).WithMany(e => e.ITEMOUTROSVALORESTIPO).HasForeignKey(e => e.LOCAL);
             modelBuilder.Entity<ITEMOUTROSVALORESTIPO>().HasOptional(e => e.ITEMOUTROSVALORESUTILIZACAO).WithMany(e => e.ITEMOUTROSVALORESTIPO).HasForeignKey(e => e.UTILIZACAO);
             modelBuilder.Entity<LINHAPRODUTIVA>().HasOptional(e => e.CENTROCUSTO).WithMany(e => e.LINHAPRODUTIVA).HasForeignKey(e => e.IDCENTROCUSTO);
@@ -740,6 +763,7 @@ namespace CamadaDados
             modelBuilder.Entity<ORDEMPRODUCAO>().HasOptional(e => e.LINHAPRODUTIVA).WithMany(e => e.ORDEMPRODUCAO).HasForeignKey(e => e.IDLINHAPRODUTIVA);
             modelBuilder.Entity<ORDEMPRODUCAO>().HasOptional(e => e.ORDEMPRODSTATUS).WithMany(e => e.ORDEMPRODUCAO).HasForeignKey(e => e.IDSTATUSORDEM);
             modelBuilder.Entity<ORDEMPRODUCAO>().HasOptional(e => e.SEPARACAOCLICHESTATUS).WithMany(e => e.ORDEMPRODUCAO).HasForeignKey(e => e.IDSTATUSSEPCLICHE);
+            modelBuilder.Entity<ORDEMPRODUCAO>().HasOptional(e => e.EDICAO).WithMany().HasForeignKey(e => e.IDEDICAO);
             modelBuilder.Entity<ORDEMPRODUCAO>().HasOptional(e => e.OPERADOR).WithMany(e => e.ORDEMPRODUCAO).HasForeignKey(e => e.IDOPERADOR);
             modelBuilder.Entity<ORDEMPRODUCAO>().HasOptional(e => e.COORDENADOR).WithMany(e => e.ORDEMPRODUCAO1).HasForeignKey(e => e.IDOPERADORCOORD);
             modelBuilder.Entity<ORDEMRELAC>().HasRequired(e => e.ORDEMPRODUCAO).WithMany(e => e.ORDEMRELAC).HasForeignKey(e => e.IDORDEM);
@@ -798,7 +822,7 @@ namespace CamadaDados
             modelBuilder.Entity<TIPOMOVIMENTORELAC>().HasRequired(e => e.EMPRESA).WithMany(e => e.TIPOMOVIMENTORELAC).HasForeignKey(e => e.IDEMP);
             modelBuilder.Entity<TMOVTEMPOS>().HasOptional(e => e.CARRO).WithMany(e => e.TMOVTEMPOS).HasForeignKey(e => e.IDCARRO);
             modelBuilder.Entity<TRANSPORTADORA>().HasOptional(e => e.CLIENTE2).WithMany(e => e.TRANSPORTADORA2).HasForeignKey(e => e.IDCLIENTE);
-            modelBuilder.Entity<TRANSPORTADORA>().HasOptional(e => e.TRANSPORTADORA1).WithRequired(e => e.TRANSPORTADORA2);
+            modelBuilder.Entity<TRANSPORTADORA>().Ignore(e => e.TRANSPORTADORA1).Ignore(e => e.TRANSPORTADORA2);
             modelBuilder.Entity<TRIBCSRF>().HasRequired(e => e.TIPOMOVIMENTOTRIBUTACAOSERVICO).WithMany(e => e.TRIBCSRF).HasForeignKey(e => e.IDTRIBSERVICO);
             modelBuilder.Entity<TRIBICMSALIQ>().HasRequired(e => e.EMPRESA).WithMany(e => e.TRIBICMSALIQ).HasForeignKey(e => e.IDEMP);
             modelBuilder.Entity<TRIBICMSALIQ>().HasRequired(e => e.ESTADO).WithMany(e => e.TRIBICMSALIQ).HasForeignKey(e => e.UF);

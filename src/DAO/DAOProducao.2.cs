@@ -54,10 +54,11 @@ namespace CamadaDados.DAO
                                       .Select(row => new
                                       {
                                           PRODUTO = row,
-                                          CLIENTEPRODEDICAO = uNIPRODEntities.CLIENTEPRODEDICAOs.Where(edicao => edicao.IDPROD == row.IDPROD &&
-                                                                                                                edicao.CLIENTE.REGIAOPRECOes.Count(
-                                                                                                                    reg => reg.ESTADO.SIGLA == "MG") > 0 &&
-                                                                                                                edicao.CLIENTE.CLIENTETABELA == "J")
+                                          CLIENTEPRODEDICAO = uNIPRODEntities.CLIENTEPRODEDICAOs.Where(edicao => edicao.IDPRD == row.IDPROD &&
+                                                                                                                uNIPRODEntities.CLIENTEs.Any(cliente => cliente.IDCLIENTE.ToString() == edicao.IDCLIENTE &&
+                                                                                                                cliente.REGIAOPRECOes.Count(
+                                                                                                                    reg => reg.ESTADOes.Any(estado => estado.SIGLA == "MG")) > 0 &&
+                                                                                                                cliente.CLIENTETABELA == "J"))
                                       })
                                       .SelectMany(row => row.CLIENTEPRODEDICAO, (row, edicao) => new SC_ProdutoClienteApp
                                                                                 {
@@ -70,7 +71,7 @@ namespace CamadaDados.DAO
                                                                                     MULTIPLOPROD = row.PRODUTO.MULTIPLOPROD,
                                                                                     PRECO1 = row.PRODUTO.PRECO1,
                                                                                     IDEDICAO = edicao.IDEDICAO,
-                                                                                    NOMEFANTASIAEDICAO = edicao.DESCRICAO
+                                                                                    NOMEFANTASIAEDICAO = edicao.EDICAO.DESCRICAO
                                                                                 });
 
                 // Edition rows come first, then non-counter products. Rows whose ISBALCAO is null
