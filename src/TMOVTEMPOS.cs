@@ -16,6 +16,11 @@ namespace CamadaDados
         public short? CONFIRMAENTREGA { get; set; }
         public short? FORMAPG { get; set; }
         public DateTime? DATASAIDA { get; set; }
+        public DateTime? DATAINICIO { get; set; }
+        public DateTime? DATACOMPETENCIA { get; set; }
+        public DateTime? DATATERMINO { get; set; }
+        public DateTime? DATAINICIOCOLETA { get; set; }
+        public DateTime? DATATERMINOCOLETA { get; set; }
         /// <summary>
         /// When null, the CARRO navigation has nothing to load.
         /// </summary>

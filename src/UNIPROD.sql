@@ -145,7 +145,7 @@ CREATE TABLE "CHAMADO" (
 CREATE TABLE "CIDADE" (
     "IDCIDADE" INTEGER PRIMARY KEY,
     "CODIBGE" NVARCHAR,
-    "UF" NVARCHAR NOT NULL,
+    "UF" NVARCHAR,
     "NOME" NVARCHAR,
     "NOMEABREV" NVARCHAR,
     "REGIAOMETRO" SMALLINT,
@@ -195,7 +195,7 @@ CREATE TABLE "CLIENTE" (
     "CODIGOSUFRAMA" NVARCHAR,
     "PESSOAFISOUJUR" NVARCHAR,
     "ISOPTANTEPELOSIMPLES" BIT,
-    "CODUSUARIOCRIACAO" NVARCHAR NOT NULL,
+    "CODUSUARIOCRIACAO" NVARCHAR,
     "IDTIPOPRAZO" INT,
     "IDSEGMENTO" INT,
     "IDCONDPAG" INT,
@@ -222,7 +222,7 @@ CREATE TABLE "CLIENTE" (
     "TEMCARTAIPI" BIT,
     "IDEMPPADRAO" INT,
     "IDRAMOATIVIDADE" INT,
-    "IDCLIENTEALVO" NVARCHAR NOT NULL,
+    "IDCLIENTEALVO" NVARCHAR,
     PRIMARY KEY ("IDCLIENTE")
 );
 
@@ -237,7 +237,7 @@ CREATE TABLE "CLIENTEALVO" (
     "COMPLEMENTO" NVARCHAR,
     "BAIRRO" NVARCHAR,
     "CIDADE" NVARCHAR,
-    "UF" NVARCHAR NOT NULL,
+    "UF" NVARCHAR,
     "CEP" NVARCHAR,
     "TELEFONE1" NVARCHAR,
     "TELEFONE2" NVARCHAR,
@@ -365,7 +365,7 @@ CREATE TABLE "CREDITO" (
     "VALORCREDITO" DECIMAL NOT NULL,
     "DATACRIACAO" DATETIME NOT NULL,
     "DESCRICAO" NVARCHAR,
-    "CODUSUARIOCRIACAO" NVARCHAR NOT NULL
+    "CODUSUARIOCRIACAO" NVARCHAR
 );
 
 CREATE TABLE "CTRC" (
@@ -439,8 +439,8 @@ CREATE TABLE "CTRCEMITIDO" (
     "ALIQICMSINTER" DECIMAL,
     "VALORICMSUFINI" DECIMAL,
     "ISEXPORTADO" BIT NOT NULL,
-    "CODSTATUSMOV" NVARCHAR NOT NULL,
-    "CODUSUARIOCRIACAO" NVARCHAR NOT NULL
+    "CODSTATUSMOV" NVARCHAR,
+    "CODUSUARIOCRIACAO" NVARCHAR
 );
 
 CREATE TABLE "CTRCEMITIDONOTARELAC" (
@@ -747,13 +747,14 @@ CREATE TABLE "DUPLICATA" (
 );
 
 CREATE TABLE "DUPLICATACOMPRA" (
-    "IDDUP" INTEGER PRIMARY KEY,
+    "IDDUP" INT NOT NULL,
     "IDCLIENTE" INT,
-    "IDCTRCEMITIDO" INT
+    "IDCTRCEMITIDO" INT,
+    PRIMARY KEY ("IDDUP")
 );
 
 CREATE TABLE "DUPLICATAINAD" (
-    "IDDUP" INTEGER PRIMARY KEY,
+    "IDDUP" INT NOT NULL,
     "IDEMP" INT NOT NULL,
     "NUMERO" NVARCHAR,
     "BARRASNUMERO" NVARCHAR,
@@ -799,7 +800,8 @@ CREATE TABLE "DUPLICATAINAD" (
     "DATAALTERACAO" DATETIME,
     "CNPJ" NVARCHAR,
     "ISCARTACOBRANCA" BIT,
-    "IDSTATUSCOBRANCA" INT
+    "IDSTATUSCOBRANCA" INT,
+    PRIMARY KEY ("IDDUP")
 );
 
 CREATE TABLE "DUPLICATALISTACTRCEMITIDO" (
@@ -869,371 +871,6 @@ CREATE TABLE "EDICOESTINTA" (
     PRIMARY KEY ("IDEDICAO", "IDTINTA")
 );
 
-CREATE TABLE "EMISSOR_CABECALHO" (
-    "IDMOV" INTEGER PRIMARY KEY,
-    "versao" NVARCHAR,
-    "Id" NVARCHAR,
-    "cUF" NVARCHAR,
-    "cNF" NVARCHAR,
-    "natOp" NVARCHAR,
-    "indPag" INT,
-    "indPagDesc" NVARCHAR,
-    "CODCPG" INT,
-    "mod" INT,
-    "serie" NVARCHAR,
-    "nNF" NVARCHAR,
-    "dhEmi" DATETIME,
-    "dhSaiEnt" DATETIME,
-    "tpNF" INT,
-    "idDest" INT,
-    "cMunFG" NVARCHAR,
-    "tpImp" INT,
-    "cDV" NVARCHAR,
-    "tpAmb" INT,
-    "finNFe" INT,
-    "indFinal" INT,
-    "indPres" INT,
-    "procEmi" INT,
-    "verProc" NVARCHAR
-);
-
-CREATE TABLE "EMISSOR_COFINS" (
-    "IDMOV" INT NOT NULL,
-    "NSEQITMMOV" INT NOT NULL,
-    "CST" NVARCHAR,
-    "vBC" DECIMAL,
-    "pCOFINS" DECIMAL,
-    "vCOFINS" DECIMAL,
-    "qBCProd" INT NOT NULL,
-    "vAliqProd" INT NOT NULL,
-    "TIPOCOFINS" NVARCHAR,
-    PRIMARY KEY ("IDMOV", "NSEQITMMOV")
-);
-
-CREATE TABLE "EMISSOR_DESTINATARIO" (
-    "IDMOV" INTEGER PRIMARY KEY,
-    "CNPJ" NVARCHAR,
-    "CPF" NVARCHAR,
-    "idEstrangeiro" NVARCHAR,
-    "xNome" NVARCHAR,
-    "xLgr" NVARCHAR,
-    "nro" NVARCHAR,
-    "xCpl" NVARCHAR,
-    "xBairro" NVARCHAR,
-    "cMun" NVARCHAR,
-    "xMun" NVARCHAR,
-    "UF" NVARCHAR,
-    "CEP" NVARCHAR,
-    "cPais" NVARCHAR,
-    "xPais" NVARCHAR,
-    "fone" NVARCHAR,
-    "indIEDest" INT,
-    "CODTCF" NVARCHAR,
-    "IE" NVARCHAR,
-    "ISUF" NVARCHAR,
-    "IM" NVARCHAR,
-    "email" NVARCHAR
-);
-
-CREATE TABLE "EMISSOR_DUPLICATAS" (
-    "IDDUP" INTEGER PRIMARY KEY,
-    "nDup" NVARCHAR,
-    "dVenc" DATETIME,
-    "vDup" DECIMAL,
-    "IDMOV" INT
-);
-
-CREATE TABLE "EMISSOR_EMITENTE" (
-    "IDNOTA" INTEGER PRIMARY KEY,
-    "CNPJ" NVARCHAR,
-    "CPF" NVARCHAR,
-    "xNome" NVARCHAR,
-    "xFant" NVARCHAR,
-    "xLgr" NVARCHAR,
-    "nro" NVARCHAR,
-    "xCpl" NVARCHAR,
-    "xBairro" NVARCHAR,
-    "cMun" NVARCHAR,
-    "xMun" NVARCHAR,
-    "UF" NVARCHAR,
-    "CEP" NVARCHAR,
-    "cPais" NVARCHAR,
-    "xPais" NVARCHAR,
-    "fone" NVARCHAR,
-    "IE" NVARCHAR,
-    "IEST" NVARCHAR,
-    "IM" NVARCHAR,
-    "CNAE" INT,
-    "CRT" INT,
-    "IDCLIENTE" INT,
-    "IDEMP" INT NOT NULL
-);
-
-CREATE TABLE "EMISSOR_ICMS" (
-    "IDMOV" INT NOT NULL,
-    "NSEQITMMOV" INT NOT NULL,
-    "orig" SMALLINT,
-    "CST" NVARCHAR,
-    "modBC" INT,
-    "vBC" DECIMAL,
-    "pICMS" DECIMAL,
-    "vICMS" DECIMAL,
-    "pRedBC" DECIMAL,
-    "vBCFCP" DECIMAL,
-    "pFCP" DECIMAL,
-    "vFCP" DECIMAL,
-    "pMVAST" DECIMAL,
-    "pRedBCST" INT NOT NULL,
-    "vBCST" DECIMAL,
-    "pICMSST" DECIMAL,
-    "vICMSST" DECIMAL,
-    "vBCFCPST" DECIMAL,
-    "pFCPST" DECIMAL,
-    "vFCPST" DECIMAL,
-    "modBCST" INT,
-    "motDesICMS" INT NOT NULL,
-    "vICMSDeson" INT NOT NULL,
-    "vICMSOp" INT,
-    "pDif" INT,
-    "vICMSDif" INT,
-    "pST" DECIMAL,
-    "vBCSTRet" DECIMAL,
-    "vICMSSTRet" DECIMAL,
-    "vICMSSubstituto" DECIMAL NOT NULL,
-    "vBCFCPSTRet" DECIMAL,
-    "pFCPSTRet" DECIMAL,
-    "vFCPSTRet" DECIMAL,
-    "pRedBCEfet" DECIMAL,
-    "vBCEfet" DECIMAL,
-    "pICMSEfet" DECIMAL,
-    "vICMSEfet" DECIMAL,
-    "pBCOp" DECIMAL,
-    "UFST" DECIMAL,
-    "tagUFDest" INT NOT NULL,
-    "vBCUFDest" DECIMAL,
-    "vBCFCPUFDest" DECIMAL,
-    "pFCPUFDest" DECIMAL,
-    "pICMSUFDest" DECIMAL,
-    "pICMSInter" DECIMAL,
-    "pICMSInterPart" DECIMAL,
-    "vFCPUFDest" DECIMAL,
-    "vICMSUFDest" DECIMAL,
-    "vICMSUFRemet" DECIMAL,
-    "vBCSTDest" DECIMAL,
-    "vICMSSTDest" DECIMAL,
-    "TIPOICMS" NVARCHAR,
-    "pCredSN" DECIMAL,
-    "vCredICMSSN" DECIMAL,
-    PRIMARY KEY ("IDMOV", "NSEQITMMOV")
-);
-
-CREATE TABLE "EMISSOR_INFADIC" (
-    "IDMOV" INTEGER PRIMARY KEY,
-    "infAdFisco" NVARCHAR
-);
-
-CREATE TABLE "EMISSOR_INFADICDIFAL" (
-    "TIPO" INT NOT NULL,
-    "DESCRICAO" NVARCHAR NOT NULL,
-    "IDMOV" INT,
-    "VALOR" DECIMAL,
-    PRIMARY KEY ("TIPO", "DESCRICAO")
-);
-
-CREATE TABLE "EMISSOR_INFCPL" (
-    "IDMOV" INTEGER PRIMARY KEY,
-    "infCpl" NVARCHAR
-);
-
-CREATE TABLE "EMISSOR_IPI" (
-    "IDMOV" INT NOT NULL,
-    "NSEQITMMOV" INT NOT NULL,
-    "CST" NVARCHAR,
-    "cEnq" NVARCHAR,
-    "vBC" DECIMAL,
-    "pIPI" DECIMAL,
-    "vIPI" DECIMAL,
-    "TIPOIPI" NVARCHAR,
-    PRIMARY KEY ("IDMOV", "NSEQITMMOV")
-);
-
-CREATE TABLE "EMISSOR_ITENS" (
-    "IDMOV" INT NOT NULL,
-    "nItem" INT NOT NULL,
-    "cProd" NVARCHAR,
-    "CLICHE" NVARCHAR,
-    "cEAN" INT,
-    "xProd" NVARCHAR,
-    "NCM" NVARCHAR,
-    "CEST" NVARCHAR,
-    "NVE" INT,
-    "EXTIPI" INT,
-    "CFOP" NVARCHAR,
-    "uCom" NVARCHAR,
-    "qCom" DECIMAL,
-    "vUnCom" DECIMAL,
-    "vProd" DECIMAL,
-    "cEANTrib" INT,
-    "uTrib" NVARCHAR,
-    "qTrib" DECIMAL,
-    "vUnTrib" DECIMAL,
-    "vFrete" DECIMAL,
-    "vSeg" DECIMAL,
-    "vDesc" DECIMAL,
-    "VALORDESCONTO" DECIMAL,
-    "InsentivosSuframa" DECIMAL NOT NULL,
-    "VALOROUTROSDESCONTOS" DECIMAL,
-    "vOutro" DECIMAL,
-    "VALOROUTRASDESPESAS" DECIMAL,
-    "indTot" INT NOT NULL,
-    "vTotTrib" DECIMAL,
-    PRIMARY KEY ("IDMOV", "nItem")
-);
-
-CREATE TABLE "EMISSOR_NOTAREF" (
-    "IDMOVORIGEM" INT NOT NULL,
-    "refNFe" NVARCHAR NOT NULL,
-    "cUF" NVARCHAR,
-    "uff" NVARCHAR,
-    "ufc" NVARCHAR,
-    "UFp" NVARCHAR,
-    "idcc" INT,
-    "idec" INT,
-    "idef" INT,
-    "idep" INT,
-    "idor" INT,
-    "AAMM" NVARCHAR,
-    "CNPJ" NVARCHAR,
-    "mod" INT,
-    "serie" NVARCHAR,
-    "nNF" NVARCHAR,
-    "IDMOVDEVOLUCAO" INT NOT NULL,
-    "CODTMV" NVARCHAR,
-    "FATDUPLO" SMALLINT,
-    PRIMARY KEY ("IDMOVORIGEM", "refNFe")
-);
-
-CREATE TABLE "EMISSOR_NOTAS" (
-    "IDMOV" INTEGER PRIMARY KEY,
-    "Código" INT,
-    "Cliente" NVARCHAR,
-    "Nota" NVARCHAR,
-    "Data" DATETIME,
-    "Entrega" DATETIME,
-    "UF" NVARCHAR,
-    "CIDADE" NVARCHAR,
-    "VALORLIQUIDO" DECIMAL,
-    "PESO" DECIMAL,
-    "VOLUMES" INT,
-    "Migração" NVARCHAR,
-    "MOVIMPRESSO" BIT,
-    "STATUS" NVARCHAR,
-    "CHAVE" NVARCHAR,
-    "SERIE" NVARCHAR,
-    "IDMOVFLAN" INT,
-    "FATURA" BIT NOT NULL,
-    "CSTAT" INT,
-    "TRANSMITIDA" INT NOT NULL,
-    "CSTATGRUPO" INT NOT NULL,
-    "STATUSTRANSMISSAO" NVARCHAR,
-    "ISCONTINGENCIA" BIT,
-    "ISEXPORTADODESCR" NVARCHAR,
-    "ISEXPORTADO" BIT,
-    "ISIMPRESSODESCR" NVARCHAR,
-    "ISIMPRESSO" BIT,
-    "TIPOTRANSP" INT NOT NULL,
-    "TIPOTRANSPDESC" NVARCHAR,
-    "ITINERANTE" BIT NOT NULL,
-    "DESCITINERANTE" NVARCHAR,
-    "IDNOTA" INT NOT NULL,
-    "ISDEVOLUCAO" BIT
-);
-
-CREATE TABLE "EMISSOR_PAGAMENTOS" (
-    "IDDUP" INT NOT NULL,
-    "tPag" NVARCHAR NOT NULL,
-    "IDMOV" INT,
-    "vPag" DECIMAL,
-    "tpIntegra" INT,
-    "CNPJ" INT,
-    "tBand" INT,
-    "cAut" INT,
-    "vTroco" DECIMAL NOT NULL,
-    "TEMFATURA" INT NOT NULL,
-    PRIMARY KEY ("IDDUP", "tPag")
-);
-
-CREATE TABLE "EMISSOR_PIS" (
-    "IDMOV" INT NOT NULL,
-    "NSEQITMMOV" INT NOT NULL,
-    "CST" NVARCHAR,
-    "vBC" DECIMAL,
-    "pPIS" DECIMAL,
-    "vPIS" DECIMAL,
-    "qBCProd" INT NOT NULL,
-    "vAliqProd" INT NOT NULL,
-    "TIPOPIS" NVARCHAR,
-    PRIMARY KEY ("IDMOV", "NSEQITMMOV")
-);
-
-CREATE TABLE "EMISSOR_RESPOSTAENVIONFE" (
-    "IDMOV" INTEGER PRIMARY KEY,
-    "CSTAT" INT,
-    "CHNFE" NVARCHAR,
-    "VERAPLIC" NVARCHAR,
-    "ISCONTINGENCIA" BIT,
-    "TRANSMITIDA" INT NOT NULL,
-    "CSTATGRUPO" INT NOT NULL,
-    "STATUSTRANSMISSAO" NVARCHAR
-);
-
-CREATE TABLE "EMISSOR_TOTAL" (
-    "IDMOV" INTEGER PRIMARY KEY,
-    "CSTICMS" NVARCHAR,
-    "vBC" DECIMAL,
-    "vICMS" DECIMAL,
-    "vICMSDeson" DECIMAL NOT NULL,
-    "vFCPUFDest" DECIMAL,
-    "vICMSUFDest" DECIMAL,
-    "vICMSUFRemet" DECIMAL,
-    "vBCST" DECIMAL,
-    "vST" DECIMAL,
-    "vFCPST" DECIMAL NOT NULL,
-    "vFCPSTRet" DECIMAL NOT NULL,
-    "vFCP" DECIMAL NOT NULL,
-    "vProd" DECIMAL,
-    "vFrete" DECIMAL,
-    "vDesc" DECIMAL,
-    "vSeg" DECIMAL NOT NULL,
-    "vII" DECIMAL NOT NULL,
-    "vIPI" DECIMAL,
-    "vIPIDevol" DECIMAL NOT NULL,
-    "vPIS" DECIMAL,
-    "vCOFINS" DECIMAL,
-    "vOutro" DECIMAL,
-    "vNF" DECIMAL,
-    "vTotTrib" DECIMAL
-);
-
-CREATE TABLE "EMISSOR_TRANSPORTADORA" (
-    "IDMOV" INTEGER PRIMARY KEY,
-    "modFrete" INT,
-    "CNPJ" NVARCHAR,
-    "CPF" NVARCHAR,
-    "xNome" NVARCHAR,
-    "IE" NVARCHAR,
-    "xEnder" NVARCHAR,
-    "xMun" NVARCHAR,
-    "UF" NVARCHAR
-);
-
-CREATE TABLE "EMISSOR_VOLUMES" (
-    "IDMOV" INTEGER PRIMARY KEY,
-    "qVol" INT,
-    "pesoL" DECIMAL,
-    "pesoB" DECIMAL
-);
-
 CREATE TABLE "EMPRESA" (
     "IDEMP" INTEGER PRIMARY KEY,
     "NOME" NVARCHAR,
@@ -1275,7 +912,7 @@ CREATE TABLE "ENDERECO" (
     "IDENDTIPO" INT NOT NULL,
     "CEP" NVARCHAR,
     "IDPAIS" INT,
-    "UF" NVARCHAR NOT NULL,
+    "UF" NVARCHAR,
     "IDCIDADE" INT,
     "IDTIPOBAIRRO" INT,
     "IDBAIRRO" INT,
@@ -1481,8 +1118,8 @@ CREATE TABLE "INVENTARIOAPURACAOSTATUS" (
 );
 
 CREATE TABLE "ITEMOUTROSVALORES" (
+    "IDOUTROSVALORES" INTEGER PRIMARY KEY,
     "IDEMP" INT NOT NULL,
-    "IDOUTROSVALORES" INT NOT NULL,
     "IDORC" INT,
     "IDPED" INT,
     "IDNOTA" INT,
@@ -1490,8 +1127,7 @@ CREATE TABLE "ITEMOUTROSVALORES" (
     "IDTIPOOUTROSVALORES" INT NOT NULL,
     "VALOROUTROS" DECIMAL,
     "ORCAMENTOITEM1_IDORC" INT,
-    "ORCAMENTOITEM1_IDSEQITEM" INT,
-    PRIMARY KEY ("IDEMP", "IDOUTROSVALORES")
+    "ORCAMENTOITEM1_IDSEQITEM" INT
 );
 
 CREATE TABLE "ITEMOUTROSVALORESLOCAL" (
@@ -1640,8 +1276,8 @@ CREATE TABLE "NOTA" (
     "IDEMP" INT NOT NULL,
     "IDCLIENTE" INT,
     "NUMERONOTA" NVARCHAR,
-    "CODFORMAFISCAL" NVARCHAR NOT NULL,
-    "CODSTATUSMOV" NVARCHAR NOT NULL,
+    "CODFORMAFISCAL" NVARCHAR,
+    "CODSTATUSMOV" NVARCHAR,
     "DATACRIACAO" DATETIME,
     "DATAEMISSAO" DATETIME,
     "DATASAIDA" DATETIME,
@@ -1658,7 +1294,7 @@ CREATE TABLE "NOTA" (
     "ORDEMCOMPRA" NVARCHAR,
     "PEDIDOFEITOPOR" NVARCHAR,
     "INFOENTREGA" NVARCHAR,
-    "CODUSUARIO" NVARCHAR NOT NULL,
+    "CODUSUARIO" NVARCHAR,
     "VOLUME" INT,
     "IDNAT" INT,
     "IDTIPOMOV" INT NOT NULL,
@@ -1706,7 +1342,7 @@ CREATE TABLE "NOTACOMPRA" (
     "CNPJCPF" NVARCHAR,
     "NOMEFORNECEDOR" NVARCHAR,
     "NUMERONOTA" NVARCHAR,
-    "CODSTATUSMOV" NVARCHAR NOT NULL,
+    "CODSTATUSMOV" NVARCHAR,
     "DATACRIACAO" DATETIME NOT NULL,
     "DATAEMISSAO" DATETIME,
     "DATAENTREGASEFAZ" DATETIME,
@@ -1717,7 +1353,7 @@ CREATE TABLE "NOTACOMPRA" (
     "PESOLIQUIDO" DECIMAL,
     "INFOADICIONALFISCO" NVARCHAR,
     "INFOCOMPLEMENTAR" NVARCHAR,
-    "CODUSUARIOCRIACAO" NVARCHAR NOT NULL,
+    "CODUSUARIOCRIACAO" NVARCHAR,
     "VOLUME" INT,
     "IDMODFRETE" INT,
     "CODIGOPBH" NVARCHAR,
@@ -1725,7 +1361,7 @@ CREATE TABLE "NOTACOMPRA" (
     "CHAVEACESSO" NVARCHAR,
     "NSUIMPORTACAO" NVARCHAR,
     "ISHOMOLOGADO" BIT NOT NULL,
-    "CODUSUARIOHOMOL" NVARCHAR NOT NULL
+    "CODUSUARIOHOMOL" NVARCHAR
 );
 
 CREATE TABLE "NOTACOMPRAEVENTO" (
@@ -1969,7 +1605,7 @@ CREATE TABLE "NOTANFERESPOSTA" (
 CREATE TABLE "NOTARECNUM" (
     "SERIE" NVARCHAR NOT NULL,
     "NUMERO" INT NOT NULL,
-    PRIMARY KEY ("SERIE")
+    PRIMARY KEY ("SERIE", "NUMERO")
 );
 
 CREATE TABLE "NOTASTATUSTRANSMISSAO" (
@@ -2014,11 +1650,11 @@ CREATE TABLE "ORCAMENTO" (
     "IDORC" INT NOT NULL,
     "IDEMP" INT NOT NULL,
     "IDCLIENTE" INT,
-    "IDCLIENTEALVO" NVARCHAR NOT NULL,
+    "IDCLIENTEALVO" NVARCHAR,
     "NUMEROORC" NVARCHAR,
     "SERIE" NVARCHAR,
-    "CODFORMAFISCAL" NVARCHAR NOT NULL,
-    "CODSTATUSMOV" NVARCHAR NOT NULL,
+    "CODFORMAFISCAL" NVARCHAR,
+    "CODSTATUSMOV" NVARCHAR,
     "DATACRIACAO" DATETIME,
     "DATAEMISSAO" DATETIME,
     "DATASAIDA" DATETIME,
@@ -2033,7 +1669,7 @@ CREATE TABLE "ORCAMENTO" (
     "INFOPRODUCAO" NVARCHAR,
     "INFOFATURAMENTO" NVARCHAR,
     "INFOENTREGA" NVARCHAR,
-    "CODUSUARIO" NVARCHAR NOT NULL,
+    "CODUSUARIO" NVARCHAR,
     "VOLUME" INT,
     "IDNAT" INT NOT NULL,
     "IDTIPOMOV" INT NOT NULL,
@@ -2218,7 +1854,7 @@ CREATE TABLE "PEDFATURARJUNTO" (
     "IDPED" INT NOT NULL,
     "IDVIN" INT NOT NULL,
     "DATACRIACAO" DATETIME,
-    "CODUSUARIO" NVARCHAR NOT NULL,
+    "CODUSUARIO" NVARCHAR,
     PRIMARY KEY ("IDPED", "IDVIN")
 );
 
@@ -2227,8 +1863,8 @@ CREATE TABLE "PEDIDO" (
     "IDEMP" INT NOT NULL,
     "IDCLIENTE" INT,
     "NUMEROPED" NVARCHAR,
-    "CODFORMAFISCAL" NVARCHAR NOT NULL,
-    "CODSTATUSMOV" NVARCHAR NOT NULL,
+    "CODFORMAFISCAL" NVARCHAR,
+    "CODSTATUSMOV" NVARCHAR,
     "DATACRIACAO" DATETIME,
     "DATAEMISSAO" DATETIME,
     "DATASAIDA" DATETIME,
@@ -2243,7 +1879,7 @@ CREATE TABLE "PEDIDO" (
     "INFOPRODUCAO" NVARCHAR,
     "INFOFATURAMENTO" NVARCHAR,
     "INFOENTREGA" NVARCHAR,
-    "CODUSUARIO" NVARCHAR NOT NULL,
+    "CODUSUARIO" NVARCHAR,
     "VOLUME" INT,
     "IDNAT" INT NOT NULL,
     "IDTIPOMOV" INT NOT NULL,
@@ -2278,7 +1914,7 @@ CREATE TABLE "PEDIDOITEM" (
     "IDNAT" INT NOT NULL,
     "IDLIBERARDESIGN" INT,
     "ISBALCAO" BIT NOT NULL,
-    "CODSTATUSPROD" NVARCHAR NOT NULL,
+    "CODSTATUSPROD" NVARCHAR,
     "DATALIBERADESIGN" DATETIME,
     "DATALIBERAPRODUCAO" DATETIME,
     "PRECOUNITARIOINICIAL" DECIMAL,
@@ -2489,9 +2125,9 @@ CREATE TABLE "PRODUTO" (
     "IDPAPELGRAMATURA" INT,
     "IDPRODINSULMO" INT,
     "IDLOCALESTOQUE" INT,
-    "CODUND" NVARCHAR NOT NULL,
+    "CODUND" NVARCHAR,
     "COMPRAVENDA" SMALLINT,
-    "CODFORMAFISCAL" NVARCHAR NOT NULL,
+    "CODFORMAFISCAL" NVARCHAR,
     "CODNCM" NVARCHAR,
     "CODREDUZIDO" NVARCHAR,
     "ESTOQUEMINIMO" DECIMAL,
@@ -2512,7 +2148,7 @@ CREATE TABLE "PRODUTO" (
 CREATE TABLE "PRODUTOSIMPLES" (
     "IDPRODSIMPLES" INTEGER PRIMARY KEY,
     "NOMEPRODUTOSIMPLES" NVARCHAR,
-    "CODUND" NVARCHAR NOT NULL
+    "CODUND" NVARCHAR
 );
 
 CREATE TABLE "REGIAOPRECO" (
@@ -2574,7 +2210,7 @@ CREATE TABLE "SEPARACAOCLICHESTATUS" (
 CREATE TABLE "SETOR" (
     "IDSETOR" INTEGER PRIMARY KEY,
     "NOME" NVARCHAR,
-    "CODUSUARIOLIDER" NVARCHAR NOT NULL
+    "CODUSUARIOLIDER" NVARCHAR
 );
 
 CREATE TABLE "STATUSMOV" (
@@ -2997,6 +2633,11 @@ CREATE TABLE "TMOVTEMPOS" (
     "CONFIRMAENTREGA" SMALLINT,
     "FORMAPG" SMALLINT,
     "DATASAIDA" DATETIME,
+    "DATAINICIO" DATETIME,
+    "DATACOMPETENCIA" DATETIME,
+    "DATATERMINO" DATETIME,
+    "DATAINICIOCOLETA" DATETIME,
+    "DATATERMINOCOLETA" DATETIME,
     "IDCARRO" INT
 );
 
@@ -3058,7 +2699,7 @@ CREATE TABLE "TRIBICMSALIQ" (
     "IDEMP" INT NOT NULL,
     "IDPRODTRIBUTACAO" INT NOT NULL,
     "IDTRIBOPERACAO" INT NOT NULL,
-    "UF" NVARCHAR NOT NULL,
+    "UF" NVARCHAR,
     "IDTRIBCONTRIBUINTE" INT NOT NULL,
     "IDTRIBFINALIDADE" INT NOT NULL,
     "CFOP" NVARCHAR,
@@ -3094,7 +2735,7 @@ CREATE TABLE "TRIBICMSST" (
     "IDICMSST" INTEGER PRIMARY KEY,
     "CODNCM" NVARCHAR,
     "IDEMP" INT,
-    "UF" NVARCHAR NOT NULL,
+    "UF" NVARCHAR,
     "MVA" DECIMAL
 );
 
@@ -3143,7 +2784,7 @@ CREATE TABLE "USUARIO" (
 
 CREATE TABLE "USUARIOLOGADO" (
     "IDPROCESSADOR" NVARCHAR NOT NULL,
-    "CODUSUARIO" NVARCHAR NOT NULL,
+    "CODUSUARIO" NVARCHAR,
     "USUARIOWINDOWS" NVARCHAR,
     "IDEMP" INT,
     PRIMARY KEY ("IDPROCESSADOR")
@@ -3173,7 +2814,7 @@ CREATE TABLE "VENDEDOR" (
     "IDVENCARGO" INT,
     "ATIVO" SMALLINT,
     "COMISSAO2" DECIMAL,
-    "CODUSUARIO" NVARCHAR NOT NULL,
+    "CODUSUARIO" NVARCHAR,
     "IDLOJA" INT,
     "IDEMPPADRAO" INT
 );
@@ -3187,7 +2828,7 @@ CREATE TABLE "VISITA" (
     "IDVISITA" INTEGER PRIMARY KEY,
     "DATA" DATETIME,
     "IDCLIENTE" INT,
-    "IDCLIENTEALVO" NVARCHAR NOT NULL,
+    "IDCLIENTEALVO" NVARCHAR,
     "NOMECONTATO" NVARCHAR,
     "DESCRICAO" NVARCHAR,
     "VALOR" DECIMAL,
@@ -3196,7 +2837,7 @@ CREATE TABLE "VISITA" (
     "IDTIPOVISITA" INT,
     "IDTIPORESUMO" INT,
     "IDVEN" INT,
-    "CODUSUARIO" NVARCHAR NOT NULL
+    "CODUSUARIO" NVARCHAR
 );
 
 CREATE TABLE "VISITAAGENDA" (
@@ -3204,12 +2845,12 @@ CREATE TABLE "VISITAAGENDA" (
     "DATA" DATETIME,
     "IDVEN" INT,
     "IDCLIENTE" INT,
-    "IDCLIENTEALVO" NVARCHAR NOT NULL,
+    "IDCLIENTEALVO" NVARCHAR,
     "NOMECONTATO" NVARCHAR,
     "DESCRICAO" NVARCHAR,
     "VALOR" DECIMAL,
     "HORARIO" DATETIME,
-    "CODUSUARIOCRIACAO" NVARCHAR NOT NULL,
+    "CODUSUARIOCRIACAO" NVARCHAR,
     "IDTIPOVISITA" INT,
     "ISPERIODICO" BIT
 );
@@ -3506,6 +3147,424 @@ CREATE TABLE "ZZRequisicaoItem" (
     PRIMARY KEY ("IDReq", "IDReqItem")
 );
 
+-- Cabeçalho (ide) da NF-e de cada nota (IDMOV = IDNOTA). cUF, cNF e cDV vêm da chave de acesso da nota
+-- (cUF, na falta dela, do estado do endereço principal do cliente da empresa); Id = 'NFe' + chave; versão 4.00,
+-- modelo 55. natOp: a natureza de operação do tipo de movimento quando ele a usa, senão o nome da natureza da
+-- nota. indPag pela condição de pagamento: 0 à vista (todas as parcelas com prazo 0), 1 a prazo, 2 sem condição.
+-- tpNF 0 (entrada) para tipo de recebimento, 1 (saída) nos outros; idDest 1 mesma UF do emitente, 2 outra UF,
+-- 3 exterior (UF EX); cMunFG a cidade do emitente; finNFe a finalidade do tipo de movimento; indFinal 1 para
+-- cliente não contribuinte; indPres 1 no balcão, 9 fora dele; tpImp 1, tpAmb 1 (produção), procEmi 0.
+CREATE VIEW "EMISSOR_CABECALHO" AS
+SELECT n."IDNOTA" AS "IDMOV", '4.00' AS "versao", 'NFe' || n."CHAVEACESSO" AS "Id",
+       COALESCE(substr(n."CHAVEACESSO", 1, 2), es."CODIBGE") AS "cUF", substr(n."CHAVEACESSO", 36, 8) AS "cNF",
+       COALESCE(CASE WHEN tm."USANATUREZAOPERACAO" = 1 THEN tm."NATUREZAOPERACAO" END,
+                (SELECT d."NOME" FROM "DNATUREZA" d WHERE d."IDNAT" = n."IDNAT" ORDER BY d."CODCOLIGADA" LIMIT 1), tm."NATUREZAOPERACAO") AS "natOp",
+       CASE WHEN cp."IDCONDPAG" IS NULL THEN 2
+            WHEN EXISTS (SELECT 1 FROM "CONDPAGAMENTOPRAZO" z WHERE z."IDCONDPAG" = cp."IDCONDPAG" AND z."PRAZO" > 0) THEN 1 ELSE 0 END AS "indPag",
+       CASE WHEN cp."IDCONDPAG" IS NULL THEN 'Outros'
+            WHEN EXISTS (SELECT 1 FROM "CONDPAGAMENTOPRAZO" z WHERE z."IDCONDPAG" = cp."IDCONDPAG" AND z."PRAZO" > 0) THEN 'Pagamento a prazo'
+            ELSE 'Pagamento à vista' END AS "indPagDesc",
+       n."IDCONDPAG" AS "CODCPG", 55 AS "mod", n."SERIE" AS "serie", n."NUMERONOTA" AS "nNF",
+       n."DATAEMISSAO" AS "dhEmi", n."DATASAIDA" AS "dhSaiEnt",
+       CASE WHEN tm."ISRECEBIMENTO" = 1 THEN 0 ELSE 1 END AS "tpNF",
+       CASE WHEN ed."UF" = 'EX' THEN 3 WHEN ed."UF" IS NULL OR ed."UF" = ee."UF" THEN 1 ELSE 2 END AS "idDest",
+       cie."CODIBGE" AS "cMunFG", 1 AS "tpImp", substr(n."CHAVEACESSO", 44, 1) AS "cDV", 1 AS "tpAmb",
+       tm."IDFINALIDADENOTA" AS "finNFe", CASE WHEN COALESCE(c."ISCONTRIBUINTE", 0) = 0 THEN 1 ELSE 0 END AS "indFinal",
+       CASE WHEN n."ISBALCAO" = 1 THEN 1 ELSE 9 END AS "indPres", 0 AS "procEmi", 'Foco' AS "verProc"
+FROM "NOTA" n
+JOIN "TIPOMOVIMENTO" tm ON tm."IDTIPOMOV" = n."IDTIPOMOV"
+JOIN "EMPRESA" e ON e."IDEMP" = n."IDEMP"
+LEFT JOIN "ENDERECO" ee ON ee."IDENDERECO" = (SELECT MIN(x."IDENDERECO") FROM "ENDERECO" x WHERE x."IDCLIENTE" = e."IDCLIENTE" AND x."IDENDTIPO" = 1)
+LEFT JOIN "ESTADO" es ON es."SIGLA" = ee."UF"
+LEFT JOIN "CIDADE" cie ON cie."IDCIDADE" = ee."IDCIDADE"
+LEFT JOIN "CLIENTE" c ON c."IDCLIENTE" = n."IDCLIENTE"
+LEFT JOIN "ENDERECO" ed ON ed."IDENDERECO" = (SELECT MIN(x."IDENDERECO") FROM "ENDERECO" x WHERE x."IDCLIENTE" = n."IDCLIENTE" AND x."IDENDTIPO" = 1)
+LEFT JOIN "CONDPAGAMENTO" cp ON cp."IDCONDPAG" = n."IDCONDPAG";
+
+-- COFINS de cada item (IDMOV, NSEQITMMOV = IDSEQITEM), base, alíquota e valor gravados. CST: 01 (alíquota básica)
+-- com alíquota, 06 (alíquota zero) na nota com incentivo de COFINS (SUFRAMA), 49 (outras operações) nos outros.
+-- TIPOCOFINS é o grupo do CST: COFINSAliq (01, 02), COFINSQtde (03), COFINSNT (04 a 09), COFINSOutr (os outros).
+CREATE VIEW "EMISSOR_COFINS" AS
+WITH "itm" AS (
+    SELECT i."IDNOTA" AS "IDNOTA", i."IDSEQITEM" AS "IDSEQITEM", i."BASECOFINS" AS "BASE", i."ALIQCOFINS" AS "ALIQ", i."VALORCOFINS" AS "VALOR",
+           CASE WHEN COALESCE(i."ALIQCOFINS", 0) > 0 THEN '01' WHEN n."TEMINCENTIVOCOFINS" = 1 THEN '06' ELSE '49' END AS "CST"
+    FROM "NOTAITEM" i
+    JOIN "NOTA" n ON n."IDNOTA" = i."IDNOTA"
+)
+SELECT t."CST" AS "CST", t."BASE" AS "vBC", t."ALIQ" AS "pCOFINS", t."VALOR" AS "vCOFINS", 0 AS "qBCProd", 0 AS "vAliqProd",
+       CASE WHEN t."CST" IN ('01', '02') THEN 'COFINSAliq' WHEN t."CST" = '03' THEN 'COFINSQtde'
+            WHEN t."CST" IN ('04', '05', '06', '07', '08', '09') THEN 'COFINSNT' ELSE 'COFINSOutr' END AS "TIPOCOFINS",
+       t."IDNOTA" AS "IDMOV", t."IDSEQITEM" AS "NSEQITMMOV"
+FROM "itm" t;
+
+-- Destinatário (dest) de cada nota (IDMOV): o cliente da nota e o seu endereço principal (IDENDTIPO 1).
+-- CNPJ (14 dígitos) ou CPF (11) só com os dígitos do CNPJCPF; no exterior (UF EX) o documento vai em
+-- idEstrangeiro e o país é o do endereço. indIEDest: 1 contribuinte com inscrição estadual, 2 contribuinte isento
+-- (sem inscrição ou ISENTO), 9 não contribuinte ou exterior; IE só do contribuinte com inscrição. CODTCF é o tipo
+-- de cliente com dois dígitos; ISUF a inscrição SUFRAMA; email o de XML do cliente (o do endereço na falta).
+CREATE VIEW "EMISSOR_DESTINATARIO" AS
+WITH "des" AS (
+    SELECT n."IDNOTA" AS "IDMOV", c."IDCLIENTE" AS "IDCLIENTE", c."NOME" AS "NOME", c."INSCRESTADUAL" AS "INSCRESTADUAL",
+           c."INSCRMUNICIPAL" AS "INSCRMUNICIPAL", c."CODIGOSUFRAMA" AS "CODIGOSUFRAMA", c."EMAILXML" AS "EMAILXML", c."IDCLIENTETIPO" AS "IDCLIENTETIPO",
+           replace(replace(replace(replace(c."CNPJCPF", '.', ''), '-', ''), '/', ''), ' ', '') AS "DOC",
+           CASE WHEN COALESCE(c."ISCONTRIBUINTE", 0) = 0 THEN 9
+                WHEN COALESCE(trim(c."INSCRESTADUAL"), '') = '' OR upper(trim(c."INSCRESTADUAL")) = 'ISENTO' THEN 2 ELSE 1 END AS "INDIE",
+           en."IDENDERECO" AS "IDENDERECO"
+    FROM "NOTA" n
+    JOIN "CLIENTE" c ON c."IDCLIENTE" = n."IDCLIENTE"
+    LEFT JOIN "ENDERECO" en ON en."IDENDERECO" = (SELECT MIN(x."IDENDERECO") FROM "ENDERECO" x WHERE x."IDCLIENTE" = c."IDCLIENTE" AND x."IDENDTIPO" = 1)
+)
+SELECT d."IDMOV" AS "IDMOV",
+       CASE WHEN COALESCE(en."UF", '') <> 'EX' AND length(d."DOC") = 14 THEN d."DOC" END AS "CNPJ",
+       CASE WHEN COALESCE(en."UF", '') <> 'EX' AND length(d."DOC") = 11 THEN d."DOC" END AS "CPF",
+       CASE WHEN en."UF" = 'EX' THEN COALESCE(d."DOC", '') END AS "idEstrangeiro",
+       d."NOME" AS "xNome", trim(COALESCE(tr."DESCRICAO" || ' ', '') || COALESCE(en."RUA", '')) AS "xLgr", en."NUMERO" AS "nro",
+       en."COMPLEMENTO" AS "xCpl", b."NOME" AS "xBairro", ci."CODIBGE" AS "cMun", ci."NOME" AS "xMun", en."UF" AS "UF",
+       replace(replace(en."CEP", '-', ''), '.', '') AS "CEP", CASE WHEN en."UF" = 'EX' THEN NULL ELSE '1058' END AS "cPais",
+       CASE WHEN en."UF" = 'EX' THEN p."DESCRICAO" ELSE 'BRASIL' END AS "xPais",
+       replace(replace(replace(replace(replace(en."TELEFONE1", '(', ''), ')', ''), '-', ''), ' ', ''), '.', '') AS "fone",
+       CASE WHEN en."UF" = 'EX' THEN 9 ELSE d."INDIE" END AS "indIEDest", CASE WHEN d."IDCLIENTETIPO" IS NOT NULL THEN printf('%02d', d."IDCLIENTETIPO") END AS "CODTCF",
+       CASE WHEN d."INDIE" = 1 AND COALESCE(en."UF", '') <> 'EX' THEN replace(replace(replace(trim(d."INSCRESTADUAL"), '.', ''), '-', ''), '/', '') END AS "IE",
+       d."CODIGOSUFRAMA" AS "ISUF", d."INSCRMUNICIPAL" AS "IM", COALESCE(d."EMAILXML", en."EMAIL") AS "email"
+FROM "des" d
+LEFT JOIN "ENDERECO" en ON en."IDENDERECO" = d."IDENDERECO"
+LEFT JOIN "ENDTIPORUA" tr ON tr."IDTIPORUA" = en."IDTIPORUA"
+LEFT JOIN "BAIRRO" b ON b."IDBAIRRO" = en."IDBAIRRO"
+LEFT JOIN "CIDADE" ci ON ci."IDCIDADE" = en."IDCIDADE"
+LEFT JOIN "PAIS" p ON p."IDPAIS" = en."IDPAIS";
+
+-- Duplicatas (cobr/dup) de cada nota: as duplicatas a receber da nota (DUPLICATA.IDNOTA) que não estão canceladas
+-- (sem data de cancelamento nem situação de cancelada). nDup é o número da parcela com três dígitos (001, 002, ...)
+-- pela ordem de vencimento; dVenc o vencimento; vDup o valor bruto.
+CREATE VIEW "EMISSOR_DUPLICATAS" AS
+SELECT d."IDDUP" AS "IDDUP", printf('%03d', ROW_NUMBER() OVER (PARTITION BY d."IDNOTA" ORDER BY d."DATAVENCIMENTO", d."IDDUP")) AS "nDup",
+       d."DATAVENCIMENTO" AS "dVenc", d."VALORBRUTO" AS "vDup", d."IDNOTA" AS "IDMOV"
+FROM "DUPLICATA" d
+LEFT JOIN "DUPSTATUS" s ON s."IDSTATUSDUP" = d."IDSTATUSDUP"
+WHERE d."IDNOTA" IS NOT NULL AND d."DATACANCEL" IS NULL AND COALESCE(s."RELCANCELADO", 0) = 0 AND COALESCE(d."ISRECEBIMENTO", 1) = 1;
+
+-- Emitente (emit) de cada nota (IDNOTA): a empresa da nota pelo seu cadastro de cliente (EMPRESA.IDCLIENTE) e o
+-- endereço principal dele (IDENDTIPO 1). CNPJ (14 dígitos) ou CPF (11) só com os dígitos do CNPJCPF; xLgr é o
+-- tipo de rua seguido da rua; cMun/xMun a cidade (código IBGE); país Brasil (1058); fone só os dígitos do
+-- telefone 1; IE e IM do cadastro; CNAE e CRT (regime tributário) da empresa.
+CREATE VIEW "EMISSOR_EMITENTE" AS
+WITH "emi" AS (
+    SELECT n."IDNOTA" AS "IDNOTA", e."IDEMP" AS "IDEMP", e."IDCLIENTE" AS "IDCLIENTE", e."CNAE" AS "CNAE", e."CODREGIMETRIBUTARIO" AS "CRT",
+           replace(replace(replace(replace(c."CNPJCPF", '.', ''), '-', ''), '/', ''), ' ', '') AS "DOC", c."NOME" AS "NOME",
+           c."NOMEFANTASIA" AS "NOMEFANTASIA", c."INSCRESTADUAL" AS "IE", c."INSCRMUNICIPAL" AS "IM", ee."IDENDERECO" AS "IDENDERECO"
+    FROM "NOTA" n
+    JOIN "EMPRESA" e ON e."IDEMP" = n."IDEMP"
+    LEFT JOIN "CLIENTE" c ON c."IDCLIENTE" = e."IDCLIENTE"
+    LEFT JOIN "ENDERECO" ee ON ee."IDENDERECO" = (SELECT MIN(x."IDENDERECO") FROM "ENDERECO" x WHERE x."IDCLIENTE" = e."IDCLIENTE" AND x."IDENDTIPO" = 1)
+)
+SELECT m."IDNOTA" AS "IDNOTA", CASE WHEN length(m."DOC") = 14 THEN m."DOC" END AS "CNPJ", CASE WHEN length(m."DOC") = 11 THEN m."DOC" END AS "CPF",
+       m."NOME" AS "xNome", m."NOMEFANTASIA" AS "xFant", trim(COALESCE(tr."DESCRICAO" || ' ', '') || COALESCE(en."RUA", '')) AS "xLgr",
+       en."NUMERO" AS "nro", en."COMPLEMENTO" AS "xCpl", b."NOME" AS "xBairro", ci."CODIBGE" AS "cMun", ci."NOME" AS "xMun", en."UF" AS "UF",
+       replace(replace(en."CEP", '-', ''), '.', '') AS "CEP", '1058' AS "cPais", 'BRASIL' AS "xPais",
+       replace(replace(replace(replace(replace(en."TELEFONE1", '(', ''), ')', ''), '-', ''), ' ', ''), '.', '') AS "fone",
+       m."IE" AS "IE", NULL AS "IEST", m."IM" AS "IM", m."CNAE" AS "CNAE", m."CRT" AS "CRT", m."IDCLIENTE" AS "IDCLIENTE", m."IDEMP" AS "IDEMP"
+FROM "emi" m
+LEFT JOIN "ENDERECO" en ON en."IDENDERECO" = m."IDENDERECO"
+LEFT JOIN "ENDTIPORUA" tr ON tr."IDTIPORUA" = en."IDTIPORUA"
+LEFT JOIN "BAIRRO" b ON b."IDBAIRRO" = en."IDBAIRRO"
+LEFT JOIN "CIDADE" ci ON ci."IDCIDADE" = en."IDCIDADE";
+
+-- ICMS de cada item (IDMOV, NSEQITMMOV = IDSEQITEM) pelos valores gravados no item. TIPOICMS é o grupo do CST:
+-- CST de dois dígitos ICMS00..ICMS90 (41 e 50 no ICMS40), CSOSN de três ICMSSN101..ICMSSN900 (103, 300 e 400 no
+-- ICMSSN102; 203 no ICMSSN202). Origem 0 (nacional), modBC 3 (valor da operação). Item com partilha do diferencial
+-- de alíquota (alíquota interna do destino ou partilha com valor): tagUFDest 1 e o grupo ICMSUFDest (base, FCP e
+-- alíquota interna do destino, alíquota interestadual, percentual e valores da partilha); o FCP do item vai no
+-- grupo do destino. Sem partilha, o FCP fica no grupo do ICMS (vBCFCP, pFCP, vFCP). Substituição, retido e efetivo
+-- como gravados. pCredSN (CSOSN 101 e 201) é o percentual do Simples dos parâmetros da empresa; vCredICMSSN sobre
+-- o valor dos produtos.
+CREATE VIEW "EMISSOR_ICMS" AS
+WITH "itm" AS (
+    SELECT i.*, round(COALESCE(i."QUANTIDADE", 0) * COALESCE(i."PRECOUNITARIO", 0), 2) AS "VPROD",
+           CASE WHEN COALESCE(i."ALIQINTERNAICMSDESTINO", 0) > 0 OR COALESCE(i."VALORPARTICMSDESTINO", 0) > 0
+                  OR COALESCE(i."VALORPARTICMSORIGEM", 0) > 0 THEN 1 ELSE 0 END AS "DIFAL",
+           (SELECT g."PERCENTUALSIMPLES" FROM "ZZGPARAMS" g WHERE g."IDEMP" = n."IDEMP" ORDER BY g."IDPARAMS" LIMIT 1) AS "PERCSIMPLES"
+    FROM "NOTAITEM" i
+    JOIN "NOTA" n ON n."IDNOTA" = i."IDNOTA"
+)
+SELECT 0 AS "orig", t."CST" AS "CST", 3 AS "modBC", t."BASEICMS" AS "vBC", t."ALIQICMS" AS "pICMS", t."VALORICMS" AS "vICMS",
+       t."REDUCAOBASEICMS" AS "pRedBC",
+       CASE WHEN t."DIFAL" = 0 AND COALESCE(t."ALIQFCP", 0) > 0 THEN t."BASEICMS" END AS "vBCFCP",
+       CASE WHEN t."DIFAL" = 0 THEN t."ALIQFCP" END AS "pFCP", CASE WHEN t."DIFAL" = 0 THEN t."VALORFCP" END AS "vFCP",
+       t."ALIQMVAST" AS "pMVAST", 0 AS "pRedBCST", t."BASEICMSST" AS "vBCST", t."ALIQICMSST" AS "pICMSST", t."VALORICMSST" AS "vICMSST",
+       NULL AS "vBCFCPST", NULL AS "pFCPST", NULL AS "vFCPST", t."MODBASEST" AS "modBCST", 0 AS "motDesICMS", 0 AS "vICMSDeson",
+       NULL AS "vICMSOp", NULL AS "pDif", NULL AS "vICMSDif", t."ALIQST" AS "pST", t."BASEICMSSTRET" AS "vBCSTRet",
+       t."VALORICMSSTRET" AS "vICMSSTRet", 0 AS "vICMSSubstituto", t."BASEFCPSTRET" AS "vBCFCPSTRet", t."ALIQFCPSTRET" AS "pFCPSTRet",
+       t."VALORFCPSTRET" AS "vFCPSTRet", t."ALIQREDBASEICMSEFET" AS "pRedBCEfet", t."BASEICMSEFET" AS "vBCEfet",
+       t."ALIQICMSEFET" AS "pICMSEfet", t."VALORICMSEFET" AS "vICMSEfet", NULL AS "pBCOp", NULL AS "UFST",
+       t."DIFAL" AS "tagUFDest", CASE WHEN t."DIFAL" = 1 THEN t."BASEICMS" END AS "vBCUFDest",
+       CASE WHEN t."DIFAL" = 1 AND COALESCE(t."ALIQFCP", 0) > 0 THEN t."BASEICMS" END AS "vBCFCPUFDest",
+       CASE WHEN t."DIFAL" = 1 THEN t."ALIQFCP" END AS "pFCPUFDest", CASE WHEN t."DIFAL" = 1 THEN t."ALIQINTERNAICMSDESTINO" END AS "pICMSUFDest",
+       CASE WHEN t."DIFAL" = 1 THEN t."ALIQICMS" END AS "pICMSInter", CASE WHEN t."DIFAL" = 1 THEN t."ALIQPARTICMSDESTINO" END AS "pICMSInterPart",
+       CASE WHEN t."DIFAL" = 1 THEN t."VALORFCP" END AS "vFCPUFDest", CASE WHEN t."DIFAL" = 1 THEN t."VALORPARTICMSDESTINO" END AS "vICMSUFDest",
+       CASE WHEN t."DIFAL" = 1 THEN t."VALORPARTICMSORIGEM" END AS "vICMSUFRemet", NULL AS "vBCSTDest", NULL AS "vICMSSTDest",
+       CASE WHEN length(t."CST") = 3 THEN
+                CASE WHEN t."CST" IN ('102', '103', '300', '400') THEN 'ICMSSN102' WHEN t."CST" IN ('202', '203') THEN 'ICMSSN202'
+                     ELSE 'ICMSSN' || t."CST" END
+            WHEN t."CST" IN ('40', '41', '50') THEN 'ICMS40' ELSE 'ICMS' || t."CST" END AS "TIPOICMS",
+       CASE WHEN t."CST" IN ('101', '201') THEN t."PERCSIMPLES" END AS "pCredSN",
+       CASE WHEN t."CST" IN ('101', '201') THEN round(t."VPROD" * COALESCE(t."PERCSIMPLES", 0) / 100, 2) END AS "vCredICMSSN",
+       t."IDNOTA" AS "IDMOV", t."IDSEQITEM" AS "NSEQITMMOV"
+FROM "itm" t;
+
+-- Informações de interesse do fisco (infAdFisco) de cada nota (IDMOV) que as tem: o dispositivo legal da nota
+-- seguido do texto da SUFRAMA.
+CREATE VIEW "EMISSOR_INFADIC" AS
+SELECT a."infAdFisco" AS "infAdFisco", a."IDMOV" AS "IDMOV"
+FROM (SELECT trim(COALESCE(NULLIF(trim(n."DISPOSITIVOLEGAL"), '') || ' ', '') || COALESCE(trim(n."TEXTOSUFRAMA"), '')) AS "infAdFisco",
+             n."IDNOTA" AS "IDMOV"
+      FROM "NOTA" n) a
+WHERE a."infAdFisco" <> '';
+
+-- Texto da partilha do ICMS (diferencial de alíquota, EC 87/2015) de cada nota com itens em partilha
+-- (tagUFDest de EMISSOR_ICMS), uma linha: TIPO 1, DESCRICAO com o ICMS da UF de destino, o da UF do remetente e o
+-- FCP da UF de destino (vírgula decimal) e VALOR o que cabe à UF de destino (ICMS + FCP).
+CREATE VIEW "EMISSOR_INFADICDIFAL" AS
+SELECT 1 AS "TIPO",
+       'Partilha do ICMS (EC 87/2015): ICMS da UF de destino R$ ' || replace(printf('%.2f', d."DESTINO"), '.', ',')
+       || ', ICMS da UF do remetente R$ ' || replace(printf('%.2f', d."REMETENTE"), '.', ',')
+       || ', FCP da UF de destino R$ ' || replace(printf('%.2f', d."FCP"), '.', ',') || '.' AS "DESCRICAO",
+       d."IDMOV" AS "IDMOV", round(d."DESTINO" + d."FCP", 2) AS "VALOR"
+FROM (SELECT "IDMOV", SUM(COALESCE("vICMSUFDest", 0)) AS "DESTINO", SUM(COALESCE("vICMSUFRemet", 0)) AS "REMETENTE",
+             SUM(COALESCE("vFCPUFDest", 0)) AS "FCP"
+      FROM "EMISSOR_ICMS" WHERE "tagUFDest" = 1 GROUP BY "IDMOV") d;
+
+-- Informações complementares (infCpl) de cada nota (IDMOV) que as tem, nesta ordem: o pedido de compra do
+-- cliente; o valor aproximado dos tributos gravado na nota (Lei 12.741/2012: total, federais, estaduais e
+-- municipais, com a fonte); o texto do link da PBH dos parâmetros da empresa com o código PBH da nota; as
+-- informações de entrega. Valores com vírgula decimal.
+CREATE VIEW "EMISSOR_INFCPL" AS
+WITH "inf" AS (
+    SELECT n."IDNOTA" AS "IDMOV",
+           'Pedido de compra: ' || NULLIF(trim(n."ORDEMCOMPRA"), '') || '.' AS "PEDIDO",
+           CASE WHEN COALESCE(n."TRIBAPROXVALORFEDERAL", n."TRIBAPROXVALORESTADUAL", n."TRIBAPROXVALORMUNICIPAL") IS NOT NULL THEN
+                'Valor aproximado dos tributos: R$ ' || replace(printf('%.2f', COALESCE(n."TRIBAPROXVALORFEDERAL", 0) + COALESCE(n."TRIBAPROXVALORESTADUAL", 0)
+                    + COALESCE(n."TRIBAPROXVALORMUNICIPAL", 0)), '.', ',')
+                || ' (federais R$ ' || replace(printf('%.2f', COALESCE(n."TRIBAPROXVALORFEDERAL", 0)), '.', ',')
+                || ', estaduais R$ ' || replace(printf('%.2f', COALESCE(n."TRIBAPROXVALORESTADUAL", 0)), '.', ',')
+                || ', municipais R$ ' || replace(printf('%.2f', COALESCE(n."TRIBAPROXVALORMUNICIPAL", 0)), '.', ',') || ')'
+                || COALESCE(' Fonte: ' || NULLIF(trim(n."TRIBAPROXFONTE"), ''), '') || '.' END AS "TRIBUTOS",
+           NULLIF(trim((SELECT g."TextoLinkPBHnaNFe" FROM "ZZGPARAMS" g WHERE g."IDEMP" = n."IDEMP" ORDER BY g."IDPARAMS" LIMIT 1)), '')
+               || ' ' || NULLIF(trim(n."CODIGOPBH"), '') AS "PBH",
+           NULLIF(trim(n."INFOENTREGA"), '') AS "ENTREGA"
+    FROM "NOTA" n
+)
+SELECT a."infCpl" AS "infCpl", a."IDMOV" AS "IDMOV"
+FROM (SELECT trim(COALESCE(i."PEDIDO" || ' ', '') || COALESCE(i."TRIBUTOS" || ' ', '') || COALESCE(i."PBH" || ' ', '') || COALESCE(i."ENTREGA", '')) AS "infCpl",
+             i."IDMOV" AS "IDMOV"
+      FROM "inf" i) a
+WHERE a."infCpl" <> '';
+
+-- IPI de cada item que tem CST de IPI (IDMOV, NSEQITMMOV = IDSEQITEM): CST e enquadramento do item (999, o
+-- genérico, na falta), base, alíquota e valor gravados. TIPOIPI é o grupo: IPITrib para os CST tributados (00,
+-- 49, 50, 99), IPINT para os outros.
+CREATE VIEW "EMISSOR_IPI" AS
+SELECT i."IDSEQITEM" AS "NSEQITMMOV", i."CSTIPI" AS "CST", COALESCE(NULLIF(trim(i."CODENQUADRAMENTOIPI"), ''), '999') AS "cEnq",
+       i."BASEIPI" AS "vBC", i."ALIQIPI" AS "pIPI", i."VALORIPI" AS "vIPI",
+       CASE WHEN i."CSTIPI" IN ('00', '49', '50', '99') THEN 'IPITrib' ELSE 'IPINT' END AS "TIPOIPI", i."IDNOTA" AS "IDMOV"
+FROM "NOTAITEM" i
+WHERE COALESCE(trim(i."CSTIPI"), '') <> '';
+
+-- Itens (det/prod) de cada nota (IDMOV), um por item (nItem = IDSEQITEM, o mesmo NSEQITMMOV dos impostos).
+-- cProd o código do produto (o id na falta), CLICHE a edição do item, xProd a descrição do produto; NCM, CEST e
+-- CFOP só com os dígitos; unidade comercial e tributável a do produto. vProd = quantidade × preço unitário
+-- (duas casas). Outros valores do item (ITEMOUTROSVALORES): os negativos são outros descontos, os positivos outras
+-- despesas. vDesc = desconto + desconto SUFRAMA + outros descontos; vOutro = clichê + outras despesas. vTotTrib é o
+-- valor aproximado dos tributos (federal nacional + estadual + municipal de NCMs_Tributos sobre vProd; nulo sem o
+-- NCM na tabela).
+CREATE VIEW "EMISSOR_ITENS" AS
+WITH "itm" AS (
+    SELECT i."IDNOTA" AS "IDNOTA", i."IDSEQITEM" AS "IDSEQITEM", i."IDPROD" AS "IDPROD", i."IDEDICAO" AS "IDEDICAO", i."CFOP" AS "CFOP",
+           i."QUANTIDADE" AS "QUANTIDADE", i."PRECOUNITARIO" AS "PRECOUNITARIO",
+           round(COALESCE(i."QUANTIDADE", 0) * COALESCE(i."PRECOUNITARIO", 0), 2) AS "VPROD", COALESCE(i."VALORFRETE", 0) AS "VFRETE",
+           COALESCE(i."VALORDESCONTO", 0) AS "VDESCONTO", COALESCE(i."VALORDESCONTOSUFRAMA", 0) AS "VSUFRAMA", COALESCE(i."VALORCLICHE", 0) AS "VCLICHE",
+           COALESCE((SELECT SUM(-o."VALOROUTROS") FROM "ITEMOUTROSVALORES" o
+                     WHERE o."IDNOTA" = i."IDNOTA" AND o."IDSEQITEM" = i."IDSEQITEM" AND o."VALOROUTROS" < 0), 0) AS "VOUTROSDESC",
+           COALESCE((SELECT SUM(o."VALOROUTROS") FROM "ITEMOUTROSVALORES" o
+                     WHERE o."IDNOTA" = i."IDNOTA" AND o."IDSEQITEM" = i."IDSEQITEM" AND o."VALOROUTROS" > 0), 0) AS "VOUTRASDESP"
+    FROM "NOTAITEM" i
+)
+SELECT t."IDSEQITEM" AS "nItem", COALESCE(p."CODIGOPROD", CAST(p."IDPROD" AS TEXT)) AS "cProd", ed."DESCRICAO" AS "CLICHE", NULL AS "cEAN",
+       COALESCE(p."DESCRICAO", p."NOMEFANTASIA") AS "xProd", replace(p."CODNCM", '.', '') AS "NCM", replace(p."CODCEST", '.', '') AS "CEST",
+       NULL AS "NVE", NULL AS "EXTIPI", replace(t."CFOP", '.', '') AS "CFOP", p."CODUND" AS "uCom", t."QUANTIDADE" AS "qCom",
+       t."PRECOUNITARIO" AS "vUnCom", t."VPROD" AS "vProd", NULL AS "cEANTrib", p."CODUND" AS "uTrib", t."QUANTIDADE" AS "qTrib",
+       t."PRECOUNITARIO" AS "vUnTrib", t."VFRETE" AS "vFrete", 0 AS "vSeg", t."VDESCONTO" + t."VSUFRAMA" + t."VOUTROSDESC" AS "vDesc",
+       t."VDESCONTO" AS "VALORDESCONTO", t."VSUFRAMA" AS "InsentivosSuframa", t."VOUTROSDESC" AS "VALOROUTROSDESCONTOS",
+       t."VCLICHE" + t."VOUTRASDESP" AS "vOutro", t."VOUTRASDESP" AS "VALOROUTRASDESPESAS", 1 AS "indTot",
+       CASE WHEN nt."Codigo" IS NOT NULL THEN round(t."VPROD" * (COALESCE(nt."Nacional_Federal", 0) + COALESCE(nt."Estaduais", 0)
+            + COALESCE(nt."Municipais", 0)) / 100, 2) END AS "vTotTrib",
+       t."IDNOTA" AS "IDMOV"
+FROM "itm" t
+JOIN "PRODUTO" p ON p."IDPROD" = t."IDPROD"
+LEFT JOIN "EDICAO" ed ON ed."IDEDICAO" = t."IDEDICAO"
+LEFT JOIN "NCMs_Tributos" nt ON nt."Codigo" = replace(p."CODNCM", '.', '');
+
+-- Notas referenciadas (NFref) pela nota de devolução ou de finalidade não normal (complementar, ajuste,
+-- devolução): as notas de origem dela na relação entre movimentos (ZZMOVRELAC: IDMOVORIGEM a nota referenciada,
+-- IDMOVDESTINO = IDMOVDEVOLUCAO a nota que referencia) que têm chave de acesso. refNFe é a chave da nota de
+-- origem; cUF, AAMM, CNPJ, modelo, série e número são as partes dela; uff a UF da empresa e ufc a do cliente da
+-- nota de origem (endereços principais); CODTMV e FATDUPLO o código e o faturamento duplo do tipo de movimento
+-- da nota de origem. UFp e os id* não têm fonte: nulos.
+CREATE VIEW "EMISSOR_NOTAREF" AS
+SELECT o."CHAVEACESSO" AS "refNFe", substr(o."CHAVEACESSO", 1, 2) AS "cUF",
+       (SELECT x."UF" FROM "EMPRESA" e JOIN "ENDERECO" x ON x."IDCLIENTE" = e."IDCLIENTE" AND x."IDENDTIPO" = 1
+        WHERE e."IDEMP" = o."IDEMP" ORDER BY x."IDENDERECO" LIMIT 1) AS "uff",
+       (SELECT x."UF" FROM "ENDERECO" x WHERE x."IDCLIENTE" = o."IDCLIENTE" AND x."IDENDTIPO" = 1 ORDER BY x."IDENDERECO" LIMIT 1) AS "ufc",
+       NULL AS "UFp", NULL AS "idcc", NULL AS "idec", NULL AS "idef", NULL AS "idep", NULL AS "idor",
+       substr(o."CHAVEACESSO", 3, 4) AS "AAMM", substr(o."CHAVEACESSO", 7, 14) AS "CNPJ", CAST(substr(o."CHAVEACESSO", 21, 2) AS INTEGER) AS "mod",
+       CAST(CAST(substr(o."CHAVEACESSO", 23, 3) AS INTEGER) AS TEXT) AS "serie", CAST(CAST(substr(o."CHAVEACESSO", 26, 9) AS INTEGER) AS TEXT) AS "nNF",
+       r."IDMOVDESTINO" AS "IDMOVDEVOLUCAO", r."IDMOVORIGEM" AS "IDMOVORIGEM", tmo."CODTIPOMOV" AS "CODTMV", tmo."IDFATURADUPLO" AS "FATDUPLO"
+FROM "ZZMOVRELAC" r
+JOIN "NOTA" d ON d."IDNOTA" = r."IDMOVDESTINO"
+JOIN "TIPOMOVIMENTO" tmd ON tmd."IDTIPOMOV" = d."IDTIPOMOV"
+JOIN "NOTA" o ON o."IDNOTA" = r."IDMOVORIGEM"
+JOIN "TIPOMOVIMENTO" tmo ON tmo."IDTIPOMOV" = o."IDTIPOMOV"
+WHERE (tmd."ISDEVOLUCAO" = 1 OR tmd."IDFINALIDADENOTA" <> 1) AND COALESCE(o."CHAVEACESSO", '') <> '';
+
+-- Lista de notas do emissor (IDMOV = IDNOTA): cliente (código e nome fantasia), número, emissão, saída, UF e cidade
+-- do endereço principal do cliente, valor líquido, peso bruto, volumes, situação, chave, série, se o tipo de
+-- movimento gera boleto (FATURA), exportada e impressa com os seus textos. CSTAT, ISCONTINGENCIA, TRANSMITIDA,
+-- CSTATGRUPO e STATUSTRANSMISSAO vêm da última resposta (EMISSOR_RESPOSTAENVIONFE); sem resposta, os três últimos
+-- vêm da situação de transmissão da nota. TIPOTRANSP: 0 transportadora (sem transportadora ou sem responsável
+-- logístico), 1 o cliente retira (sem entrega própria), 2 entrega própria (LOJA EXEMPLO). ITINERANTE e ISDEVOLUCAO
+-- do tipo de movimento.
+CREATE VIEW "EMISSOR_NOTAS" AS
+SELECT n."IDNOTA" AS "IDMOV", n."IDCLIENTE" AS "Código", c."NOMEFANTASIA" AS "Cliente", n."NUMERONOTA" AS "Nota", n."DATAEMISSAO" AS "Data",
+       n."DATASAIDA" AS "Entrega", en."UF" AS "UF", ci."NOME" AS "CIDADE", n."VALORLIQUIDO" AS "VALORLIQUIDO", n."PESOBRUTO" AS "PESO",
+       n."VOLUME" AS "VOLUMES", CASE WHEN n."ISEXPORTADO" = 1 THEN 'Exportada' ELSE 'Não Exportada' END AS "Migração", NULL AS "MOVIMPRESSO",
+       n."CODSTATUSMOV" AS "STATUS", n."CHAVEACESSO" AS "CHAVE", n."SERIE" AS "SERIE", NULL AS "IDMOVFLAN", tm."GERABOLETO" AS "FATURA",
+       r."CSTAT" AS "CSTAT", COALESCE(r."TRANSMITIDA", CASE WHEN st."ISTRANSMITIDO" = 1 THEN 1 ELSE 0 END) AS "TRANSMITIDA",
+       COALESCE(r."CSTATGRUPO", n."IDSTATUSTRANSMISSAO", 0) AS "CSTATGRUPO", COALESCE(r."STATUSTRANSMISSAO", st."DESCRICAO") AS "STATUSTRANSMISSAO",
+       r."ISCONTINGENCIA" AS "ISCONTINGENCIA", CASE WHEN n."ISEXPORTADO" = 1 THEN 'Exportada' ELSE 'Não Exportada' END AS "ISEXPORTADODESCR",
+       n."ISEXPORTADO" AS "ISEXPORTADO", CASE WHEN n."ISNOTAIMPRESSA" = 1 THEN 'Impressa' ELSE 'Não Impressa' END AS "ISIMPRESSODESCR",
+       n."ISNOTAIMPRESSA" AS "ISIMPRESSO",
+       CASE WHEN t."IDTRA" IS NULL OR t."RESPLOGISTICA" IS NULL THEN 0 WHEN t."ENTREGAPROPRIA" = 0 THEN 1 ELSE 2 END AS "TIPOTRANSP",
+       CASE WHEN t."IDTRA" IS NULL OR t."RESPLOGISTICA" IS NULL THEN 'TRANSPORTADORA' WHEN t."ENTREGAPROPRIA" = 0 THEN 'CLIENTE' ELSE 'LOJA EXEMPLO' END AS "TIPOTRANSPDESC",
+       tm."ISITINERANTE" AS "ITINERANTE", CASE WHEN tm."ISITINERANTE" = 1 THEN 'Itinerante' ELSE 'Não Itinerante' END AS "DESCITINERANTE",
+       n."IDNOTA" AS "IDNOTA", tm."ISDEVOLUCAO" AS "ISDEVOLUCAO"
+FROM "NOTA" n
+JOIN "TIPOMOVIMENTO" tm ON tm."IDTIPOMOV" = n."IDTIPOMOV"
+LEFT JOIN "CLIENTE" c ON c."IDCLIENTE" = n."IDCLIENTE"
+LEFT JOIN "ENDERECO" en ON en."IDENDERECO" = (SELECT MIN(x."IDENDERECO") FROM "ENDERECO" x WHERE x."IDCLIENTE" = n."IDCLIENTE" AND x."IDENDTIPO" = 1)
+LEFT JOIN "CIDADE" ci ON ci."IDCIDADE" = en."IDCIDADE"
+LEFT JOIN "TRANSPORTADORA" t ON t."IDTRA" = n."IDTRA"
+LEFT JOIN "NOTASTATUSTRANSMISSAO" st ON st."IDSTATUSTRANSMISSAO" = n."IDSTATUSTRANSMISSAO"
+LEFT JOIN "EMISSOR_RESPOSTAENVIONFE" r ON r."IDMOV" = n."IDNOTA";
+
+-- Pagamentos (pag/detPag) de cada nota (IDMOV): um por duplicata da nota (as de EMISSOR_DUPLICATAS), com o valor
+-- dela; tPag 15 (boleto) quando o tipo de recebimento da duplicata gera boleto (sem tipo, quando o tipo de
+-- movimento gera), 01 (dinheiro) no balcão, 99 (outros) nos outros; TEMFATURA 1. Nota sem duplicata: uma linha
+-- (IDDUP = -IDNOTA, só para a chave) com tPag 01 e o valor líquido da nota no balcão, 90 (sem pagamento) e valor
+-- zero fora dele; TEMFATURA 0. Troco zero; sem dados de cartão.
+CREATE VIEW "EMISSOR_PAGAMENTOS" AS
+SELECT d."IDMOV" AS "IDMOV",
+       CASE WHEN tr."GERABOLETO" = 1 OR (tr."IDTIPOREC" IS NULL AND tm."GERABOLETO" = 1) THEN '15' WHEN n."ISBALCAO" = 1 THEN '01' ELSE '99' END AS "tPag",
+       d."vDup" AS "vPag", NULL AS "tpIntegra", NULL AS "CNPJ", NULL AS "tBand", NULL AS "cAut", 0 AS "vTroco", 1 AS "TEMFATURA", d."IDDUP" AS "IDDUP"
+FROM "EMISSOR_DUPLICATAS" d
+JOIN "DUPLICATA" u ON u."IDDUP" = d."IDDUP"
+JOIN "NOTA" n ON n."IDNOTA" = d."IDMOV"
+JOIN "TIPOMOVIMENTO" tm ON tm."IDTIPOMOV" = n."IDTIPOMOV"
+LEFT JOIN "TIPORECEBIMENTO" tr ON tr."IDTIPOREC" = u."IDTIPOREC"
+UNION ALL
+SELECT n."IDNOTA" AS "IDMOV", CASE WHEN n."ISBALCAO" = 1 THEN '01' ELSE '90' END AS "tPag",
+       CASE WHEN n."ISBALCAO" = 1 THEN COALESCE(n."VALORLIQUIDO", 0) ELSE 0 END AS "vPag", NULL AS "tpIntegra", NULL AS "CNPJ", NULL AS "tBand",
+       NULL AS "cAut", 0 AS "vTroco", 0 AS "TEMFATURA", -n."IDNOTA" AS "IDDUP"
+FROM "NOTA" n
+WHERE NOT EXISTS (SELECT 1 FROM "EMISSOR_DUPLICATAS" d WHERE d."IDMOV" = n."IDNOTA");
+
+-- PIS de cada item (IDMOV, NSEQITMMOV = IDSEQITEM), base, alíquota e valor gravados. CST: 01 (alíquota básica)
+-- com alíquota, 06 (alíquota zero) na nota com incentivo de PIS (SUFRAMA), 49 (outras operações) nos outros.
+-- TIPOPIS é o grupo do CST: PISAliq (01, 02), PISQtde (03), PISNT (04 a 09), PISOutr (os outros).
+CREATE VIEW "EMISSOR_PIS" AS
+WITH "itm" AS (
+    SELECT i."IDNOTA" AS "IDNOTA", i."IDSEQITEM" AS "IDSEQITEM", i."BASEPIS" AS "BASE", i."ALIQPIS" AS "ALIQ", i."VALORPIS" AS "VALOR",
+           CASE WHEN COALESCE(i."ALIQPIS", 0) > 0 THEN '01' WHEN n."TEMINCENTIVOPIS" = 1 THEN '06' ELSE '49' END AS "CST"
+    FROM "NOTAITEM" i
+    JOIN "NOTA" n ON n."IDNOTA" = i."IDNOTA"
+)
+SELECT t."CST" AS "CST", t."BASE" AS "vBC", t."ALIQ" AS "pPIS", t."VALOR" AS "vPIS", 0 AS "qBCProd", 0 AS "vAliqProd",
+       CASE WHEN t."CST" IN ('01', '02') THEN 'PISAliq' WHEN t."CST" = '03' THEN 'PISQtde'
+            WHEN t."CST" IN ('04', '05', '06', '07', '08', '09') THEN 'PISNT' ELSE 'PISOutr' END AS "TIPOPIS",
+       t."IDNOTA" AS "IDMOV", t."IDSEQITEM" AS "NSEQITMMOV"
+FROM "itm" t;
+
+-- Última resposta da SEFAZ ao envio de cada nota que tem resposta (IDMOV): a de maior IDRESP entre as da nota
+-- (NOTANFERESPOSTA.IDNOTA, ou a chave de acesso da nota quando a resposta não tem nota). CSTAT, chave (CHNFE),
+-- versão do aplicativo e contingência da resposta; CSTATGRUPO a situação de transmissão do CSTAT
+-- (NOTASTATUSTRANSMISSAOCSTAT, 0 sem ela), TRANSMITIDA 1 quando essa situação é de transmitida e
+-- STATUSTRANSMISSAO a descrição dela.
+CREATE VIEW "EMISSOR_RESPOSTAENVIONFE" AS
+SELECT r."CSTAT" AS "CSTAT", r."CHAVEACESSO" AS "CHNFE", r."VERAPLIC" AS "VERAPLIC", r."ISCONTINGENCIA" AS "ISCONTINGENCIA",
+       CASE WHEN st."ISTRANSMITIDO" = 1 THEN 1 ELSE 0 END AS "TRANSMITIDA", COALESCE(sc."IDSTATUSTRANSMISSAO", 0) AS "CSTATGRUPO",
+       st."DESCRICAO" AS "STATUSTRANSMISSAO", n."IDNOTA" AS "IDMOV"
+FROM "NOTA" n
+JOIN "NOTANFERESPOSTA" r ON r."IDRESP" = (SELECT MAX(x."IDRESP") FROM "NOTANFERESPOSTA" x
+                                          WHERE x."IDNOTA" = n."IDNOTA" OR (x."IDNOTA" IS NULL AND x."CHAVEACESSO" = n."CHAVEACESSO"))
+LEFT JOIN "NOTASTATUSTRANSMISSAOCSTAT" sc ON sc."CSTAT" = r."CSTAT"
+LEFT JOIN "NOTASTATUSTRANSMISSAO" st ON st."IDSTATUSTRANSMISSAO" = sc."IDSTATUSTRANSMISSAO";
+
+-- Totais (ICMSTot) de cada nota (IDMOV), somados dos itens como as visões dos itens os dão: produtos, frete,
+-- descontos, outras despesas e tributos aproximados de EMISSOR_ITENS; base e ICMS, FCP, partilha, substituição e
+-- FCP retido de EMISSOR_ICMS; IPI, PIS e COFINS das suas visões. CSTICMS é o CST do primeiro item. Seguro, II,
+-- IPI devolvido, ICMS desonerado e FCP-ST são zero. vNF = produtos - descontos + ST + frete + outras despesas + IPI.
+-- Nota sem itens: totais nulos (os que não aceitam nulo, zero).
+CREATE VIEW "EMISSOR_TOTAL" AS
+WITH "itm" AS (
+    SELECT "IDMOV", SUM("vProd") AS "vProd", SUM("vFrete") AS "vFrete", SUM("vDesc") AS "vDesc", SUM("vOutro") AS "vOutro",
+           SUM("vTotTrib") AS "vTotTrib"
+    FROM "EMISSOR_ITENS" GROUP BY "IDMOV"
+), "icm" AS (
+    SELECT "IDMOV", SUM("vBC") AS "vBC", SUM("vICMS") AS "vICMS", SUM("vFCP") AS "vFCP", SUM("vFCPUFDest") AS "vFCPUFDest",
+           SUM("vICMSUFDest") AS "vICMSUFDest", SUM("vICMSUFRemet") AS "vICMSUFRemet", SUM("vBCST") AS "vBCST", SUM("vICMSST") AS "vST",
+           SUM("vFCPSTRet") AS "vFCPSTRet"
+    FROM "EMISSOR_ICMS" GROUP BY "IDMOV"
+), "ipi" AS (
+    SELECT "IDMOV", SUM("vIPI") AS "vIPI" FROM "EMISSOR_IPI" GROUP BY "IDMOV"
+), "pis" AS (
+    SELECT "IDMOV", SUM("vPIS") AS "vPIS" FROM "EMISSOR_PIS" GROUP BY "IDMOV"
+), "cof" AS (
+    SELECT "IDMOV", SUM("vCOFINS") AS "vCOFINS" FROM "EMISSOR_COFINS" GROUP BY "IDMOV"
+)
+SELECT (SELECT i."CST" FROM "NOTAITEM" i WHERE i."IDNOTA" = n."IDNOTA" ORDER BY i."IDSEQITEM" LIMIT 1) AS "CSTICMS",
+       c."vBC" AS "vBC", c."vICMS" AS "vICMS", 0 AS "vICMSDeson", c."vFCPUFDest" AS "vFCPUFDest", c."vICMSUFDest" AS "vICMSUFDest",
+       c."vICMSUFRemet" AS "vICMSUFRemet", c."vBCST" AS "vBCST", c."vST" AS "vST", 0 AS "vFCPST", COALESCE(c."vFCPSTRet", 0) AS "vFCPSTRet",
+       COALESCE(c."vFCP", 0) AS "vFCP", t."vProd" AS "vProd", t."vFrete" AS "vFrete", t."vDesc" AS "vDesc", 0 AS "vSeg", 0 AS "vII",
+       COALESCE(p."vIPI", CASE WHEN t."IDMOV" IS NOT NULL THEN 0 END) AS "vIPI", 0 AS "vIPIDevol", s."vPIS" AS "vPIS", f."vCOFINS" AS "vCOFINS",
+       t."vOutro" AS "vOutro",
+       CASE WHEN t."IDMOV" IS NOT NULL THEN round(t."vProd" - t."vDesc" + COALESCE(c."vST", 0) + t."vFrete" + t."vOutro" + COALESCE(p."vIPI", 0), 2) END AS "vNF",
+       t."vTotTrib" AS "vTotTrib", n."IDNOTA" AS "IDMOV"
+FROM "NOTA" n
+LEFT JOIN "itm" t ON t."IDMOV" = n."IDNOTA"
+LEFT JOIN "icm" c ON c."IDMOV" = n."IDNOTA"
+LEFT JOIN "ipi" p ON p."IDMOV" = n."IDNOTA"
+LEFT JOIN "pis" s ON s."IDMOV" = n."IDNOTA"
+LEFT JOIN "cof" f ON f."IDMOV" = n."IDNOTA";
+
+-- Transportadora (transp) de cada nota que tem uma (IDMOV): modFrete 1 (por conta do destinatário) na nota FOB,
+-- 0 (por conta do remetente) nas outras; CNPJ (14 dígitos) ou CPF (11) só com os dígitos do CNPJCPF; xEnder é
+-- rua, número, complemento e bairro; cidade e UF do cadastro da transportadora.
+CREATE VIEW "EMISSOR_TRANSPORTADORA" AS
+WITH "tra" AS (
+    SELECT n."IDNOTA" AS "IDMOV", n."ISFRETEFOB" AS "ISFRETEFOB", t.*,
+           replace(replace(replace(replace(t."CNPJCPF", '.', ''), '-', ''), '/', ''), ' ', '') AS "DOC"
+    FROM "NOTA" n
+    JOIN "TRANSPORTADORA" t ON t."IDTRA" = n."IDTRA"
+)
+SELECT CASE WHEN r."ISFRETEFOB" = 1 THEN 1 ELSE 0 END AS "modFrete", CASE WHEN length(r."DOC") = 14 THEN r."DOC" END AS "CNPJ",
+       CASE WHEN length(r."DOC") = 11 THEN r."DOC" END AS "CPF", r."NOME" AS "xNome", r."INSCRESTADUAL" AS "IE",
+       trim(COALESCE(r."RUA", '') || COALESCE(', ' || r."NUMERO", '') || COALESCE(' ' || r."COMPLEMENTO", '') || COALESCE(' - ' || r."BAIRRO", '')) AS "xEnder",
+       r."CIDADE" AS "xMun", r."UF" AS "UF", r."IDMOV" AS "IDMOV"
+FROM "tra" r;
+
+-- Volumes (vol) de cada nota (IDMOV): quantidade de volumes, peso líquido e peso bruto da nota.
+CREATE VIEW "EMISSOR_VOLUMES" AS
+SELECT n."VOLUME" AS "qVol", n."PESOLIQUIDO" AS "pesoL", n."PESOBRUTO" AS "pesoB", n."IDNOTA" AS "IDMOV"
+FROM "NOTA" n;
+
 -- A mesma apuração por produto (IDPRD) e edição (Nivel2, e CLICHE em texto), agrupada pela classe do produto
 -- (Grupo, Nivel1); Inativo = 1 para produto inativo.
 CREATE VIEW "ESTOQUEDISPONIVEL" AS
@@ -3637,6 +3696,31 @@ FROM "tol" t
 JOIN "PEDIDO" p ON p."IDPED" = t."IDPED"
 LEFT JOIN "CLIENTE" c ON c."IDCLIENTE" = p."IDCLIENTE"
 WHERE t."SETEVEZES" > 0 AND t."DIA" > t."ANTERIOR" + t."DIASTOLERANCIA";
+
+-- Tabelas que o DAOFaturamento lê e grava por SQL (etapas de confirmação da entrega, tempos de cada etapa e seus tipos).
+CREATE TABLE "MOVTEMPOSCONFIRMA" (
+    "CONFIRMAENTREGA" SMALLINT NOT NULL,
+    "FORMAPG" SMALLINT NOT NULL,
+    "DESCRICAO" NVARCHAR,
+    "DESCRICAOSIMPLES" NVARCHAR,
+    "STATUS" NVARCHAR,
+    "SEQUENCIA" SMALLINT,
+    "CONFIRMAESTOQUE" SMALLINT,
+    PRIMARY KEY ("CONFIRMAENTREGA", "FORMAPG")
+);
+
+CREATE TABLE "TEMPOS" (
+    "IDTEMPOS" INTEGER PRIMARY KEY,
+    "IDMOVTEMPOS" INT NOT NULL,
+    "IDTIPO" SMALLINT NOT NULL,
+    "DATA" DATETIME,
+    "USUARIO" NVARCHAR
+);
+
+CREATE TABLE "TEMPOSTIPO" (
+    "IDTIPO" INT NOT NULL PRIMARY KEY,
+    "DESCRICAO" NVARCHAR
+);
 
 -- Um movimento de estoque (ZNTEstoque) por linha, com edição, produto, cliente da edição e local;
 -- SALDOATUAL = SALDO + ENTRADAS - SAIDAS e DISPONVEL = SALDOATUAL - PEDIDO.

@@ -59,7 +59,7 @@ namespace CamadaDados.DAO
                                       IDCATEGORIA = prod.IDCATEGORIA,
                                       DESCCATEGORIA = prod.DESCCATEGORIA,
                                       INVENTARIO = inv,
-                                      INVENTARIOAPURACAO = ConexaoEntity.uNIPRODEntities.INVENTARIOAPURACAO.FirstOrDefault(invApura => invApura.IDAPURACAO == inv.IDAPURACAO),
+                                      INVENTARIOAPURACAO = inv.INVENTARIOAPURACAO,
                                       LISTANOTACOMPRAITEM = prod.LISTANOTACOMPRAITEM
                                   }).ToList();
 

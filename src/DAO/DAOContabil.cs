@@ -320,7 +320,7 @@ namespace CamadaDados.DAO
                 // The query reads one DNATUREZATMOV link row per nature and looks up its DNATUREZA
                 // by IDNAT. If a link points to an IDNAT that has no row, null is mapped and a
                 // null entry is added to the list.
-                foreach (DNATUREZA dNat in from idNatTipoMov in alteRoEntitiesLocal.DNATUREZATMOV where idNatTipoMov.IDEMP == idEmp && idNatTipoMov.CODTMV == codTipoMov select alteRoEntitiesLocal.DNATUREZA.FirstOrDefault(dNat => dNat.IDNAT == idNatTipoMov.IDNAT))
+                foreach (DNATUREZA dNat in from idNatTipoMov in alteRoEntitiesLocal.DNATUREZATMOV.ToList() where idNatTipoMov.IDEMP == idEmp && idNatTipoMov.CODTMV == codTipoMov select alteRoEntitiesLocal.DNATUREZA.FirstOrDefault(dNat => dNat.IDNAT == idNatTipoMov.IDNAT))
                 {
                     listaRetorno.Add(getDNaturezaByPK(dNat));
                 }
