@@ -368,7 +368,7 @@ namespace CamadaDados
             modelBuilder.Entity<EMISSOR_INFCPL>().HasKey(e => e.IDMOV);
             modelBuilder.Entity<EMISSOR_IPI>().HasKey(e => new { e.IDMOV, e.NSEQITMMOV });
             modelBuilder.Entity<EMISSOR_ITENS>().HasKey(e => new { e.IDMOV, e.nItem });
-            modelBuilder.Entity<EMISSOR_NOTAREF>().HasKey(e => new { e.IDMOVORIGEM, e.refNFe });
+            modelBuilder.Entity<EMISSOR_NOTAREF>().HasKey(e => new { e.IDMOVDEVOLUCAO, e.IDMOVORIGEM, e.refNFe });
             modelBuilder.Entity<EMISSOR_NOTAS>().HasKey(e => e.IDMOV);
             modelBuilder.Entity<EMISSOR_PAGAMENTOS>().HasKey(e => new { e.IDDUP, e.tPag });
             modelBuilder.Entity<EMISSOR_PIS>().HasKey(e => new { e.IDMOV, e.NSEQITMMOV });
@@ -399,7 +399,7 @@ namespace CamadaDados
             modelBuilder.Entity<GrupoComissao>().HasKey(e => new { e.CODCOLIGADA, e.IDGrupo });
             modelBuilder.Entity<IMGEDICOES>().HasKey(e => e.IDIMAGEM);
             modelBuilder.Entity<IMPORTRESPOSTASEFAZ>().HasKey(e => new { e.IDEMP, e.IDTIPOORIGEM, e.NSU });
-            modelBuilder.Entity<IMPORTRESPOSTASEFAZCONSULTA>().HasKey(e => new { e.IDEMP, e.IDTIPOORIGEM, e.NSU, e.DATACONSULTA });
+            modelBuilder.Entity<IMPORTRESPOSTASEFAZCONSULTA>().HasKey(e => new { e.IDEMP, e.IDTIPOORIGEM });
             modelBuilder.Entity<IMPORTRESPOSTASEFAZTIPOORIGEM>().HasKey(e => e.IDTIPOORIGEM);
             modelBuilder.Entity<INVENTARIO>().HasKey(e => e.IDESTOQUE);
             modelBuilder.Entity<INVENTARIOAPURACAO>().HasKey(e => e.IDAPURACAO);

@@ -52,15 +52,15 @@ internal partial class DAOEmissor
   {
     try
     {
-      // The status lookup runs inside the query, so a CSTAT with several status rows still gives
-      // one result per response.
-      return listaRespostaEntity
-      .Select(row =>
-      new
+      // The status is a left join on CSTAT, its key, so each response gives one result (o
+      // substituto SQLite não traduz um FirstOrDefault na projeção, que vira APPLY).
+      return (from row in listaRespostaEntity
+              from status in ConexaoEntity.uNIPRODEntities.NOTASTATUSTRANSMISSAOCSTAT
+              .Where(status => status.CSTAT == row.CSTAT).DefaultIfEmpty()
+              select new
       {
         NOTANFERESPOSTA = row,
-        NOTASTATUSTRANSMISSAOCSTAT = ConexaoEntity.uNIPRODEntities.NOTASTATUSTRANSMISSAOCSTAT
-        .FirstOrDefault<NOTASTATUSTRANSMISSAOCSTAT>(status => status.CSTAT == row.CSTAT)
+        NOTASTATUSTRANSMISSAOCSTAT = status
       })
         .Select(row => new Modelos.SC_NotaNFeRespostaCSTAT()
         {

@@ -38,15 +38,18 @@ internal partial class DAOEmissor
   {
     try
     {
-      // The address with IDENDTIPO 1 supplies UF and CIDADE; a client without one leaves both
-      // null.
-      return listaNotasEntity.Select(
-        row => new
+      // The address with IDENDTIPO 1 (the lowest id of the type) supplies UF and CIDADE; a client
+      // without one leaves both null (left join by that id: o substituto SQLite não traduz um
+      // FirstOrDefault na projeção, que vira APPLY).
+      return (from row in listaNotasEntity
+              let idEnderecoPri = ConexaoEntity.uNIPRODEntities.ENDERECOes.Where(end => end.IDCLIENTE == row.IDCLIENTE && end.IDENDTIPO == 1).Min(end => (int?)end.IDENDERECO)
+              join endPri in ConexaoEntity.uNIPRODEntities.ENDERECOes on idEnderecoPri equals (int?)endPri.IDENDERECO into listaEndPri
+              from end in listaEndPri.DefaultIfEmpty()
+              select new
         {
           NOTA = row,
-          ENDERECOPRI = row.CLIENTE.ENDERECOes.FirstOrDefault(
-            end => end.IDCLIENTE == row.IDCLIENTE && end.IDENDTIPO == 1
-          )})   //Gera uma lista com um agrupador de NOTA e ENDERECO
+          ENDERECOPRI = end
+          })   //Gera uma lista com um agrupador de NOTA e ENDERECO
           .Select(row =>
             new Modelos.BD_EmissorNotas()
             {
