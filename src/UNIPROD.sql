@@ -3111,8 +3111,7 @@ CREATE TABLE "ZZRelNConformidade" (
     "CODCFO" NVARCHAR,
     "Resumo" NVARCHAR,
     "HORARIO" DATETIME,
-    "Tipo" SMALLINT,
-    "RELCONFORMIDADETIPO_IDTIPO" SMALLINT
+    "Tipo" SMALLINT
 );
 
 CREATE TABLE "ZZRelNConformidadeTipo" (

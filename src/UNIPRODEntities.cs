@@ -867,7 +867,7 @@ namespace CamadaDados
             modelBuilder.Entity<WEBSERVICENFE>().HasRequired(e => e.WEBSERVICENFETIPO).WithMany(e => e.WEBSERVICENFE).HasForeignKey(e => e.IDTIPOWEBSERVICE);
             modelBuilder.Entity<ZNTEstoque>().HasOptional(e => e.EDICAO).WithMany(e => e.ZNTEstoque).HasForeignKey(e => e.IDEDICAO);
             modelBuilder.Entity<ZNTEstoque>().HasOptional(e => e.PRODUTO).WithMany(e => e.ZNTEstoque).HasForeignKey(e => e.IDPRD);
-            modelBuilder.Entity<ZZRelNConformidade>().HasOptional(e => e.RELCONFORMIDADETIPO).WithMany(e => e.ZZRelNConformidade);
+            modelBuilder.Entity<ZZRelNConformidade>().HasOptional(e => e.RELCONFORMIDADETIPO).WithMany(e => e.ZZRelNConformidade).HasForeignKey(e => e.Tipo);
         }
     }
 }

@@ -17,16 +17,19 @@ namespace CamadaDados.DAO
             {
                 // The reel must match on product, reel id and cliche, with the edition id compared
                 // as text against CLICHE. Product and edition may come back null if no row
-                // matches.
-                return listaReservaEntity.Select(row => new
+                // matches. Reel and edition are left joins (the SQLite stand-in does not translate
+                // a FirstOrDefault subquery).
+                return (from row in listaReservaEntity
+                        join bob in ConexaoEntity.uNIPRODEntities.ZZESTOQUEACABADOBOBINAS on new { IDPRD = row.IDPROD, row.IDBOB, CLICHE = row.IDEDICAO.ToString() } equals new { bob.IDPRD, bob.IDBOB, bob.CLICHE } into bobinas
+                        from bob in bobinas.DefaultIfEmpty()
+                        join edicao in ConexaoEntity.uNIPRODEntities.EDICAO on row.IDEDICAO equals edicao.IDEDICAO into edicoes
+                        from edicao in edicoes.DefaultIfEmpty()
+                        select new
                 {
                     RESERVADEBOBINA = row,
-                    BOBINA = ConexaoEntity.uNIPRODEntities.ZZESTOQUEACABADOBOBINAS.FirstOrDefault(bob =>
-                        (bob.IDPRD == row.IDPROD &&
-                        bob.IDBOB == row.IDBOB) &&
-                        (bob.CLICHE == row.IDEDICAO.ToString())),
-                    PRODUTO = ConexaoEntity.uNIPRODEntities.PRODUTOes.FirstOrDefault(prod => prod.IDPROD == row.IDPROD),
-                    EDICAO = ConexaoEntity.uNIPRODEntities.EDICAO.FirstOrDefault(edicao => edicao.IDEDICAO == row.IDEDICAO)
+                    BOBINA = bob,
+                    PRODUTO = row.PRODUTO,
+                    EDICAO = edicao
                 }
                ).Where(row => row.BOBINA != null)
                 .Select(row => new SC_ReservaBobina()

@@ -21,10 +21,19 @@ namespace CamadaDados.DAO
                 // than one matches, the invoice wins, then the order, then the quote. For example,
                 // IDMOV 42 found both as IDNOTA and as IDPED gives NUMERONOTA, the invoice status
                 // and TIPORESERVA NOTA.
-                return listaReservaEntity.Select(row => new { RESERVADEBOBINA = row,
-                                                       ORCAMENTO = ConexaoEntity.uNIPRODEntities.ORCAMENTO.FirstOrDefault(orc => orc.IDORC == row.IDMOV),
-                                                       PEDIDO = ConexaoEntity.uNIPRODEntities.PEDIDOes.FirstOrDefault(ped => ped.IDPED == row.IDMOV),
-                                                       NOTA = ConexaoEntity.uNIPRODEntities.NOTA.FirstOrDefault(nota => nota.IDNOTA == row.IDMOV)})
+                // The three lookups are left joins (the SQLite stand-in does not translate a
+                // FirstOrDefault subquery).
+                return (from row in listaReservaEntity
+                        join orc in ConexaoEntity.uNIPRODEntities.ORCAMENTO on row.IDMOV equals orc.IDORC into orcamentos
+                        from orc in orcamentos.DefaultIfEmpty()
+                        join ped in ConexaoEntity.uNIPRODEntities.PEDIDOes on row.IDMOV equals ped.IDPED into pedidos
+                        from ped in pedidos.DefaultIfEmpty()
+                        join nota in ConexaoEntity.uNIPRODEntities.NOTA on row.IDMOV equals nota.IDNOTA into notas
+                        from nota in notas.DefaultIfEmpty()
+                        select new { RESERVADEBOBINA = row,
+                                                       ORCAMENTO = orc,
+                                                       PEDIDO = ped,
+                                                       NOTA = nota})
                                                .Select(row => new SC_ReservaBobinaControle {
                                                     NUMEROMOV = (row.NOTA != null ? row.NOTA.NUMERONOTA : 
                                                                 (row.PEDIDO != null ? row.PEDIDO.NUMEROPED : 

@@ -26,12 +26,15 @@ namespace CamadaDados.DAO
                 {
                     REQUISICAOITEM = reqItem,
 
-                    IDTIPO = req.REQUISICAO.Tipo,
-
-                    EDICAO = ConexaoEntity.uNIPRODEntities.EDICAO.FirstOrDefault(edicao => edicao.IDEDICAO.ToString() == reqItem.CLICHE),
-
-                    PRODUTO = ConexaoEntity.uNIPRODEntities.PRODUTOes.FirstOrDefault(edicao => edicao.IDPROD == reqItem.IDPRD)
-                }).Select(row => new SC_RequisicaoItem()
+                    IDTIPO = req.REQUISICAO.Tipo
+                })
+                // Edition (by CLICHE) and product are left joins (the SQLite stand-in does not
+                // translate a FirstOrDefault subquery).
+                .GroupJoin(ConexaoEntity.uNIPRODEntities.EDICAO, row => row.REQUISICAOITEM.CLICHE, edicao => edicao.IDEDICAO.ToString(), (row, edicoes) => new { row, edicoes })
+                .SelectMany(row => row.edicoes.DefaultIfEmpty(), (row, edicao) => new { row.row.REQUISICAOITEM, row.row.IDTIPO, EDICAO = edicao })
+                .GroupJoin(ConexaoEntity.uNIPRODEntities.PRODUTOes, row => row.REQUISICAOITEM.IDPRD, produto => (int?)produto.IDPROD, (row, produtos) => new { row, produtos })
+                .SelectMany(row => row.produtos.DefaultIfEmpty(), (row, produto) => new { row.row.REQUISICAOITEM, row.row.IDTIPO, row.row.EDICAO, PRODUTO = produto })
+                .Select(row => new SC_RequisicaoItem()
                 {
                     NOMEEDICAO = row.EDICAO.DESCRICAO,
                     NOMEFANTASIAPRODUTO = row.PRODUTO.NOMEFANTASIA,

@@ -18,13 +18,16 @@ namespace CamadaDados.DAO
         {
             try
             {
-                // Both queries stay deferred IQueryables, so the client lookup is translated into
+                // Both queries stay deferred IQueryables, so the client lookup (a left join: the
+                // SQLite stand-in does not translate a FirstOrDefault subquery) is translated into
                 // the same database query rather than run once per row.
                 var result = from row in listaEntity
+                             join cliente in ConexaoEntity.uNIPRODEntities.CLIENTEs on row.IDCLIENTE equals cliente.IDCLIENTE.ToString() into clientes
+                             from cliente in clientes.DefaultIfEmpty()
                              select new
                              {
                                  CLIENTEPRODEDICAO = row,
-                                 CLIENTE = ConexaoEntity.uNIPRODEntities.CLIENTEs.FirstOrDefault(cliente => cliente.IDCLIENTE.ToString() == row.IDCLIENTE)
+                                 CLIENTE = cliente
                              };
 
                 var sc_estoque = from row in result

@@ -16,17 +16,20 @@ namespace CamadaDados.DAO
         {
             try
             {
-                // The whole expression runs as one database query. The FirstOrDefault lookups
-                // become subqueries, and nothing is loaded until ToList.
+                // The whole expression runs as one database query. The lookups are left joins
+                // (the SQLite stand-in does not translate a FirstOrDefault subquery), and nothing
+                // is loaded until ToList.
                 return (from row in ConexaoEntity.uNIPRODEntities.ZNTEstoque
+                        join nota in ConexaoEntity.uNIPRODEntities.NOTA on row.IDMOV equals (int?)nota.IDNOTA into notas
+                        from nota in notas.DefaultIfEmpty()
                         select new
                         {
                             // The edition is matched against CLICHE as text, so idEdicao is
                             // compared in its string form. Stock rows with no product or no
                             // invoice are dropped by the filter below.
                             ESTOQUE = row,
-                            PRODUTO = ConexaoEntity.uNIPRODEntities.PRODUTOes.FirstOrDefault(prod => prod.IDPROD == row.IDPRD),
-                            NOTA = ConexaoEntity.uNIPRODEntities.NOTA.FirstOrDefault(nota => nota.IDNOTA == row.IDMOV)
+                            PRODUTO = row.PRODUTO,
+                            NOTA = nota
                         }).Where(row => row.ESTOQUE.CONFIRMADO < 1 &&
                                         row.ESTOQUE.EFEITO != "V" &&
                                         row.ESTOQUE.IDPRD == idProd &&
@@ -38,7 +41,14 @@ namespace CamadaDados.DAO
                         {
                             ESTOQUE = row.ESTOQUE,
                             NOTA = row.NOTA,
-                            ENDERECOENT = ConexaoEntity.uNIPRODEntities.ENDERECOes.FirstOrDefault(ent => ent.IDCLIENTE == row.NOTA.IDCLIENTE && ent.IDENDTIPO == 3)
+                            IDENDERECOENT = ConexaoEntity.uNIPRODEntities.ENDERECOes.Where(ent => ent.IDCLIENTE == row.NOTA.IDCLIENTE && ent.IDENDTIPO == 3).Min(ent => (int?)ent.IDENDERECO)
+                        })
+                        .GroupJoin(ConexaoEntity.uNIPRODEntities.ENDERECOes, row => row.IDENDERECOENT, ent => (int?)ent.IDENDERECO, (row, enderecos) => new { row, enderecos })
+                        .SelectMany(row => row.enderecos.DefaultIfEmpty(), (row, ent) => new
+                        {
+                            ESTOQUE = row.row.ESTOQUE,
+                            NOTA = row.row.NOTA,
+                            ENDERECOENT = ent
                         }).Select(row => new SC_NotaAEmbarcarBalcao
                         {
                             IDNOTA = row.NOTA.IDNOTA,

@@ -8,21 +8,28 @@ namespace CamadaDados.DAO
     partial class DAOEstoque
     {
         /// <summary>
-        /// Builds the opening-balance rows. Product, edition and release are each looked up per
-        /// stock row with FirstOrDefault. A stock row with no match is not dropped, so the matching
-        /// output fields stay unset instead of the row vanishing as an inner join would make it.
+        /// Builds the opening-balance rows. Product, edition (by CLICHE) and release (the first
+        /// one of the stock row) are each left joined per stock row (the SQLite stand-in does not
+        /// translate a FirstOrDefault subquery). A stock row with no match is not dropped, so the
+        /// matching output fields stay unset instead of the row vanishing as an inner join would
+        /// make it.
         /// </summary>
         private List<SC_SaldoImplantado> preencherSaldoImplantado(IQueryable<ZNTEstoque> listaEstoqueEntity)
         {
             try
             {
                 var listaJoin = from row in listaEstoqueEntity
+                                join edicao in ConexaoEntity.uNIPRODEntities.EDICAO on row.CLICHE equals edicao.IDEDICAO.ToString() into edicoes
+                                from edicao in edicoes.DefaultIfEmpty()
+                                let idLiberacao = ConexaoEntity.uNIPRODEntities.LIBERACAO.Where(lib => lib.IDORIGEM == row.IDLANESTOQUE).Min(lib => (int?)lib.IDLIBERACAO)
+                                join lib in ConexaoEntity.uNIPRODEntities.LIBERACAO on idLiberacao equals (int?)lib.IDLIBERACAO into liberacoes
+                                from lib in liberacoes.DefaultIfEmpty()
                                 select new
                                 {
                                     ESTOQUE = row,
-                                    PRODUTO = ConexaoEntity.uNIPRODEntities.PRODUTOes.FirstOrDefault(prod => prod.IDPROD == row.IDPRD),
-                                    EDICAO = ConexaoEntity.uNIPRODEntities.EDICAO.FirstOrDefault(edicao => edicao.IDEDICAO.ToString() == row.CLICHE),
-                                    LIBERACAO = ConexaoEntity.uNIPRODEntities.LIBERACAO.FirstOrDefault(lib => lib.IDORIGEM == row.IDLANESTOQUE),
+                                    PRODUTO = row.PRODUTO,
+                                    EDICAO = edicao,
+                                    LIBERACAO = lib,
                                 };
 
                 // The query runs here. The projection reads navigated values inside the query, so

@@ -590,11 +590,11 @@ namespace CamadaDados.DAO
             {
                 List<BD_NotaInteracao> listaRetorno = new List<BD_NotaInteracao>();
 
-                // The invoice owner is found by looking up TMOVNOTA by IDMOV inside the query, so
-                // it runs as one SQL statement. CODCFO is compared as text against
-                // idCliente.ToString(), so 42 matches "42" but not "0042". A note with no TMOVNOTA
-                // row yields null there and is not returned.
-                var listaNotaInteracaoEntity = ConexaoEntity.uNIPRODEntities.NOTAINTERACAO.Where(row => ConexaoEntity.uNIPRODEntities.TMOVNOTA.FirstOrDefault(nota => nota.IDMOV == row.IDNOTA).CODCFO == idCliente.ToString());
+                // The invoice owner is found by looking up TMOVNOTA by IDMOV inside the query (an
+                // EXISTS, which the SQLite stand-in translates), so it runs as one SQL statement.
+                // CODCFO is compared as text against idCliente.ToString(), so 42 matches "42" but
+                // not "0042". A note with no TMOVNOTA row is not returned.
+                var listaNotaInteracaoEntity = ConexaoEntity.uNIPRODEntities.NOTAINTERACAO.Where(row => ConexaoEntity.uNIPRODEntities.TMOVNOTA.Any(nota => nota.IDMOV == row.IDNOTA && nota.CODCFO == idCliente.ToString()));
 
                 foreach (var notaInteracao in listaNotaInteracaoEntity)
                 {
@@ -640,13 +640,17 @@ namespace CamadaDados.DAO
         {
             try
             {
-                // The NOTA lookup is written inside the projection, so it is part of the same SQL
-                // statement rather than one call per note. The note number comes from NOTA and
-                // everything else from NOTAINTERACAO.
-                return listaInteracaoEntity.Select(row => new
+                // The NOTA lookup is a left join of the query (the SQLite stand-in does not
+                // translate a FirstOrDefault subquery), so it is part of the same SQL statement
+                // rather than one call per note. The note number comes from NOTA and everything
+                // else from NOTAINTERACAO.
+                return (from row in listaInteracaoEntity
+                        join nota in ConexaoEntity.uNIPRODEntities.NOTA on row.IDNOTA equals (int?)nota.IDNOTA into notas
+                        from nota in notas.DefaultIfEmpty()
+                        select new
                 {
                     NOTAINTERACAO = row,
-                    NOTA = ConexaoEntity.uNIPRODEntities.NOTA.FirstOrDefault(nota => nota.IDNOTA == row.IDNOTA)
+                    NOTA = nota
                 }).Select(row => new SC_NotaInteracao
                 {
                     NUMERONOTA = row.NOTA.NUMERONOTA,

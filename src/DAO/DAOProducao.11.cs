@@ -17,14 +17,17 @@ namespace CamadaDados.DAO
         {
             try
             {
-                // Grouping by IDORDEM yields one row per order; the order and product are looked
-                // up per group with FirstOrDefault, so a missing product gives null weight instead
-                // of dropping the row.
-                var consulta = listaOrdemLanc
+                // Grouping by IDORDEM yields one row per order; the order and product are left
+                // joined per group (the SQLite stand-in does not translate a FirstOrDefault
+                // subquery), so a missing product gives null weight instead of dropping the row.
+                var consulta = (from row3 in listaOrdemLanc
                     .Select(row => new { ORDEMPRODLANC = row })
                 .GroupBy(row2 => new { IDORDEM = row2.ORDEMPRODLANC.IDORDEM })
-                .Select(row3 => new { GRUPO = row3, ORDEMPRODUCAO = ConexaoEntity.uNIPRODEntities.ORDEMPRODUCAO.FirstOrDefault(ord => ord.IDORDEM == row3.Key.IDORDEM) })
-                .Select(row4 => new { GRUPO = row4.GRUPO, ORDEMPRODUCAO = row4.ORDEMPRODUCAO, PRODUTO = ConexaoEntity.uNIPRODEntities.PRODUTOes.FirstOrDefault(edicao => (int?)edicao.IDPROD == row4.ORDEMPRODUCAO.IDPROD) })
+                join ord in ConexaoEntity.uNIPRODEntities.ORDEMPRODUCAO on row3.Key.IDORDEM equals ord.IDORDEM into ordens
+                from ord in ordens.DefaultIfEmpty()
+                join produto in ConexaoEntity.uNIPRODEntities.PRODUTOes on ord.IDPROD equals (int?)produto.IDPROD into produtos
+                from produto in produtos.DefaultIfEmpty()
+                select new { GRUPO = row3, ORDEMPRODUCAO = ord, PRODUTO = produto })
 
                 // SELECT
                 .Select(grupo => new Modelos.SC_OrdemDesempenhoProducao
@@ -40,7 +43,8 @@ namespace CamadaDados.DAO
                     NOMELINHAPRODUTIVA = grupo.ORDEMPRODUCAO.LINHAPRODUTIVA.NOME,
                     IDOPERADORLINHAPROD = grupo.ORDEMPRODUCAO.LINHAPRODUTIVA.IDOPERADOR,
                     IDOPERADORCOORDLINHAPROD = grupo.ORDEMPRODUCAO.LINHAPRODUTIVA.IDOPERADORCOORD,
-                    HORASDISPONIVEIS = grupo.ORDEMPRODUCAO.LINHAPRODUTIVA.HORASDISPONIVEIS,
+                    // HORASDISPONIVEIS is left out: the SQLite stand-in has no TimeSpan type, so it
+                    // is not in the model.
                     IDORDEM = grupo.ORDEMPRODUCAO.IDORDEM,
                     IDCLIENTE = grupo.ORDEMPRODUCAO.IDCLIENTE,
                     IDPROD = grupo.ORDEMPRODUCAO.IDPROD,

@@ -18,17 +18,20 @@ namespace CamadaDados.DAO
             try
             {
                 // Each link row is paired with its order item (matched by order id and item
-                // sequence) and its order; both lookups run inside the same database query, so no
+                // sequence) and its order; both lookups are left joins of the same database
+                // query (the SQLite stand-in does not translate a FirstOrDefault subquery), so no
                 // extra round trip is made per row.
-                var ordemRelacEntity = listaOrdemRelacEntity
-                                        .Select(row => new
+                var ordemRelacEntity = from row in listaOrdemRelacEntity
+                                       join pedItem in ConexaoEntity.uNIPRODEntities.PEDIDOITEMs on new { row.IDPED, IDSEQITEM = row.NSEQITEM } equals new { pedItem.IDPED, pedItem.IDSEQITEM } into itens
+                                       from pedItem in itens.DefaultIfEmpty()
+                                       join ped in ConexaoEntity.uNIPRODEntities.PEDIDOes on row.IDPED equals ped.IDPED into pedidos
+                                       from ped in pedidos.DefaultIfEmpty()
+                                       select new
                                         {
                                             ORDEMRELAC = row,
-                                            PEDIDOITEM = ConexaoEntity.uNIPRODEntities.PEDIDOITEMs
-                                                                .FirstOrDefault(pedItem => pedItem.IDPED == row.IDPED && pedItem.IDSEQITEM == row.NSEQITEM),
-                                            PEDIDO = ConexaoEntity.uNIPRODEntities.PEDIDOes
-                                                                .FirstOrDefault(ped => ped.IDPED == row.IDPED)
-                                        });
+                                            PEDIDOITEM = pedItem,
+                                            PEDIDO = ped
+                                        };
 
                 // ToList runs the combined query once; any database failure surfaces here and is
                 // rethrown through the shared exception helper.

@@ -102,12 +102,15 @@ namespace CamadaDados.DAO
         {
             try
             {
-                // Each relation row is paired with at most one reel stock row, matched on product,
+                // Each relation row is paired by a left join (the SQLite stand-in does not
+                // translate a FirstOrDefault subquery) with its reel stock row, matched on product,
                 // edition and reel. The stock table keeps the edition in CLICHE as text, so
                 // IDEDICAO is converted to a string before comparing, and the two must agree in
                 // format for a reel to be found.
                 var lista = from row in listaEntity
-                            select new { ORDEMBOBINARELAC = row, BOBINA = ConexaoEntity.uNIPRODEntities.ZZESTOQUEACABADOBOBINAS.FirstOrDefault(bob => bob.IDPRD == row.IDPROD && bob.CLICHE == row.IDEDICAO.ToString() && bob.IDBOB == row.IDBOB) };
+                            join bob in ConexaoEntity.uNIPRODEntities.ZZESTOQUEACABADOBOBINAS on new { IDPRD = row.IDPROD, CLICHE = row.IDEDICAO.ToString(), row.IDBOB } equals new { bob.IDPRD, bob.CLICHE, bob.IDBOB } into bobinas
+                            from bob in bobinas.DefaultIfEmpty()
+                            select new { ORDEMBOBINARELAC = row, BOBINA = bob };
                 return lista.Select(row => new SC_OrdemBobinaRelac
                 {
                     IDORDEM = row.ORDEMBOBINARELAC.IDORDEM,

@@ -11,17 +11,23 @@ namespace CamadaDados.DAO
         {
             try
             {
+                // Each report is paired with its client and its main address (the lowest id of
+                // type 1) by left joins inside the same query, so the whole search is translated
+                // into one SQL statement (the SQLite stand-in does not translate a FirstOrDefault
+                // subquery). CODCFO is a string while IDCLIENTE is numeric, so the numeric id is
+                // converted to text before comparing. A CODCFO with leading zeros or spaces will
+                // therefore match no client.
                 return (from row in listaRelConformidadeEntity
+                        join cli in ConexaoEntity.uNIPRODEntities.CLIENTEs on row.CODCFO equals cli.IDCLIENTE.ToString() into clientes
+                        from cli in clientes.DefaultIfEmpty()
+                        let idEndereco = ConexaoEntity.uNIPRODEntities.ENDERECOes.Where(end => end.IDCLIENTE.ToString() == row.CODCFO && end.IDENDTIPO == 1).Min(end => (int?)end.IDENDERECO)
+                        join end in ConexaoEntity.uNIPRODEntities.ENDERECOes on idEndereco equals (int?)end.IDENDERECO into enderecos
+                        from end in enderecos.DefaultIfEmpty()
                         select new
                         {
-                            // Each report is paired with its client and address through correlated
-                            // lookups inside the same query, so the whole search is translated
-                            // into one SQL statement. CODCFO is a string while IDCLIENTE is
-                            // numeric, so the numeric id is converted to text before comparing. A
-                            // CODCFO with leading zeros or spaces will therefore match no client.
                             RELCONFORMIDADE = row,
-                            CLIENTE = ConexaoEntity.uNIPRODEntities.CLIENTEs.FirstOrDefault(cli => cli.IDCLIENTE.ToString() == row.CODCFO),
-                            ENDERECO = ConexaoEntity.uNIPRODEntities.ENDERECOes.FirstOrDefault(end => end.IDCLIENTE.ToString() == row.CODCFO && end.IDENDTIPO == 1)
+                            CLIENTE = cli,
+                            ENDERECO = end
                         }).Select(row => new SC_RelConformidadePesq()
                         {
                             NOMEFANTASIACLIENTE = row.CLIENTE.NOMEFANTASIA,

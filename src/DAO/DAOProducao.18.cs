@@ -166,7 +166,8 @@ namespace CamadaDados.DAO
                     CODLINHAPRODUTIVA = row.CODLINHAPRODUTIVA,
                     DESCRICAOTECNICA = row.DESCRICAOTECNICA,
                     IDOPERADORCOORD = row.IDOPERADORCOORD,
-                    HORASDISPONIVEIS = row.HORASDISPONIVEIS,
+                    // HORASDISPONIVEIS is left out: the SQLite stand-in has no TimeSpan type, so it
+                    // is not in the model.
 
                     NOMEOPERADOR = row.OPERADOR.NOME,
                     NOMECOORDENADOR = row.COORDENADOR.NOME,

@@ -17,7 +17,12 @@ namespace CamadaDados.DAO
                 // The first query is materialized by ToList, so ISBALCAO, MULTIPLOPROD and PRECO1
                 // are fixed before edition expansion. Edition rows copy these values and keep
                 // IDCLASSE already mapped.
+                // The price is the product's row in the price table of the region holding MG (a
+                // state belongs to one region), by left join: the SQLite stand-in does not
+                // translate a FirstOrDefault subquery.
                 var lista = (from row in listaProduto
+                             join preco in uNIPRODEntities.TABELADEPRECOes.Where(preco => preco.REGIAOPRECO.ESTADOes.Count(estado => estado.SIGLA == "MG") > 0) on row.IDPROD equals preco.IDPRD into precos
+                             from preco in precos.DefaultIfEmpty()
                              select new
                              {
                                  IDPROD = row.IDPROD,
@@ -28,9 +33,7 @@ namespace CamadaDados.DAO
                                  CODIGOPROD = row.CODIGOPROD,
                                  MULTIPLO = row.MULTIPLO,
                                  LARGURA = row.LARGURA,
-                                 TABELADEPRECO = uNIPRODEntities.TABELADEPRECOes.FirstOrDefault(preco => preco.IDPRD == row.IDPROD && preco
-                                 .REGIAOPRECO.ESTADOes
-                                 .Count(estado => estado.SIGLA == "MG") > 0)
+                                 TABELADEPRECO = preco
                              })
                              .Select(ent => new SC_ProdutoClienteApp
                              {

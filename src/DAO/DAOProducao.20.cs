@@ -101,15 +101,15 @@ namespace CamadaDados.DAO
         {
             try
             {
-                // Operator and coordinator are looked up by id as subqueries inside the same SQL
-                // statement. When no OPERADOR row matches, the name comes back null rather than
-                // dropping the record.
+                // Operator and coordinator are reached by their navigations, which become left
+                // joins in the same SQL statement. When no OPERADOR row matches, the name comes
+                // back null rather than dropping the record.
                 var retorno = (from row in listaDesempenho
                                select new
                                {
                                    DESEMPENHOPRODUCAO = row,
-                                   OPERADOR = ConexaoEntity.uNIPRODEntities.OPERADOR.FirstOrDefault(op => op.IDOPERADOR == row.IDOPERADOR),
-                                   COORDENADOR = ConexaoEntity.uNIPRODEntities.OPERADOR.FirstOrDefault(op => op.IDOPERADOR == row.IDOPERADORCOORD)
+                                   OPERADOR = row.OPERADOR,
+                                   COORDENADOR = row.OPERADOR1
                                }
 
                               ).Select(

@@ -141,18 +141,22 @@ namespace CamadaDados.DAO
             try
             {
                 //obtendo o objeto ef
+                // Client and product are left joins (the SQLite stand-in does not translate a
+                // FirstOrDefault subquery, which becomes an APPLY).
                 var listaRowOrdemProd = from row in listaOrdemProdEntity
+                                        join cli in ConexaoEntity.uNIPRODEntities.CLIENTEs on row.IDCLIENTE equals (int?)cli.IDCLIENTE into clientes
+                                        from cli in clientes.DefaultIfEmpty()
+                                        join prod in ConexaoEntity.uNIPRODEntities.PRODUTOes on row.IDPROD equals (int?)prod.IDPROD into produtos
+                                        from prod in produtos.DefaultIfEmpty()
                                         select new
                                         {
-                                            // The paper is read from PRODUTOes as well, as the
-                                            // product whose IDPAPEL matches the ordered product's
-                                            // IDPAPEL; FirstOrDefault keeps only one such product
-                                            // and gives null when none matches.
+                                            // The paper is the ordered product's PRODPAPEL, null
+                                            // when it has none.
                                             ORDEMPRODUCAO = row,
                                             ORDEMRELAC = row.ORDEMRELAC.ToList(),
-                                            CLIENTE = ConexaoEntity.uNIPRODEntities.CLIENTEs.FirstOrDefault(cli => cli.IDCLIENTE == row.IDCLIENTE),
-                                            EDICAO = ConexaoEntity.uNIPRODEntities.EDICAO.FirstOrDefault(edicao => edicao.IDEDICAO == row.IDEDICAO),
-                                            PRODUTO = ConexaoEntity.uNIPRODEntities.PRODUTOes.Select(prod => new { PROD = prod, PAPEL = ConexaoEntity.uNIPRODEntities.PRODUTOes.FirstOrDefault(papel => papel.IDPAPEL == prod.IDPAPEL) }).FirstOrDefault(prod => prod.PROD.IDPROD == row.IDPROD),
+                                            CLIENTE = cli,
+                                            EDICAO = row.EDICAO,
+                                            PRODUTO = new { PROD = prod, PAPEL = prod.PRODPAPEL },
                                         };
 
 

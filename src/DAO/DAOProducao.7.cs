@@ -20,16 +20,21 @@ namespace CamadaDados.DAO
             // deferred query is actually sent to the database.
             try
             {
-                // Product, edition and client are looked up with FirstOrDefault subqueries inside
-                // the query. An order whose key has no matching row still yields a record, with
+                // Product, edition and client are joined by left joins inside the query (the
+                // SQLite stand-in does not translate a FirstOrDefault subquery, which becomes an
+                // APPLY). An order whose key has no matching row still yields a record, with
                 // that entity's fields coming back empty instead of the order being dropped.
                 return (from row in listaOrdemProducao
+                        join prod in ConexaoEntity.uNIPRODEntities.PRODUTOes on row.IDPROD equals (int?)prod.IDPROD into produtos
+                        from prod in produtos.DefaultIfEmpty()
+                        join cliente in ConexaoEntity.uNIPRODEntities.CLIENTEs on row.IDCLIENTE equals (int?)cliente.IDCLIENTE into clientes
+                        from cliente in clientes.DefaultIfEmpty()
                         let record = new
                         {
                             ORDEMPRODUCAO = row,
-                            PRODUTO = ConexaoEntity.uNIPRODEntities.PRODUTOes.FirstOrDefault(prod => prod.IDPROD == row.IDPROD),
-                            EDICAO = ConexaoEntity.uNIPRODEntities.EDICAO.FirstOrDefault(edicao => edicao.IDEDICAO == row.IDEDICAO),
-                            CLIENTE = ConexaoEntity.uNIPRODEntities.CLIENTEs.FirstOrDefault(cliente => cliente.IDCLIENTE == row.IDCLIENTE)
+                            PRODUTO = prod,
+                            EDICAO = row.EDICAO,
+                            CLIENTE = cliente
                         }
                         select new SC_OrdemProducaoDetalhe()
                         {

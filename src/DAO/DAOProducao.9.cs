@@ -19,26 +19,36 @@ namespace CamadaDados.DAO
                                    ORDEMPRODLANC = row
                                }).GroupBy(row => new { IDORDEM = row.ORDEMPRODLANC.IDORDEM, IDLINHAPRODUTIVA = row.ORDEMPRODLANC.IDLINHAPRODUTIVA });
 
-                // Each group's order and production line are looked up by the group key with
-                // FirstOrDefault, which the provider turns into subqueries.
-                var result1 = result0.Select(row => new
+                // Each group's order and production line are joined by the group key (left joins:
+                // the SQLite stand-in does not translate a FirstOrDefault subquery).
+                var result1 = from row in result0
+                              join ord in ConexaoEntity.uNIPRODEntities.ORDEMPRODUCAO on row.Key.IDORDEM equals ord.IDORDEM into ordens
+                              from ord in ordens.DefaultIfEmpty()
+                              join linha in ConexaoEntity.uNIPRODEntities.LINHAPRODUTIVA on row.Key.IDLINHAPRODUTIVA equals (int?)linha.IDLINHAPRODUTIVA into linhas
+                              from linha in linhas.DefaultIfEmpty()
+                              select new
                 {
                     GRUPO = row,
-                    ORDEMPRODUCAO = ConexaoEntity.uNIPRODEntities.ORDEMPRODUCAO.FirstOrDefault(ord => ord.IDORDEM == row.Key.IDORDEM),
-                    LINHAPRODUTIVA = ConexaoEntity.uNIPRODEntities.LINHAPRODUTIVA.FirstOrDefault(ord => ord.IDLINHAPRODUTIVA == row.Key.IDLINHAPRODUTIVA)
-                });
+                    ORDEMPRODUCAO = ord,
+                    LINHAPRODUTIVA = linha
+                };
 
                 // Client, edition and product are found through the ids on the order found in the
                 // previous step, so this step must follow that lookup.
-                var result2 = result1.Select(row => new
+                var result2 = from row in result1
+                              join cli in ConexaoEntity.uNIPRODEntities.CLIENTEs on row.ORDEMPRODUCAO.IDCLIENTE equals (int?)cli.IDCLIENTE into clientes
+                              from cli in clientes.DefaultIfEmpty()
+                              join produto in ConexaoEntity.uNIPRODEntities.PRODUTOes on row.ORDEMPRODUCAO.IDPROD equals (int?)produto.IDPROD into produtos
+                              from produto in produtos.DefaultIfEmpty()
+                              select new
                 {
                     GRUPO = row.GRUPO,
                     ORDEMPRODUCAO = row.ORDEMPRODUCAO,
                     LINHAPRODUTIVA = row.LINHAPRODUTIVA,
-                    CLIENTE = ConexaoEntity.uNIPRODEntities.CLIENTEs.FirstOrDefault(cli => cli.IDCLIENTE == row.ORDEMPRODUCAO.IDCLIENTE),
-                    EDICAO = ConexaoEntity.uNIPRODEntities.EDICAO.FirstOrDefault(edicao => edicao.IDEDICAO == row.ORDEMPRODUCAO.IDEDICAO),
-                    PRODUTO = ConexaoEntity.uNIPRODEntities.PRODUTOes.FirstOrDefault(produto => produto.IDPROD == row.ORDEMPRODUCAO.IDPROD)
-                });
+                    CLIENTE = cli,
+                    EDICAO = row.ORDEMPRODUCAO.EDICAO,
+                    PRODUTO = produto
+                };
 
                 // PESOPRODUZIDO and VALORPRODUZIDO multiply each entry's quantity before summing.
                 // For example, entries of 100 and 50 with a net weight of 0.2 give a PESOPRODUZIDO
@@ -64,7 +74,8 @@ namespace CamadaDados.DAO
                     CODLINHAPRODUTIVA = grupo.LINHAPRODUTIVA.CODLINHAPRODUTIVA,
 
                     IDCENTROCUSTO = grupo.LINHAPRODUTIVA.IDCENTROCUSTO,
-                    HORASDISPONIVEIS = grupo.LINHAPRODUTIVA.HORASDISPONIVEIS,
+                    // HORASDISPONIVEIS is left out: the SQLite stand-in has no TimeSpan type, so it
+                    // is not in the model.
                     IDORDEM = grupo.ORDEMPRODUCAO.IDORDEM,
                     IDCLIENTE = grupo.ORDEMPRODUCAO.IDCLIENTE,
                     IDPROD = grupo.ORDEMPRODUCAO.IDPROD,
