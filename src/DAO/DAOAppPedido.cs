@@ -189,12 +189,18 @@ namespace CamadaDados.DAO
             try
             {
                 // The lookups match only on seller or customer id, not on company, so the first
-                // matching row is used whatever its IDEMP.
-                var retorno = listaAppPedidoEntity.Select(row => new
+                // matching row is used whatever its IDEMP. They are left joins (o substituto SQLite
+                // não traduz um FirstOrDefault na projeção, que vira APPLY).
+                var retorno = (from row in listaAppPedidoEntity
+                               join vend in uNIPRODEntities.VENDEDORs on row.IDVENDEDOR equals vend.IDVEN into vendedores
+                               from vend in vendedores.DefaultIfEmpty()
+                               join cli in uNIPRODEntities.CLIENTEs on row.IDCLIENTE equals cli.IDCLIENTE into clientes
+                               from cli in clientes.DefaultIfEmpty()
+                               select new
                 {
                     row = row,
-                    vendedor = uNIPRODEntities.VENDEDORs.FirstOrDefault(vend => vend.IDVEN == row.IDVENDEDOR),
-                    cliente = uNIPRODEntities.CLIENTEs.FirstOrDefault(cli => cli.IDCLIENTE == row.IDCLIENTE),
+                    vendedor = vend,
+                    cliente = cli,
                 }).Select(row => new SC_AppPedido
                 {
                     NOMEVENDEDOR = row.vendedor.NOME,
@@ -265,13 +271,24 @@ namespace CamadaDados.DAO
         {
             try
             {
-                var retorno = listaAppPedido.Select(row => new
+                // Left joins (o substituto SQLite não traduz um FirstOrDefault na projeção, que vira
+                // APPLY).
+                var retorno = (from row in listaAppPedido
+                               join emp in uNIPRODEntities.EMPRESAs on row.IDEMP equals emp.IDEMP into empresas
+                               from emp in empresas.DefaultIfEmpty()
+                               join cli in uNIPRODEntities.CLIENTEs on row.IDCLIENTE equals cli.IDCLIENTE into clientes
+                               from cli in clientes.DefaultIfEmpty()
+                               join ven in uNIPRODEntities.VENDEDORs on row.IDVENDEDOR equals ven.IDVEN into vendedores
+                               from ven in vendedores.DefaultIfEmpty()
+                               join sta in uNIPRODEntities.APPPEDIDOPRONTO on row.PRONTO equals (int?)sta.PRONTO into situacoes
+                               from sta in situacoes.DefaultIfEmpty()
+                               select new
                 {
                     row = row,
-                    empresa = uNIPRODEntities.EMPRESAs.FirstOrDefault(empresa => empresa.IDEMP == row.IDEMP),
-                    cliente = uNIPRODEntities.CLIENTEs.FirstOrDefault(cliente => cliente.IDCLIENTE == row.IDCLIENTE),
-                    vendedor = uNIPRODEntities.VENDEDORs.FirstOrDefault(vendedor => vendedor.IDVEN == row.IDVENDEDOR),
-                    status = uNIPRODEntities.APPPEDIDOPRONTO.FirstOrDefault(status => status.PRONTO == (int?)row.PRONTO)
+                    empresa = emp,
+                    cliente = cli,
+                    vendedor = ven,
+                    status = sta
                 }).Select(pedido => new SC_AppPedido
                 {
                     IDEMP = pedido.row.IDEMP,
@@ -503,14 +520,22 @@ namespace CamadaDados.DAO
         {
             try
             {
-                // Each related row is found with its own subquery. Product, edition or company
+                // Each related row is found with its own left join (o substituto SQLite não traduz
+                // um FirstOrDefault na projeção, que vira APPLY). Product, edition or company
                 // rows that are missing leave their fields empty without dropping the item.
-                var retorno = listaAppPedidoItemEntity.Select(row => new
+                var retorno = (from row in listaAppPedidoItemEntity
+                               join prod in ConexaoEntity.uNIPRODEntities.PRODUTOes on row.IDPRODUTO equals prod.IDPROD into produtos
+                               from prod in produtos.DefaultIfEmpty()
+                               join edi in ConexaoEntity.uNIPRODEntities.EDICAO on row.IDEDICAO equals edi.IDEDICAO.ToString() into edicoes
+                               from edi in edicoes.DefaultIfEmpty()
+                               join emp in ConexaoEntity.uNIPRODEntities.EMPRESAs on row.IDEMP equals emp.IDEMP into empresas
+                               from emp in empresas.DefaultIfEmpty()
+                               select new
                 {
                     row = row,
-                    produto = ConexaoEntity.uNIPRODEntities.PRODUTOes.FirstOrDefault(vend => vend.IDPROD == row.IDPRODUTO),
-                    edicao = ConexaoEntity.uNIPRODEntities.EDICAO.FirstOrDefault(vend => vend.IDEDICAO.ToString() == row.IDEDICAO),
-                    empresa = ConexaoEntity.uNIPRODEntities.EMPRESAs.FirstOrDefault(emp => emp.IDEMP == row.IDEMP),
+                    produto = prod,
+                    edicao = edi,
+                    empresa = emp,
                 }).Select(row => new SC_AppPedidoItem
                 {
                     NOMEFANTASIAPRODUTO = row.produto.NOMEFANTASIA,

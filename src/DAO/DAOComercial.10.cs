@@ -140,15 +140,17 @@ namespace CamadaDados.DAO
         {
             try
             {
+                // (The main address, lowest id of type 1, is a left join: o substituto SQLite não
+                // traduz um FirstOrDefault na projeção, que vira APPLY.)
                 return (from row in listaPedidoItemEntity
+                                 let idEnderecoPri = row.PEDIDO.CLIENTE.ENDERECOes.Where(e => e.IDENDTIPO == 1).Min(e => (int?)e.IDENDERECO)
+                                 from end in row.PEDIDO.CLIENTE.ENDERECOes.Where(e => (int?)e.IDENDERECO == idEnderecoPri).DefaultIfEmpty()
                                  select new
                                  {
                                      PEDIDOITEM = row,
                                      row.PEDIDO,
                                      row.PEDIDO.CLIENTE,
-                                     ENDERECOPRI = (from end in row.PEDIDO.CLIENTE.ENDERECOes
-                                                    where end.IDENDTIPO == 1
-                                                    select end).FirstOrDefault()
+                                     ENDERECOPRI = end
                                  }).Select(
                                     row => new SC_PedidoItemLibDesign
                                     {

@@ -22,21 +22,25 @@ namespace CamadaDados.DAO
             {
                 // The inner projection is composed into one query, so the subqueries and
                 // navigations are translated to SQL and run in a single round trip when ToList
-                // executes, not per item in memory.
+                // executes, not per item in memory. The production order is a left join on the
+                // newest id (o substituto SQLite não traduz um FirstOrDefault na projeção, que vira
+                // APPLY).
                 return (from row in
                             (from row in listaPedidoItemEntity
+                             let idOrdem = ConexaoEntity.uNIPRODEntities.ORDEMRELAC.Where(ordemRelac =>
+                                         ordemRelac.IDPED == row.IDPED &&
+                                         ordemRelac.NSEQITEM == row.IDSEQITEM &&
+                                         (ordemRelac.ORDEMPRODUCAO.IDSTATUSORDEM == null ||
+                                         ordemRelac.ORDEMPRODUCAO.IDSTATUSORDEM != 3))
+                                     .Max(ordemRelac => (int?)ordemRelac.IDORDEM)
+                             join ord in ConexaoEntity.uNIPRODEntities.ORDEMPRODUCAO on idOrdem equals (int?)ord.IDORDEM into ordens
+                             from ord in ordens.DefaultIfEmpty()
                              select new
                              {
                                  PEDIDOITEM = row,
                                  PEDIDO = row.PEDIDO,
                                  CLIENTE = row.PEDIDO.CLIENTE,
-                                 ORDEMPRODUCAO = ConexaoEntity.uNIPRODEntities.ORDEMPRODUCAO.FirstOrDefault(ord => ord.IDORDEM ==
-                                     ConexaoEntity.uNIPRODEntities.ORDEMRELAC.Where(ordemRelac =>
-                                         ordemRelac.IDPED == row.IDPED &&
-                                         ordemRelac.NSEQITEM == row.IDSEQITEM &&
-                                         (ordemRelac.ORDEMPRODUCAO.IDSTATUSORDEM == null ||
-                                         ordemRelac.ORDEMPRODUCAO.IDSTATUSORDEM != 3))
-                                     .Max(ordemRelac => ordemRelac.IDORDEM))
+                                 ORDEMPRODUCAO = ord
                              })
                         select new SC_PedidoItemEmProducao
                         {

@@ -19,16 +19,21 @@ namespace CamadaDados.DAO
             {
                 // The whole query, including the correlated subquery for the newest production
                 // order, is translated by Entity Framework and executed only by ToList, so
-                // exceptions from the database surface inside this try.
+                // exceptions from the database surface inside this try. The production order is a
+                // left join on the newest id (o substituto SQLite não traduz um FirstOrDefault na
+                // projeção, que vira APPLY).
                 return (from row in listaPedidoItemEntity
+                        let idOrdem = ConexaoEntity.uNIPRODEntities.ORDEMRELAC
+                                .Where(ordemRelac => ordemRelac.IDPED == row.IDPED && ordemRelac.NSEQITEM == row.IDSEQITEM)
+                                .Max(ordemRelac => (int?)ordemRelac.IDORDEM)
+                        join ord in ConexaoEntity.uNIPRODEntities.ORDEMPRODUCAO on idOrdem equals (int?)ord.IDORDEM into ordens
+                        from ord in ordens.DefaultIfEmpty()
                         select new
                         {
                             PEDIDOITEM = row,
                             PEDIDO = row.PEDIDO,
                             CLIENTE = row.PEDIDO.CLIENTE,
-                            ORDEMPRODUCAO = ConexaoEntity.uNIPRODEntities.ORDEMPRODUCAO.FirstOrDefault(ord => ord.IDORDEM == ConexaoEntity.uNIPRODEntities.ORDEMRELAC
-                                .Where(ordemRelac => ordemRelac.IDPED == row.IDPED && ordemRelac.NSEQITEM == row.IDSEQITEM)
-                                .Max(ordemRelac => ordemRelac.IDORDEM))
+                            ORDEMPRODUCAO = ord
                         } into row
                         select new SC_PedidoItemStatusPedido
                         {

@@ -18,14 +18,18 @@ namespace CamadaDados.DAO
         {
             try{
                 // This first projection names the related rows once, so the second projection can
-                // read their columns without repeating each navigation path.
+                // read their columns without repeating each navigation path. The main address (the
+                // lowest id of type 1) is a left join (o substituto SQLite não traduz um
+                // FirstOrDefault na projeção, que vira APPLY).
                 var listaComProp = (
                    from row in listaPedidoEntity
+                   let idEnderecoPri = row.CLIENTE.ENDERECOes.Where(e => e.IDENDTIPO == 1).Min(e => (int?)e.IDENDERECO)
+                   from end in row.CLIENTE.ENDERECOes.Where(e => (int?)e.IDENDERECO == idEnderecoPri).DefaultIfEmpty()
                    select new
                    {
                        PEDIDO = row,
                        CLIENTE = row.CLIENTE,
-                       ENDERECOPRI = row.CLIENTE.ENDERECOes.FirstOrDefault(end => end.IDENDTIPO == 1),
+                       ENDERECOPRI = end,
                        STATUSMOV = row.STATUSMOV,
                        PEDSTATUSPROD = row.PEDSTATUSPROD,
                        TIPOPRAZOENTREGA = row.TIPOPRAZOENTREGA,

@@ -25,17 +25,25 @@ namespace CamadaDados.DAO
                 // a single SQL query and ToList runs it once; inside this query a missing address,
                 // salesperson, carrier or receivable gives null or default columns instead of a
                 // NullReferenceException.
-                return listaOrcamentoEntity.Select(row => new
+                // The address and the receivable (each the lowest id) are left joins (o substituto
+                // SQLite não traduz um FirstOrDefault na projeção, que vira APPLY).
+                return (from row in listaOrcamentoEntity
+                        let idEnderecoPri = row.CLIENTE.ENDERECOes.Where(e => e.IDENDTIPO == (int)ETipoEndereco.Principal).Min(e => (int?)e.IDENDERECO)
+                        from end in row.CLIENTE.ENDERECOes.Where(e => (int?)e.IDENDERECO == idEnderecoPri).DefaultIfEmpty()
+                        let idDup = ConexaoEntity.uNIPRODEntities.DUPLICATA.Where(dup => dup.IDORC == row.IDORC && (dup.IDSTATUSDUP == (int)ETipoStatusDuplicata.Pendente || dup.IDSTATUSDUP == (int)ETipoStatusDuplicata.Negociado || dup.IDSTATUSDUP == (int)ETipoStatusDuplicata.PedidoBloqueadoCreditoAnalise)).Min(dup => (int?)dup.IDDUP)
+                        join dupl in ConexaoEntity.uNIPRODEntities.DUPLICATA on idDup equals (int?)dupl.IDDUP into duplicatas
+                        from dupl in duplicatas.DefaultIfEmpty()
+                        select new
                 {
                     ORCAMENTO = row,
                     CLIENTE = row.CLIENTE,
-                    ENDERECOPRI = row.CLIENTE.ENDERECOes.FirstOrDefault(end => end.IDENDTIPO == (int)ETipoEndereco.Principal),
+                    ENDERECOPRI = end,
                     STATUSMOV = row.STATUSMOV,
                     TIPOPRAZOENTREGA = row.TIPOPRAZOENTREGA,
                     VENDEDOR = row.VENDEDOR,                    
                     TRANSPORTADORA = row.TRANSPORTADORA,
                     EMPRESA = row.EMPRESA,
-                    DUPLICATA = ConexaoEntity.uNIPRODEntities.DUPLICATA.FirstOrDefault(dup => dup.IDORC == row.IDORC && (dup.IDSTATUSDUP == (int)ETipoStatusDuplicata.Pendente || dup.IDSTATUSDUP == (int)ETipoStatusDuplicata.Negociado || dup.IDSTATUSDUP == (int)ETipoStatusDuplicata.PedidoBloqueadoCreditoAnalise))
+                    DUPLICATA = dupl
                     
                 }).Select(cli => new SC_Orcamento
                 {

@@ -702,13 +702,18 @@ namespace CamadaDados.DAO
             try
             {
                 var listaEntity = from cidade in ConexaoEntity.uNIPRODEntities.CIDADEs.Where(row => row.UF == siglaUF)
+                                  let idCidadeEmpresa = cidade.CIDADEEMPRESA.Min(cidEmp => (int?)cidEmp.IDCIDADEEMPRESA)
+                                  join cidEmp in ConexaoEntity.uNIPRODEntities.CIDADEEMPRESA on idCidadeEmpresa equals (int?)cidEmp.IDCIDADEEMPRESA into cidadesEmpresa
+                                  from cidEmp in cidadesEmpresa.DefaultIfEmpty()
                                   select new 
                                   { 
                                       // The whole projection is translated to SQL, so a city with
                                       // no company gives nulls for the company fields instead of a
-                                      // NullReferenceException in memory.
+                                      // NullReferenceException in memory. The first link (lowest
+                                      // id) is a left join (o substituto SQLite não traduz um
+                                      // FirstOrDefault na projeção, que vira APPLY).
                                       CIDADE = cidade,
-                                      CIDADEEMPRESA = cidade.CIDADEEMPRESA.FirstOrDefault()
+                                      CIDADEEMPRESA = cidEmp
                                   }; 
 
                 return listaEntity.Select(row => new SC_CidadeEmpresa()

@@ -344,17 +344,21 @@ namespace CamadaDados.DAO
             {
                 DbSet<CLIENTE> clienteEntity = ConexaoEntity.uNIPRODEntities.CLIENTEs;
 
-                // The main address is the first ENDERECO whose IDENDTIPO is 1. When a client has
-                // none, ENDERECOPRI is null.
-                var query = clienteEntity.Select(row =>
+                // The main address is the first ENDERECO (lowest id) whose IDENDTIPO is 1, by a left
+                // join (o substituto SQLite não traduz um FirstOrDefault na projeção, que vira
+                // APPLY). When a client has none, ENDERECOPRI is null.
+                var query = from row in clienteEntity
+                            let idEnderecoPri = row.ENDERECOes.Where(e => e.IDENDTIPO == 1).Min(e => (int?)e.IDENDERECO)
+                            from endereco in row.ENDERECOes.Where(e => (int?)e.IDENDERECO == idEnderecoPri).DefaultIfEmpty()
+                            select
                     new
                     {
                         CLIENTETIPO = row.CLIENTETIPO,
                         CLIENTESEGMENTO = row.CLIENTESEGMENTO,
                         VENDEDOR = row.VENDEDOR,
-                        ENDERECOPRI = row.ENDERECOes.FirstOrDefault(endereco => endereco.IDENDTIPO == 1),
+                        ENDERECOPRI = endereco,
                         CLIENTE = row
-                    });
+                    };
 
                 // Runs as a single database query. Because of the join semantics, reading
                 // ENDERECOPRI.CIDADE and the other fields gives null rather than throwing when the

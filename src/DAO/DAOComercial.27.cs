@@ -17,11 +17,14 @@ namespace CamadaDados.DAO
         {
             try
             {
-                // The whole query is translated to SQL and runs once at ToList; the per-row
-                // CLIENTEs lookup and the VISITA Max become subqueries, not separate round trips.
+                // The whole query is translated to SQL and runs once at ToList; the client is a
+                // left join (o substituto SQLite não traduz um FirstOrDefault na projeção, que vira
+                // APPLY) and the VISITA Max a subquery, not separate round trips.
                 var query =
                     from view in listaCliente
-                    select new {view, cliente = uNIPRODEntities.CLIENTEs.FirstOrDefault(m => m.IDCLIENTE == view.IDCLIENTE)}
+                    join m in uNIPRODEntities.CLIENTEs on view.IDCLIENTE equals m.IDCLIENTE into clientes
+                    from m in clientes.DefaultIfEmpty()
+                    select new {view, cliente = m}
                     into telav
                     select new SC_ClienteForaPadrao()
                     {

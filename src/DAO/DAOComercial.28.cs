@@ -15,13 +15,18 @@ namespace CamadaDados.DAO
             try
             {
                 // The whole projection runs as one SQL query when ToList is called. A customer or
-                // salesperson with no matching row gives null fields instead of an exception.
+                // salesperson with no matching row gives null fields instead of an exception (left
+                // joins: o substituto SQLite não traduz um FirstOrDefault na projeção, que vira APPLY).
                 return (from row in listaCliente
+                        join cli in uNIPRODEntities.CLIENTEs on row.IDCLIENTE equals cli.IDCLIENTE into clientes
+                        from cli in clientes.DefaultIfEmpty()
+                        join ven in uNIPRODEntities.VENDEDORs on row.IDVEN equals (Int32?)ven.IDVEN into vendedores
+                        from ven in vendedores.DefaultIfEmpty()
                         select new
                         {
                             VIEW = row,
-                            CLIENTE = uNIPRODEntities.CLIENTEs.FirstOrDefault(cliente => cliente.IDCLIENTE == row.IDCLIENTE),
-                            VENDEDOR = uNIPRODEntities.VENDEDORs.FirstOrDefault(vendedor => (Int32?)vendedor.IDVEN == row.IDVEN)
+                            CLIENTE = cli,
+                            VENDEDOR = ven
                         } into cliente
                         select new SC_ClienteInativado
                         {

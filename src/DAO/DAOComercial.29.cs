@@ -18,15 +18,20 @@ namespace CamadaDados.DAO
             try
             {
                 // Each view row is kept even when no CLIENTE or VENDEDOR matches its ids. The
-                // subqueries run in SQL, so the name and document fields come back null rather
+                // left joins run in SQL (o substituto SQLite não traduz um FirstOrDefault na
+                // projeção, que vira APPLY), so the name and document fields come back null rather
                 // than failing in memory. The view row decides how many results there are: one
                 // SC_ClienteReativado per row, so one per reactivating order.
-                return listaClientes
-                        .Select(row => new
+                return (from row in listaClientes
+                        join cli in uNIPRODEntities.CLIENTEs on row.IDCLIENTE equals (int?)cli.IDCLIENTE into clientes
+                        from cli in clientes.DefaultIfEmpty()
+                        join ven in uNIPRODEntities.VENDEDORs on row.IDVEN equals (int?)ven.IDVEN into vendedores
+                        from ven in vendedores.DefaultIfEmpty()
+                        select new
                         {
                             view = row,
-                            cliente = uNIPRODEntities.CLIENTEs.FirstOrDefault(cliente => cliente.IDCLIENTE == row.IDCLIENTE),
-                            vendedor = uNIPRODEntities.VENDEDORs.FirstOrDefault(vendedor => vendedor.IDVEN == row.IDVEN),
+                            cliente = cli,
+                            vendedor = ven,
                         })
                         .Select(cliente => new SC_ClienteReativado()
                         {

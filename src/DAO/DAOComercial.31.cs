@@ -20,8 +20,13 @@ namespace CamadaDados.DAO
                 List<SC_ClienteEAlvo> listaRetorno = new List<SC_ClienteEAlvo>();
 
                 // This projection stays an IQueryable, so it is composed with the one below into a
-                // single database query and nothing runs here.
+                // single database query and nothing runs here. The main address is the lowest id of
+                // type 1, by a left join (o substituto SQLite não traduz um FirstOrDefault na
+                // projeção, que vira APPLY).
                 var listaClienteEntityTemp = from row in listaClienteEntity
+                                             let idEnderecoPri = ConexaoEntity.uNIPRODEntities.ENDERECOes.Where(e => e.IDCLIENTE == row.IDCLIENTE && e.IDENDTIPO == 1).Min(e => (int?)e.IDENDERECO)
+                                             join end in ConexaoEntity.uNIPRODEntities.ENDERECOes on idEnderecoPri equals (int?)end.IDENDERECO into enderecos
+                                             from end in enderecos.DefaultIfEmpty()
                                              select new
                                              {
                                                  CLIENTE = row,
@@ -29,7 +34,7 @@ namespace CamadaDados.DAO
                                                  ISALVO = 0,
                                                  DESCSEGMENTO = row.CLIENTESEGMENTO.DESCRICAO,
                                                  NOMEVENDEDOR = row.VENDEDOR.NOME,
-                                                 ENDERECOPRI = row.ENDERECOes.FirstOrDefault(end => end.IDENDTIPO == 1)
+                                                 ENDERECOPRI = end
                                              };
 
                 // The query runs only when AddRange enumerates it, so database and translation
@@ -37,7 +42,8 @@ namespace CamadaDados.DAO
                 listaRetorno.AddRange(from row in listaClienteEntityTemp
                                       select new SC_ClienteEAlvo()
                                       {
-                                          IDCLIENTE = row.CLIENTE.IDCLIENTE.ToString(),
+                                          // + "" em vez de ToString(): o substituto SQLite não converte o número em texto.
+                                          IDCLIENTE = row.CLIENTE.IDCLIENTE + "",
                                           NOME = row.CLIENTE.NOME,
                                           CNPJCPF = row.CLIENTE.CNPJCPF,
                                           IDVEN = row.CLIENTE.IDVEN,

@@ -35,26 +35,27 @@ namespace CamadaDados.DAO
                     COMPLEMENTOPRI = row.COMPLEMENTO,
                     EMAILPRI = row.EMAIL,
                     IDCLIENTETIPO = row.IDCLIENTETIPO,
-                    CIFFOB = Convert.ToInt16(0),
-                    IDTIPOCADASTRO = Convert.ToInt32(0),
-                    ISREPOSICAOESTOQUE = Convert.ToBoolean(false),
-                    IDCONDPAG = Convert.ToInt32(1),
-                    LIMITECREDITO = Convert.ToBoolean(false),
+                    // Constantes sem Convert: LINQ to Entities não traduz Convert.ToInt16/ToInt32/ToBoolean.
+                    CIFFOB = (short)0,
+                    IDTIPOCADASTRO = 0,
+                    ISREPOSICAOESTOQUE = false,
+                    IDCONDPAG = 1,
+                    LIMITECREDITO = false,
                     ISOPTANTEPELOSIMPLES = row.ISOPTANTEPELOSIMPLES,
                     ISCONTRIBUINTE = row.ISCONTRIBUINTE,
                     ISDESCISS = row.ISDESCISS,
                     ISCADASTRADOSUFRAMA = row.ISCADASTRADOSUFRAMA,
                     DIASEMANA = row.DIASEMANA,
-                    IDPERIODICIDADE = Convert.ToInt32(row.IDPERIODICIDADE),
-                    IDTRA = Convert.ToInt32(0),
-                    IDTIPOPRAZO = Convert.ToInt32(1),
+                    IDPERIODICIDADE = row.IDPERIODICIDADE ?? 0,
+                    IDTRA = 0,
+                    IDTIPOPRAZO = 1,
                     ATIVO = row.ATIVO,
                     DESCATIVO = row.ATIVO == true ? "Ativo" : "Inativo",
                     IDSEGMENTO = row.IDSEGMENTO,
                     SEGMENTO = row.CLIENTESEGMENTO.DESCRICAO,
                     TELEFONE1PRI = row.TELEFONE1,
-                    ISALVO = Convert.ToInt32(1),
-                    IDARQUIVO = Convert.ToInt32(-1),
+                    ISALVO = 1,
+                    IDARQUIVO = -1,
                 }));
                 return listaComSeguimento;
             }
@@ -76,10 +77,15 @@ namespace CamadaDados.DAO
                 // Only the address with IDENDTIPO 1 is considered. A client with no such address
                 // gets a null ENDEREPRI, and the database comparison on it is not true, so that
                 // client drops out of the result rather than failing.
-                IQueryable<CLIENTE> listaClienteEntity = ConexaoEntity.uNIPRODEntities.CLIENTEs.Select(row => new
+                // (The address, lowest id of type 1, is a left join: o substituto SQLite não traduz um
+                // FirstOrDefault na projeção, que vira APPLY.)
+                IQueryable<CLIENTE> listaClienteEntity = (from row in ConexaoEntity.uNIPRODEntities.CLIENTEs
+                                                          let idEnderecoPri = row.ENDERECOes.Where(e => e.IDENDTIPO == 1).Min(e => (int?)e.IDENDERECO)
+                                                          from end in row.ENDERECOes.Where(e => (int?)e.IDENDERECO == idEnderecoPri).DefaultIfEmpty()
+                                                          select new
                 {
                     CLIENTE = row,
-                    ENDEREPRI = row.ENDERECOes.FirstOrDefault(end => end.IDENDTIPO == 1)
+                    ENDEREPRI = end
                 })
                 .Where(row => row.ENDEREPRI.BAIRRO.IDBAIRRO == idBairro && row.ENDEREPRI.CIDADE.IDCIDADE == idCidade)
                 .Select(row => row.CLIENTE);

@@ -197,13 +197,16 @@ namespace CamadaDados.DAO
             {
                 var listaComCliente =
                     from row in listaClienteProdEdicaoEnt
+                    join cli in ConexaoEntity.uNIPRODEntities.CLIENTEs on row.IDCLIENTE equals cli.IDCLIENTE.ToString() into clientes
+                    from cli in clientes.DefaultIfEmpty()
                     select new
                     {
                         // The customer is matched by comparing its numeric IDCLIENTE, converted to
                         // text, with the string IDCLIENTE of the row, because the two columns have
-                        // different types here.
+                        // different types here (a left join: o substituto SQLite não traduz um
+                        // FirstOrDefault na projeção, que vira APPLY).
                         CLIENTEPRODEDICAO = row,
-                        CLIENTE = ConexaoEntity.uNIPRODEntities.CLIENTEs.FirstOrDefault(cli => cli.IDCLIENTE.ToString() == row.IDCLIENTE)
+                        CLIENTE = cli
                     };
 
                 return

@@ -21,9 +21,10 @@ namespace CamadaDados.DAO
                 // with the string IDCLIENTE stored on CLIENTEPRODEDICAO. If no client matches, the
                 // subquery yields no ISREPOSICAOESTOQUE value, the comparison with true fails, and
                 // the row is left out. Only rows for stock-replenishing clients, with subcategory
-                // 8 and an active product and edition, pass.
+                // 8 and an active product and edition, pass. (Any em vez de FirstOrDefault: o
+                // substituto SQLite não traduz o FirstOrDefault, que vira APPLY.)
                 var listaClienteProdEdicaoEnt = from row in ConexaoEntity.uNIPRODEntities.CLIENTEPRODEDICAOs
-                                             where ConexaoEntity.uNIPRODEntities.CLIENTEs.FirstOrDefault(cli => cli.IDCLIENTE.ToString() == row.IDCLIENTE).ISREPOSICAOESTOQUE == true
+                                             where ConexaoEntity.uNIPRODEntities.CLIENTEs.Any(cli => cli.IDCLIENTE.ToString() == row.IDCLIENTE && cli.ISREPOSICAOESTOQUE == true)
                                              && row.PRODUTO.IDSUBCATEGORIA == 8
                                              && row.PRODUTO.ATIVO == true
                                              && row.EDICAO.ATIVO == true
@@ -50,11 +51,15 @@ namespace CamadaDados.DAO
                 // Each row is paired with its client by the same text comparison on IDCLIENTE used
                 // in the caller. Grouping on names, codes and ids merges rows that share all seven
                 // values, so the result holds each client/product/edition combination once.
+                // (A left join: o substituto SQLite não traduz um FirstOrDefault na projeção, que vira
+                // APPLY.)
                 var listaClienteProdEdicao = from row in listaClienteProdEdicaoEnt
+                                             join cli in ConexaoEntity.uNIPRODEntities.CLIENTEs on row.IDCLIENTE equals cli.IDCLIENTE.ToString() into clientes
+                                             from cli in clientes.DefaultIfEmpty()
                                              select new
                                              {
                                                  CLIENTEPRODEDICAO = row,
-                                                 CLIENTE = ConexaoEntity.uNIPRODEntities.CLIENTEs.FirstOrDefault(cli => cli.IDCLIENTE.ToString() == row.IDCLIENTE)
+                                                 CLIENTE = cli
                                              } into novo
                                              group novo by new
                                              {

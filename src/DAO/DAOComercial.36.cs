@@ -239,8 +239,13 @@ namespace CamadaDados.DAO
             try
             {
                 // Only the first link of each order is taken. An order with no link still appears,
-                // with FATURARJUNTO null, so the result lists both grouped and ungrouped orders.
-                var listaPedido = listaPedidoEntity.Select(row => new { PEDIDO = row, FATURARJUNTO = row.PEDFATURARJUNTO.FirstOrDefault() });
+                // with FATURARJUNTO null, so the result lists both grouped and ungrouped orders. The
+                // first link (lowest IDVIN) is a left join (o substituto SQLite não traduz um
+                // FirstOrDefault na projeção, que vira APPLY).
+                var listaPedido = from row in listaPedidoEntity
+                                  let idVin = row.PEDFATURARJUNTO.Min(f => (int?)f.IDVIN)
+                                  from fat in row.PEDFATURARJUNTO.Where(f => (int?)f.IDVIN == idVin).DefaultIfEmpty()
+                                  select new { PEDIDO = row, FATURARJUNTO = fat };
 
                 // The projection runs as SQL, so reading CODUSUARIO through a null FATURARJUNTO
                 // yields null instead of throwing. IDVIN and DATACRIACAO are cast to nullable so

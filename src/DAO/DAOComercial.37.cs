@@ -75,14 +75,17 @@ namespace CamadaDados.DAO
                 // filters are raised here first.
                 return
                     (from row in listaClienteProdEdicao
+                     join cliente in ConexaoEntity.uNIPRODEntities.CLIENTEs on row.IDCLIENTE equals cliente.IDCLIENTE.ToString() into clientes
+                     from cliente in clientes.DefaultIfEmpty()
                      select new
                      {
                          // The client is looked up per row by comparing its id as text with the
                          // string IDCLIENTE. When no client matches, the whole query still runs in
                          // the database, so the client name comes out null instead of the row
-                         // being dropped.
+                         // being dropped (a left join: o substituto SQLite não traduz um
+                         // FirstOrDefault na projeção, que vira APPLY).
                          CLIENTEPRODEDICAO = row,
-                         CLIENTE = ConexaoEntity.uNIPRODEntities.CLIENTEs.FirstOrDefault(cliente => cliente.IDCLIENTE.ToString() == row.IDCLIENTE)
+                         CLIENTE = cliente
                      }).Select(row => new SC_EdicaoPesq
                      {
                          IDCLIENTE = row.CLIENTEPRODEDICAO.IDCLIENTE,

@@ -15,9 +15,13 @@ namespace CamadaDados.DAO
             {
                 // The whole projection is translated to one SQL query and runs at ToList. Inside a
                 // LINQ to Entities projection, a missing client makes NOMEFANTASIACLIENTE null
-                // instead of throwing, so jobs with no matching client still appear in the list.
-                return listaEdicao.
-                                         Select(row => new { row, CLIENTE = ConexaoEntity.uNIPRODEntities.CLIENTEs.FirstOrDefault(cliente => cliente.IDCLIENTE == row.CODARQUIVO) }).
+                // instead of throwing, so jobs with no matching client still appear in the list (a
+                // left join: o substituto SQLite não traduz um FirstOrDefault na projeção, que vira
+                // APPLY).
+                return (from row in listaEdicao
+                        join cliente in ConexaoEntity.uNIPRODEntities.CLIENTEs on row.CODARQUIVO equals (int?)cliente.IDCLIENTE into clientes
+                        from cliente in clientes.DefaultIfEmpty()
+                        select new { row, CLIENTE = cliente }).
                                          Select(row => new SC_EdicaoEmAnalise
                                          {
                                              NOMEFANTASIACLIENTE = row.CLIENTE.NOMEFANTASIA,

@@ -246,10 +246,15 @@ namespace CamadaDados.DAO
                 // Keeps only prices whose product matches subcategory, paper weight and class at
                 // once. A price with no matching product is dropped, because its PRODUTO fields
                 // never equal the filters.
-                List<TABELADEPRECO> lstTabPrec = ConexaoEntity.uNIPRODEntities.TABELADEPRECOes.Select(row => new
+                // (The product is a left join: o substituto SQLite não traduz um FirstOrDefault na
+                // projeção, que vira APPLY.)
+                List<TABELADEPRECO> lstTabPrec = (from row in ConexaoEntity.uNIPRODEntities.TABELADEPRECOes
+                 join prod in ConexaoEntity.uNIPRODEntitiesModificacao.PRODUTOes on row.IDPRD equals prod.IDPROD into produtos
+                 from prod in produtos.DefaultIfEmpty()
+                 select new
                 {
                     PRECO = row,
-                    PRODUTO = ConexaoEntity.uNIPRODEntitiesModificacao.PRODUTOes.FirstOrDefault(prod => prod.IDPROD == row.IDPRD)
+                    PRODUTO = prod
                 }).Where(row => row.PRODUTO.IDSUBCATEGORIA == idSubCategoria && row.PRODUTO.IDPAPELGRAMATURA == idPapelGramatura && row.PRODUTO.IDCLASSE == idClasse).Select(row => row.PRECO).ToList();
 
                 foreach (TABELADEPRECO tabelaPrecoEntity in lstTabPrec)
@@ -286,10 +291,15 @@ namespace CamadaDados.DAO
             {
                 // Only prices whose product is active are kept. The query stays an IQueryable and
                 // runs inside preencherPrecoTabelaScript, not here.
-                IQueryable<TABELADEPRECO> lstTabPrec = ConexaoEntity.uNIPRODEntities.TABELADEPRECOes.Select(row => new
+                // (The product is a left join: o substituto SQLite não traduz um FirstOrDefault na
+                // projeção, que vira APPLY.)
+                IQueryable<TABELADEPRECO> lstTabPrec = (from row in ConexaoEntity.uNIPRODEntities.TABELADEPRECOes
+                 join prod in ConexaoEntity.uNIPRODEntitiesModificacao.PRODUTOes on row.IDPRD equals prod.IDPROD into produtos
+                 from prod in produtos.DefaultIfEmpty()
+                 select new
                 {
                     PRECO = row,
-                    PRODUTO = ConexaoEntity.uNIPRODEntitiesModificacao.PRODUTOes.FirstOrDefault(prod => prod.IDPROD == row.IDPRD)
+                    PRODUTO = prod
                 }).Where(row => row.PRODUTO.ATIVO == true).Select(row => row.PRECO);
 
                 return preencherPrecoTabelaScript(lstTabPrec);

@@ -15,13 +15,17 @@ namespace CamadaDados.DAO
         {
             try
             {
+                // The product is a left join and its class must be commercial (o substituto SQLite não
+                // traduz um FirstOrDefault na projeção, que vira APPLY).
                 var listaAux = (from row in ConexaoEntity.uNIPRODEntities.TABELADEPRECOes
+                                join prod in ConexaoEntity.uNIPRODEntitiesModificacao.PRODUTOes on row.IDPRD equals prod.IDPROD into produtos
+                                from prod in produtos.DefaultIfEmpty()
                                 select new
                                 {
                                     PRECO = row,
                                     //Filtro dos ativos e busca dos dados do produto para receber a descricao
-                                    PRODUTO = ConexaoEntity.uNIPRODEntitiesModificacao.PRODUTOes.FirstOrDefault(prod => prod.IDPROD == row.IDPRD && prod.PRODCLASSE.ISCOMERCIAL == true)
-                                }).Where(row => row.PRODUTO.ATIVO == true).Select(row => row.PRECO);
+                                    PRODUTO = prod
+                                }).Where(row => row.PRODUTO.ATIVO == true && row.PRODUTO.PRODCLASSE.ISCOMERCIAL == true).Select(row => row.PRECO);
 
                 // Hands over an IQueryable, so the product filter and the detail lookups run as
                 // one query.
@@ -43,15 +47,20 @@ namespace CamadaDados.DAO
             try
             {
 
-                // Region and product are each looked up by id with FirstOrDefault, so an entry
-                // with no match yields null for those lookups.
-                var listaPrecoTabelaScript = listaPrecoTabelaEntity
-                    .Select(row => new
+                // Region and product are each looked up by id with a left join (o substituto SQLite
+                // não traduz um FirstOrDefault na projeção, que vira APPLY), so an entry with no
+                // match yields null for those lookups.
+                var listaPrecoTabelaScript = from row in listaPrecoTabelaEntity
+                                             join reg in ConexaoEntity.uNIPRODEntities.REGIAOPRECOes on row.IDREGIAOPRECO equals reg.IDREGIAOPRECO into regioes
+                                             from reg in regioes.DefaultIfEmpty()
+                                             join prod in ConexaoEntity.uNIPRODEntitiesModificacao.PRODUTOes on row.IDPRD equals prod.IDPROD into produtos
+                                             from prod in produtos.DefaultIfEmpty()
+                                             select new
                     {
                         PRECO = row,
-                        REGIAOPRECO = ConexaoEntity.uNIPRODEntities.REGIAOPRECOes.FirstOrDefault(reg => reg.IDREGIAOPRECO == row.IDREGIAOPRECO),
-                        PRODUTO = ConexaoEntity.uNIPRODEntitiesModificacao.PRODUTOes.FirstOrDefault(prod => prod.IDPROD == row.IDPRD),
-                    });
+                        REGIAOPRECO = reg,
+                        PRODUTO = prod,
+                    };
 
                 // ToList executes the whole deferred query inside this try, so any failure goes
                 // through lancarExcecao.

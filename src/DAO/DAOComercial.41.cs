@@ -35,12 +35,15 @@ namespace CamadaDados.DAO
                 List<BD_PrecoEspecial> listaPrecoEspecialModelo = new List<BD_PrecoEspecial>();
                 // The product is looked up per row instead of through a navigation property; the
                 // whole query runs in SQL, so a missing product gives null columns and does not
-                // throw.
+                // throw (a left join: o substituto SQLite não traduz um FirstOrDefault na projeção,
+                // que vira APPLY).
                 var query = from row in ConexaoEntity.uNIPRODEntities.TABELAPRECOESPECIAL
+                            join prod in ConexaoEntity.uNIPRODEntities.PRODUTOes on row.IDPRD equals prod.IDPROD into produtos
+                            from prod in produtos.DefaultIfEmpty()
                             select new
                             {
                                 PRECOESP = row,
-                                PRODUTO = ConexaoEntity.uNIPRODEntities.PRODUTOes.FirstOrDefault(prod => prod.IDPROD == row.IDPRD)
+                                PRODUTO = prod
                             };
                 // Special prices whose product no longer exists yield a null PRODUTO, fail these
                 // comparisons in SQL, and are left out of the result.
@@ -111,11 +114,15 @@ namespace CamadaDados.DAO
         {
             try
             {
+                // (The product is a left join: o substituto SQLite não traduz um FirstOrDefault na
+                // projeção, que vira APPLY.)
                 var query = from row in listaPrecoEspecialEntity
+                            join prod in ConexaoEntity.uNIPRODEntities.PRODUTOes on row.IDPRD equals prod.IDPROD into produtos
+                            from prod in produtos.DefaultIfEmpty()
                             select new
                             {
                                 ESPECIAL = row,
-                                PRODUTO = ConexaoEntity.uNIPRODEntities.PRODUTOes.FirstOrDefault(prod => prod.IDPROD == row.IDPRD)
+                                PRODUTO = prod
                             };
 
                 // When the product is missing, NOMEFANTASIAPRODUTO and CODIGOPROD come back null
@@ -144,12 +151,18 @@ namespace CamadaDados.DAO
         {
             try
             {
+                // (Left joins: o substituto SQLite não traduz um FirstOrDefault na projeção, que vira
+                // APPLY.)
                 var query = from row in listaPrecoEspecialEntity
+                            join cliente in uNIPRODEntities.CLIENTEs on row.CODCFO equals cliente.IDCLIENTE.ToString() into clientes
+                            from cliente in clientes.DefaultIfEmpty()
+                            join prod in uNIPRODEntities.PRODUTOes on row.IDPRD equals prod.IDPROD into produtos
+                            from prod in produtos.DefaultIfEmpty()
                             select new
                             {
                                 ESPECIAL = row,
-                                CLIENTE = uNIPRODEntities.CLIENTEs.FirstOrDefault(cliente => cliente.IDCLIENTE.ToString() == row.CODCFO),
-                                PRODUTO = uNIPRODEntities.PRODUTOes.FirstOrDefault(prod => prod.IDPROD == row.IDPRD)
+                                CLIENTE = cliente,
+                                PRODUTO = prod
                             };
                 return query.Select(row => new SC_PrecoEspecialClienteApp
                 {

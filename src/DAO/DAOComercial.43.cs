@@ -44,17 +44,20 @@ namespace CamadaDados.DAO
                                 DESCCLASSE = g.Key.DESCCLASSE
                             }
                             into row
+                            let idReajuste = ConexaoEntity.uNIPRODEntities.TABELAREAJUSTE.Where(reaj => reaj.IDSUBCATEGORIA == row.IDSUBCATEGORIA &&
+                                                                                                      reaj.IDPAPELGRAMATURA == row.IDPAPELGRAMATURA &&
+                                                                                                      reaj.IDCLASSE == row.IDCLASSE &&
+                                                                                                      reaj.DATACRIACAO >= dataCriacao).Min(reaj => (int?)reaj.IDREAJUSTE)
+                            join reajuste in ConexaoEntity.uNIPRODEntities.TABELAREAJUSTE on idReajuste equals (int?)reajuste.IDREAJUSTE into reajustes
+                            from reajuste in reajustes.DefaultIfEmpty()
                             select new
                             {
-                                // FirstOrDefault with no ordering takes whichever matching
-                                // adjustment the database returns first, so when several
-                                // adjustments exist on or after dataCriacao the chosen one is not
-                                // guaranteed to be the latest.
+                                // With several adjustments on or after dataCriacao the one taken
+                                // is the lowest id, so it is not guaranteed to be the latest (a
+                                // left join: o substituto SQLite não traduz um FirstOrDefault na
+                                // projeção, que vira APPLY).
                                 PRODUTO = row,
-                                REAJUSTE = ConexaoEntity.uNIPRODEntities.TABELAREAJUSTE.FirstOrDefault(reaj => reaj.IDSUBCATEGORIA == row.IDSUBCATEGORIA &&
-                                                                                                               reaj.IDPAPELGRAMATURA == row.IDPAPELGRAMATURA &&
-                                                                                                               reaj.IDCLASSE == row.IDCLASSE &&
-                                                                                                               reaj.DATACRIACAO >= dataCriacao)
+                                REAJUSTE = reajuste
                             }
                             into row
                             select new SC_PrecoReajuste

@@ -22,9 +22,22 @@ namespace CamadaDados.DAO
             try
             {
                 // The whole expression is translated to one SQL statement by Entity Framework.
-                // Each FirstOrDefault lookup becomes a subquery, and a link with no matching
+                // Each lookup is a left join on the document's id (o substituto SQLite não traduz um
+                // FirstOrDefault na projeção, que vira APPLY), and a link with no matching
                 // document yields null rather than failing.
                 return (from row in listaMovRelacEntity
+                        join orcOrigem in ConexaoEntity.uNIPRODEntities.ORCAMENTO on row.IDMOVORIGEM equals orcOrigem.IDORC into orcsOrigem
+                        from orcOrigem in orcsOrigem.DefaultIfEmpty()
+                        join pedOrigem in ConexaoEntity.uNIPRODEntities.PEDIDOes on row.IDMOVORIGEM equals pedOrigem.IDPED into pedsOrigem
+                        from pedOrigem in pedsOrigem.DefaultIfEmpty()
+                        join notaOrigem in ConexaoEntity.uNIPRODEntities.NOTA on row.IDMOVORIGEM equals notaOrigem.IDNOTA into notasOrigem
+                        from notaOrigem in notasOrigem.DefaultIfEmpty()
+                        join orcDestino in ConexaoEntity.uNIPRODEntities.ORCAMENTO on row.IDMOVDESTINO equals orcDestino.IDORC into orcsDestino
+                        from orcDestino in orcsDestino.DefaultIfEmpty()
+                        join pedDestino in ConexaoEntity.uNIPRODEntities.PEDIDOes on row.IDMOVDESTINO equals pedDestino.IDPED into pedsDestino
+                        from pedDestino in pedsDestino.DefaultIfEmpty()
+                        join notaDestino in ConexaoEntity.uNIPRODEntities.NOTA on row.IDMOVDESTINO equals notaDestino.IDNOTA into notasDestino
+                        from notaDestino in notasDestino.DefaultIfEmpty()
                         select new
                         {
                             // A link id is checked against quotes, orders and invoices alike. The
@@ -33,24 +46,12 @@ namespace CamadaDados.DAO
                             // null. Through SQL, member access on a missing document gives null
                             // instead of throwing.
                             MOVRELAC = row,
-                            ORCAMENTOORIGEM = (from orc in ConexaoEntity.uNIPRODEntities.ORCAMENTO
-                                               where orc.IDORC == row.IDMOVORIGEM
-                                               select orc).FirstOrDefault(),
-                            PEDIDOORIGEM = (from ped in ConexaoEntity.uNIPRODEntities.PEDIDOes
-                                            where ped.IDPED == row.IDMOVORIGEM
-                                            select ped).FirstOrDefault(),
-                            NOTAORIGEM = (from nota in ConexaoEntity.uNIPRODEntities.NOTA
-                                          where nota.IDNOTA == row.IDMOVORIGEM
-                                          select nota).FirstOrDefault(),
-                            ORCAMENTODESTINO = (from orc in ConexaoEntity.uNIPRODEntities.ORCAMENTO
-                                                where orc.IDORC == row.IDMOVDESTINO
-                                                select orc).FirstOrDefault(),
-                            PEDIDODESTINO = (from ped in ConexaoEntity.uNIPRODEntities.PEDIDOes
-                                             where ped.IDPED == row.IDMOVDESTINO
-                                             select ped).FirstOrDefault(),
-                            NOTADESTINO = (from nota in ConexaoEntity.uNIPRODEntities.NOTA
-                                           where nota.IDNOTA == row.IDMOVDESTINO
-                                           select nota).FirstOrDefault()
+                            ORCAMENTOORIGEM = orcOrigem,
+                            PEDIDOORIGEM = pedOrigem,
+                            NOTAORIGEM = notaOrigem,
+                            ORCAMENTODESTINO = orcDestino,
+                            PEDIDODESTINO = pedDestino,
+                            NOTADESTINO = notaDestino
                         }
                     ).Select(row => new SC_MovRelac
                     {

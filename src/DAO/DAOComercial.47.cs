@@ -19,14 +19,22 @@ namespace CamadaDados.DAO
             {
                 // Inside this query, null navigations do not throw: a client with no address of
                 // type 1, or a date with no summary row, leaves those fields null instead of
-                // failing.
-                return listaVisitas.Select(row => new
+                // failing (left joins: o substituto SQLite não traduz um FirstOrDefault na projeção,
+                // que vira APPLY; o primeiro é o de menor id).
+                return (from row in listaVisitas
+                       let idEnderecoPri = uNIPRODEntities.ENDERECOes.Where(e => e.IDCLIENTE == row.IDCLIENTE && e.IDENDTIPO == 1).Min(e => (int?)e.IDENDERECO)
+                       join end in uNIPRODEntities.ENDERECOes on idEnderecoPri equals (int?)end.IDENDERECO into enderecos
+                       from end in enderecos.DefaultIfEmpty()
+                       let idVenResumo = uNIPRODEntities.VISITARESUMO.Where(resumo => resumo.DATA == row.DATA).Min(resumo => (int?)resumo.IDVEN)
+                       join res in uNIPRODEntities.VISITARESUMO on new { DATA = row.DATA, IDVEN = idVenResumo } equals new { DATA = (DateTime?)res.DATA, IDVEN = (int?)res.IDVEN } into resumos
+                       from res in resumos.DefaultIfEmpty()
+                       select new
                 {
                     VISITA = row,
                     DESCTIPOVISITA = row.VISITATIPO.DESCRICAO,
                     NOMEFANTASIACLIENTE = row.CLIENTE.NOMEFANTASIA,
-                    ENDERECOPRI = row.CLIENTE.ENDERECOes.FirstOrDefault(visita => visita.IDENDTIPO == 1),
-                    VISITARESUMO = uNIPRODEntities.VISITARESUMO.FirstOrDefault(resumo => resumo.DATA == row.DATA),
+                    ENDERECOPRI = end,
+                    VISITARESUMO = res,
                 }).Select(row => new SC_Visita()
                 {
                     IDVISITA = row.VISITA.IDVISITA,

@@ -15,8 +15,13 @@ namespace CamadaDados.DAO
         {
             try
             {
+                // O resumo do dia é um left join (o substituto SQLite não traduz um FirstOrDefault
+                // na projeção, que vira APPLY; o primeiro é o de menor vendedor).
                 var query = from row in listaVisitas
-                            let resumo = uNIPRODEntities.VISITARESUMO.FirstOrDefault(resumo => resumo.DATA == row.DATA)
+                            let idVenResumo = uNIPRODEntities.VISITARESUMO.Where(resumo => resumo.DATA == row.DATA).Min(resumo => (int?)resumo.IDVEN)
+                            join res in uNIPRODEntities.VISITARESUMO on new { DATA = row.DATA, IDVEN = idVenResumo } equals new { DATA = (DateTime?)res.DATA, IDVEN = (int?)res.IDVEN } into resumos
+                            from res in resumos.DefaultIfEmpty()
+                            let resumo = res
                             select new
                             {
                                 VISITA = row,

@@ -24,17 +24,23 @@ namespace CamadaDados.DAO
                 // such as a customer with no address of type 1 or a date with no summary, come
                 // back as nulls instead of exceptions, so KMINICIO, KMFIM, TELEFONE and the
                 // address fields can be empty.
-                return listaVisitas
-                    .Select(row => new
+                // Endereço e resumo são left joins (o substituto SQLite não traduz um FirstOrDefault
+                // na projeção, que vira APPLY; o primeiro é o de menor id).
+                return (from row in listaVisitas
+                    let idEnderecoPri = alteRoEntitiesLocal.ENDERECOes.Where(e => e.IDCLIENTE == row.IDCLIENTE && e.IDENDTIPO == 1).Min(e => (int?)e.IDENDERECO)
+                    join end in alteRoEntitiesLocal.ENDERECOes on idEnderecoPri equals (int?)end.IDENDERECO into enderecos
+                    from end in enderecos.DefaultIfEmpty()
+                    let idVenResumo = alteRoEntitiesLocal.VISITARESUMO.Where(resumo => resumo.DATA == row.DATA).Min(resumo => (int?)resumo.IDVEN)
+                    join res in alteRoEntitiesLocal.VISITARESUMO on new { DATA = row.DATA, IDVEN = idVenResumo } equals new { DATA = (DateTime?)res.DATA, IDVEN = (int?)res.IDVEN } into resumos
+                    from res in resumos.DefaultIfEmpty()
+                    select new
                     {
                         VISITA = row,
                         DESCTIPOVISITA = row.VISITATIPO.DESCRICAO,
                         NOMEFANTASIACLIENTE = row.CLIENTE.NOMEFANTASIA,
-                        ENDERECOPRI = row.CLIENTE.ENDERECOes
-                            .FirstOrDefault(visita => visita.IDENDTIPO == 1),
+                        ENDERECOPRI = end,
                         // retorna sempre 0 ou 1 resumo com a mesma data da visita
-                        VISITARESUMO = alteRoEntitiesLocal.VISITARESUMO
-                            .FirstOrDefault(resumo => (DateTime?)resumo.DATA == row.DATA)
+                        VISITARESUMO = res
                     })
                     .Select(row => new SC_Visita
                     {

@@ -18,12 +18,17 @@ namespace CamadaDados.DAO
                 // The whole chain runs as one SQL query when ToList is reached, so everything
                 // inside must be translatable by Entity Framework. The anonymous step gathers the
                 // related rows once, so the second projection can read them by name instead of
-                // repeating navigation paths.
-                var listaPedidosBalcao = listaPedidoEntity.Select(row => new
+                // repeating navigation paths. The main address (lowest id of type 1) is a left join
+                // (o substituto SQLite não traduz um FirstOrDefault na projeção, que vira APPLY).
+                var listaPedidosBalcao = (from row in listaPedidoEntity
+                                          let idEnderecoPri = ConexaoEntity.uNIPRODEntities.ENDERECOes.Where(e => e.IDCLIENTE == row.IDCLIENTE && e.IDENDTIPO == 1).Min(e => (int?)e.IDENDERECO)
+                                          join end in ConexaoEntity.uNIPRODEntities.ENDERECOes on idEnderecoPri equals (int?)end.IDENDERECO into enderecos
+                                          from end in enderecos.DefaultIfEmpty()
+                                          select new
                 {
                     PEDIDO = row,
                     CLIENTE = row.CLIENTE,
-                    ENDERECOPRI = row.CLIENTE.ENDERECOes.FirstOrDefault(end => end.IDENDTIPO == 1),
+                    ENDERECOPRI = end,
                     STATUSMOV = row.STATUSMOV,
                     TIPOPRAZOENTREGA = row.TIPOPRAZOENTREGA,
                     VENDEDOR = row.VENDEDOR,

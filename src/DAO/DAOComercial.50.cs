@@ -14,14 +14,20 @@ namespace CamadaDados.DAO
             try
             {
                 // The projection and the mapping below stay in one query and run in the database
-                // only at ToList, so every expression here must translate to SQL.
-                var query = listaVisitas.Select(row => new
+                // only at ToList, so every expression here must translate to SQL. O resumo do dia é
+                // um left join (o substituto SQLite não traduz um FirstOrDefault na projeção, que
+                // vira APPLY; o primeiro é o de menor vendedor).
+                var query = from row in listaVisitas
+                            let idVenResumo = alteRoEntitiesLocal.VISITARESUMO.Where(resumo => resumo.DATA == row.DATA).Min(resumo => (int?)resumo.IDVEN)
+                            join res in alteRoEntitiesLocal.VISITARESUMO on new { DATA = row.DATA, IDVEN = idVenResumo } equals new { DATA = (DateTime?)res.DATA, IDVEN = (int?)res.IDVEN } into resumos
+                            from res in resumos.DefaultIfEmpty()
+                            select new
                 {
                     VISITA = row,
                     DESCTIPOVISITA = row.VISITATIPO.DESCRICAO,
                     CLIENTEALVO = row.CLIENTEALVO,
-                    VISITARESUMO = alteRoEntitiesLocal.VISITARESUMO.FirstOrDefault(resumo => resumo.DATA == row.DATA)
-                });
+                    VISITARESUMO = res
+                };
 
                 return query.Select(row => new SC_Visita
                 {

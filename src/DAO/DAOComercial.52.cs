@@ -24,8 +24,14 @@ namespace CamadaDados.DAO
             {
                 // The anonymous first step gathers the main address once, so the second step reads
                 // its fields without repeating the lookup. If a client has no address of type 1,
-                // the address fields come back null through the SQL join rather than throwing.
-                return listaAgendaEntity.Select(row => new
+                // the address fields come back null through the SQL join rather than throwing. The
+                // address (lowest id of type 1) is a left join (o substituto SQLite não traduz um
+                // FirstOrDefault na projeção, que vira APPLY).
+                return (from row in listaAgendaEntity
+                        let idEnderecoPri = ConexaoEntity.uNIPRODEntities.ENDERECOes.Where(e => e.IDCLIENTE == row.IDCLIENTE && e.IDENDTIPO == 1).Min(e => (int?)e.IDENDERECO)
+                        join end in ConexaoEntity.uNIPRODEntities.ENDERECOes on idEnderecoPri equals (int?)end.IDENDERECO into enderecos
+                        from end in enderecos.DefaultIfEmpty()
+                        select new
                 {
                     AGENDA = row,
                     DESCTIPOVISITA = row.VISITATIPO.DESCRICAO,
@@ -34,7 +40,7 @@ namespace CamadaDados.DAO
                     DATAULTIMOPEDIDO = row.CLIENTE.PEDIDOes.Max(ped => ped.DATAEMISSAO),
                     NOMEFANTASIACLIENTE = row.CLIENTE.NOMEFANTASIA,
                     DESCCONDPAGAMENTO = row.CLIENTE.CONDPAGAMENTO.DESCRICAO,
-                    ENDERECOPRI = row.CLIENTE.ENDERECOes.FirstOrDefault(end => end.IDENDTIPO == 1)
+                    ENDERECOPRI = end
                 }).Select(row => new SC_VisitaAgenda
                 {
                     QUANTIDADEVISITAS = row.QUANTIDADEVISITAS,

@@ -12,15 +12,21 @@ namespace CamadaDados.DAO
             try
             {
                 // Nothing runs until the ToList below; both projections form one LINQ to Entities
-                // query, so only members Entity Framework can translate to SQL may be used here.
-                var visitaAgendaPreenchida = listaAgendaEntity.Select(row => new {
+                // query, so only members Entity Framework can translate to SQL may be used here. The
+                // address (lowest id of type 1) is a left join (o substituto SQLite não traduz um
+                // FirstOrDefault na projeção, que vira APPLY).
+                var visitaAgendaPreenchida = from row in listaAgendaEntity
+                                             let idEnderecoPri = uNIPRODEntities.ENDERECOes.Where(e => e.IDCLIENTE == row.IDCLIENTE && e.IDENDTIPO == 1).Min(e => (int?)e.IDENDERECO)
+                                             join end in uNIPRODEntities.ENDERECOes on idEnderecoPri equals (int?)end.IDENDERECO into enderecos
+                                             from end in enderecos.DefaultIfEmpty()
+                                             select new {
                     AGENDA = row,
                     DESCTIPOVISITA = row.VISITATIPO.DESCRICAO,
-                    QUANTIDADEVISITAS = row.VISITA.FirstOrDefault() == null ? 0 : 1,
+                    QUANTIDADEVISITAS = row.VISITA.Any() ? 1 : 0,
                     NOMEFANTASIACLIENTE = row.CLIENTE.NOMEFANTASIA,
                     DESCCONDPAGAMENTO = row.CLIENTE.CONDPAGAMENTO.DESCRICAO,
-                    ENDERECOPRI = row.CLIENTE.ENDERECOes.FirstOrDefault(end => end.IDENDTIPO == 1)
-                });
+                    ENDERECOPRI = end
+                };
 
                 return
                     (from row in visitaAgendaPreenchida

@@ -18,8 +18,11 @@ namespace CamadaDados.DAO
             try
             {
                 // Whole query is translated to SQL and runs only at ToList, so exceptions surface
-                // inside the try.
+                // inside the try. The main address (lowest id of type 1) is a left join (o
+                // substituto SQLite não traduz um FirstOrDefault na projeção, que vira APPLY).
                 return (from client in listaClienteEntity
+                        let idEnderecoPri = client.ENDERECOes.Where(e => e.IDENDTIPO == 1).Min(e => (int?)e.IDENDERECO)
+                        from end in client.ENDERECOes.Where(e => (int?)e.IDENDERECO == idEnderecoPri).DefaultIfEmpty()
                         select new
                         {
                             // Two projections: the anonymous shape lets the main address be picked
@@ -37,7 +40,7 @@ namespace CamadaDados.DAO
                             DATAULTIMOPEDIDO = client.PEDIDOes.Max(ped => ped.DATAEMISSAO),
                             DESCSEGMENTO = client.CLIENTESEGMENTO.DESCRICAO,
                             DESCPERIODICIDADE = client.PERIODICIDADE.DESCRICAO,
-                            ENDERECOPRI = client.ENDERECOes.FirstOrDefault(end => end.IDENDTIPO == 1)
+                            ENDERECOPRI = end
                         }).Select(row => new CamadaDados.Modelos.SC_RotaVisita()
                         {
                             IDCLIENTE = row.IDCLIENTE,

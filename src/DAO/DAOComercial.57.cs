@@ -13,16 +13,20 @@ namespace CamadaDados.DAO
             {
                 
                 // The filter and both projections form one IQueryable that Entity Framework turns
-                // into a single SQL query, so only expressions it can translate may appear here.
+                // into a single SQL query, so only expressions it can translate may appear here. The
+                // first address (lowest id) is a left join (o substituto SQLite não traduz um
+                // FirstOrDefault na projeção, que vira APPLY).
                 var result = from row in ConexaoEntity.uNIPRODEntities.CLIENTEs
                              where row.ATIVO == true
                              && row.VENDEDOR.IDVENCARGO == 2
                              && row.VISITAAGENDA.Where(agenda => agenda.DATA == dataSelecionada).Count() == 0
+                             let idEnderecoPri = row.ENDERECOes.Min(e => (int?)e.IDENDERECO)
+                             from end in row.ENDERECOes.Where(e => (int?)e.IDENDERECO == idEnderecoPri).DefaultIfEmpty()
                              select new
                              {
                                  row.IDCLIENTE,
                                  row.IDVEN,
-                                 ENDERECOPRI = row.ENDERECOes.FirstOrDefault(),
+                                 ENDERECOPRI = end,
                                  DATAULTIMAVISITA = row.VISITA.Max(visita => visita.DATA),
                                  PERIODODIAS = row.PERIODICIDADE.DIAS,
                                  PERIODOMESES = row.PERIODICIDADE.MESES
@@ -85,7 +89,11 @@ namespace CamadaDados.DAO
         {
             try
             {
+                // (The main address, lowest id of type 1, is a left join: o substituto SQLite não
+                // traduz um FirstOrDefault na projeção, que vira APPLY.)
                 var result = from row in listaCliente
+                             let idEnderecoPri = row.ENDERECOes.Where(e => e.IDENDTIPO == 1).Min(e => (int?)e.IDENDERECO)
+                             from end in row.ENDERECOes.Where(e => (int?)e.IDENDERECO == idEnderecoPri).DefaultIfEmpty()
                              select new
                              {
                                  row.IDCLIENTE,
@@ -93,7 +101,7 @@ namespace CamadaDados.DAO
                                  QUANTIDADEVISITAS = row.VISITA.Count(),
                                  DATAULTIMAVISITA = row.VISITA.Max(agenda => agenda.DATA),
                                  DATAULTIMOPEDIDO = row.PEDIDOes.Max(ped => ped.DATAEMISSAO),
-                                 ENDERECOPRI = row.ENDERECOes.FirstOrDefault(end => end.IDENDTIPO == 1),
+                                 ENDERECOPRI = end,
                                  NOMEVENDEDOR =row.VENDEDOR.NOME
                              };
 

@@ -34,12 +34,18 @@ namespace CamadaDados.DAO
 
                 // The whole projection is translated to one SQL query by Entity Framework, so only
                 // members it can translate may appear here; the four Count subqueries run per
-                // order inside that query, not as separate round trips.
-                return listaPedidoEntity.Select(row => new
+                // order inside that query, not as separate round trips. The main address (lowest id
+                // of the type) is a left join (o substituto SQLite não traduz um FirstOrDefault na
+                // projeção, que vira APPLY).
+                return (from row in listaPedidoEntity
+                        let idEnderecoPri = ConexaoEntity.uNIPRODEntities.ENDERECOes.Where(e => e.IDCLIENTE == row.IDCLIENTE && e.IDENDTIPO == (int)ENDERECOTIPO.PRINCIPAL).Min(e => (int?)e.IDENDERECO)
+                        join end in ConexaoEntity.uNIPRODEntities.ENDERECOes on idEnderecoPri equals (int?)end.IDENDERECO into enderecos
+                        from end in enderecos.DefaultIfEmpty()
+                        select new
                 {
                     PEDIDO = row,
                     CLIENTE = row.CLIENTE,
-                    ENDERECOPRI = row.CLIENTE.ENDERECOes.FirstOrDefault(end => end.IDENDTIPO == (int)ENDERECOTIPO.PRINCIPAL),
+                    ENDERECOPRI = end,
                     TIPOPRAZOENTREGA = row.TIPOPRAZOENTREGA,
                     VENDEDOR = row.VENDEDOR,
                     TRANSPORTADORA = row.TRANSPORTADORA,

@@ -27,13 +27,18 @@ namespace CamadaDados.DAO
                 // Fields read through optional navigations are null in the database result, so the
                 // row type needs nullable members for them or materialization fails.
                 var query = (
-                    from ped in listaPedidoItem select new
+                    from ped in listaPedidoItem
+                    let idEnderecoPri = ped.PEDIDO.CLIENTE.ENDERECOes.Where(e => e.IDENDTIPO == 1).Min(e => (int?)e.IDENDERECO)
+                    from end in ped.PEDIDO.CLIENTE.ENDERECOes.Where(e => (int?)e.IDENDERECO == idEnderecoPri).DefaultIfEmpty()
+                    select new
                     {
                         // The item, its client and the main address are gathered first so the
                         // second projection can reach them without repeating the navigation paths.
+                        // The main address (lowest id of type 1) is a left join (o substituto SQLite
+                        // não traduz um FirstOrDefault na projeção, que vira APPLY).
                         PEDIDOITEM = ped,
                         ped.PEDIDO.CLIENTE,
-                        ENDERECOPRI = ped.PEDIDO.CLIENTE.ENDERECOes.FirstOrDefault(end => end.IDENDTIPO == 1)
+                        ENDERECOPRI = end
                     }).Select(row => new SC_PedidoItemVendaProduto
                     {
                         IDCLIENTE = row.CLIENTE.IDCLIENTE,

@@ -5,5 +5,10 @@ namespace CamadaDados.Modelos
     /// </summary>
     public class SC_MetaVendedor
     {
+        public int IDMETAVENDEDOR { get; set; }
+        public int IDMETA { get; set; }
+        public int IDVEN { get; set; }
+        public decimal VALORMETA { get; set; }
+        public string NOMEVENDEDOR { get; set; }
     }
 }
