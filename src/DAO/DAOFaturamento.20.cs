@@ -17,8 +17,7 @@ namespace CamadaDados.DAO
 
         /// <summary>
         /// Copia a linha de TMOVTEMPOS para BD_MovTempos (IDTEMPOS é o IDMOVTEMPOS, IDMOV é a
-        /// nota). Entidade nula devolve nulo. TMOVTEMPOS não tem colunas para DATAINICIO,
-        /// DATACOMPETENCIA, DATATERMINO, DATAINICIOCOLETA e DATATERMINOCOLETA: ficam nulas.
+        /// nota). Entidade nula devolve nulo.
         /// </summary>
         private BD_MovTempos getMovTemposByPK(TMOVTEMPOS movTemposEntity)
         {
@@ -35,7 +34,12 @@ namespace CamadaDados.DAO
                         FORMAPG = movTemposEntity.FORMAPG.GetValueOrDefault(),
                         NUMCOLETA = movTemposEntity.NumColeta,
                         COLETOR = movTemposEntity.Coletor,
-                        DATASAIDA = movTemposEntity.DATASAIDA
+                        DATASAIDA = movTemposEntity.DATASAIDA,
+                        DATAINICIO = movTemposEntity.DATAINICIO,
+                        DATACOMPETENCIA = movTemposEntity.DATACOMPETENCIA,
+                        DATATERMINO = movTemposEntity.DATATERMINO,
+                        DATAINICIOCOLETA = movTemposEntity.DATAINICIOCOLETA,
+                        DATATERMINOCOLETA = movTemposEntity.DATATERMINOCOLETA
                     };
                 }
                 return bD_MovTempos;
@@ -197,7 +201,12 @@ namespace CamadaDados.DAO
                     Coletor = nomeColetor,
                     CONFIRMAENTREGA = confirmaEntrega,
                     FORMAPG = (short)(isAPrazo ? 1 : 0),
-                    DATASAIDA = dataSaida
+                    DATASAIDA = dataSaida,
+                    DATAINICIO = dataInicio,
+                    DATACOMPETENCIA = dataCompetencia,
+                    DATATERMINO = DataTermino,
+                    DATAINICIOCOLETA = dataInicioColeta,
+                    DATATERMINOCOLETA = dataTerminoColeta
                 };
                 ConexaoEntity.uNIPRODEntitiesModificacao.TMOVTEMPOS.Add(movTemposEntity);
                 ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
@@ -313,17 +322,16 @@ namespace CamadaDados.DAO
             }
         }
 
-        /// <summary>
-        /// DATACOMPETENCIA não tem propriedade em TMOVTEMPOS: gravada por SQL com parâmetros na
-        /// coluna de mesmo nome.
-        /// </summary>
         public void updateMovTemposDataCompetenciaByIdMovTempos(int idMovTempos, DateTime? dataCompetencia)
         {
             try
             {
-                ConexaoEntity.uNIPRODEntitiesModificacao.Database.ExecuteSqlCommand(
-                    "UPDATE TMOVTEMPOS SET DATACOMPETENCIA = @p0 WHERE IDTEMPOS = @p1",
-                    (object)dataCompetencia ?? DBNull.Value, idMovTempos);
+                TMOVTEMPOS movTemposEntity = ConexaoEntity.uNIPRODEntitiesModificacao.TMOVTEMPOS.FirstOrDefault(row => row.IDTEMPOS == idMovTempos);
+                if (movTemposEntity != null)
+                {
+                    movTemposEntity.DATACOMPETENCIA = dataCompetencia;
+                    ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
+                }
             }
             catch (Exception ex)
             {
