@@ -17,8 +17,7 @@ namespace CamadaDados.DAO
         //   movimento de venda de franquia (TIPOMOVIMENTO.ISVENDAFRANQUIA).
 
         /// <summary>
-        /// Status de cobrança "judicial" (DUPLICATAINAD.IDSTATUSCOBRANCA). A tabela de status de
-        /// cobrança não está no modelo: o valor tem de ser conferido com as linhas dela.
+        /// Status de cobrança "judicial" (DUPLICATAINAD.IDSTATUSCOBRANCA, uma linha de DUPSTATUSCOBRANCA).
         /// </summary>
         private const int IDSTATUSCOBRANCA_JUDICIAL = 3;
 
@@ -26,8 +25,7 @@ namespace CamadaDados.DAO
         /// Monta SC_DuplicataInad de cada duplicata da consulta, com empresa, caixa, tipo de
         /// recebimento, cliente e vendedor do cliente numa consulta só, e o endereço principal
         /// (IDENDTIPO 1) lido à parte (o provedor SQLite não traduz FirstOrDefault dentro da
-        /// projeção, que vira APPLY). DESCSTATUSCOBRANCA fica null: o status de cobrança não tem
-        /// tabela no modelo.
+        /// projeção, que vira APPLY).
         /// </summary>
         private List<SC_DuplicataInad> preencheDuplicataInadScript(UNIPRODEntities contexto, IQueryable<DUPLICATAINAD> listaDuplicataInadEntity)
         {
@@ -39,12 +37,15 @@ namespace CamadaDados.DAO
                     from caixa in caixas.DefaultIfEmpty()
                     join tipoRec in contexto.TIPORECEBIMENTO on row.IDTIPOREC equals (int?)tipoRec.IDTIPOREC into tiposRec
                     from tipoRec in tiposRec.DefaultIfEmpty()
+                    join statusCobranca in contexto.DUPSTATUSCOBRANCA on row.IDSTATUSCOBRANCA equals (int?)statusCobranca.IDSTATUSCOBRANCA into statusesCobranca
+                    from statusCobranca in statusesCobranca.DefaultIfEmpty()
                     orderby row.DATAVENCIMENTO, row.IDDUP
                     select new SC_DuplicataInad
                     {
                         NOMEEMPRESA = row.EMPRESA.NOME,
                         DESCCAIXA = caixa.DESCRICAO,
                         DESCTIPORECEBIMENTO = tipoRec.DESCRICAO,
+                        DESCSTATUSCOBRANCA = statusCobranca.DESCRICAO,
                         NOMEFANTASIACLIENTE = row.CLIENTE.NOMEFANTASIA,
                         IDVEN = row.CLIENTE.IDVEN,
                         IDVENCARGO = row.CLIENTE.VENDEDOR.IDVENCARGO,

@@ -10,16 +10,14 @@ namespace CamadaDados.DAO
         #region DupRelac
 
         /// <summary>
-        /// Relaciona a duplicata de origem à de destino. A tabela DUPRELAC não tem entidade no
-        /// modelo: é gravada por SQL com parâmetros.
+        /// Relaciona a duplicata de origem à de destino.
         /// </summary>
         public void insertDupRelac(int idDupOrigem, int idDupDestino)
         {
             try
             {
-                ConexaoEntity.uNIPRODEntitiesModificacao.Database.ExecuteSqlCommand(
-                    "INSERT INTO DUPRELAC (IDDUPORIGEM, IDDUPDESTINO) VALUES (@p0, @p1)",
-                    idDupOrigem, idDupDestino);
+                ConexaoEntity.uNIPRODEntitiesModificacao.DUPRELAC.Add(new DUPRELAC { IDDUPORIGEM = idDupOrigem, IDDUPDESTINO = idDupDestino });
+                ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
             }
             catch (Exception ex)
             {

@@ -255,8 +255,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                List<int> listaIdDup = ConexaoEntity.uNIPRODEntities.Database.SqlQuery<int>(
-                    "SELECT IDDUPORIGEM FROM DUPRELAC WHERE IDDUPDESTINO = @p0", idDupDestino).ToList();
+                List<int> listaIdDup = ConexaoEntity.uNIPRODEntities.DUPRELAC.Where(row => row.IDDUPDESTINO == idDupDestino).Select(row => row.IDDUPORIGEM).ToList();
                 return getDuplicataByLista(ConexaoEntity.uNIPRODEntities.DUPLICATA.Where(row => listaIdDup.Contains(row.IDDUP)));
             }
             catch (Exception ex)
@@ -272,8 +271,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                List<int> listaIdDup = ConexaoEntity.uNIPRODEntities.Database.SqlQuery<int>(
-                    "SELECT IDDUPDESTINO FROM DUPRELAC WHERE IDDUPORIGEM = @p0", idDupOrigem).ToList();
+                List<int> listaIdDup = ConexaoEntity.uNIPRODEntities.DUPRELAC.Where(row => row.IDDUPORIGEM == idDupOrigem).Select(row => row.IDDUPDESTINO).ToList();
                 return getDuplicataByLista(ConexaoEntity.uNIPRODEntities.DUPLICATA.Where(row => listaIdDup.Contains(row.IDDUP)));
             }
             catch (Exception ex)

@@ -522,8 +522,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                int? idDupDestino = ConexaoEntity.uNIPRODEntitiesModificacao.Database.SqlQuery<int>(
-                    "SELECT IDDUPDESTINO FROM DUPRELAC WHERE IDDUPORIGEM = @p0", idDup).Select(id => (int?)id).FirstOrDefault();
+                int? idDupDestino = ConexaoEntity.uNIPRODEntitiesModificacao.DUPRELAC.Where(row => row.IDDUPORIGEM == idDup).Select(row => (int?)row.IDDUPDESTINO).FirstOrDefault();
                 if (idDupDestino == null)
                     return null;
 

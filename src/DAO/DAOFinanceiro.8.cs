@@ -61,15 +61,18 @@ namespace CamadaDados.DAO
         #region DupStatusCobranca
 
         /// <summary>
-        /// Todos os status de cobrança. A tabela DUPSTATUSCOBRANCA não tem entidade no modelo: é
-        /// lida por SQL.
+        /// Todos os status de cobrança.
         /// </summary>
         public List<BD_DupStatusCobranca> getDupStatusCobrancaByTodos()
         {
             try
             {
-                return ConexaoEntity.uNIPRODEntities.Database.SqlQuery<BD_DupStatusCobranca>(
-                    "SELECT IDSTATUSCOBRANCA, DESCRICAO, ATIVO FROM DUPSTATUSCOBRANCA").ToList();
+                return ConexaoEntity.uNIPRODEntities.DUPSTATUSCOBRANCA.Select(row => new BD_DupStatusCobranca
+                {
+                    IDSTATUSCOBRANCA = row.IDSTATUSCOBRANCA,
+                    DESCRICAO = row.DESCRICAO,
+                    ATIVO = row.ATIVO
+                }).ToList();
             }
             catch (Exception ex)
             {
