@@ -555,11 +555,9 @@ namespace CamadaDados.DAO
                 UNIPRODEntities entity = ConexaoEntity.criarInstanciaUNIPRODEntities();
 
                 // New id is one more than the highest IDTRA, leaving out 998 and 999 so those two
-                // values never move the next id. If 998 or 999 are the only rows, Max runs over an
-                // empty set and throws. Max over a sequence with no rows cannot yield a value, so
-                // the first carrier cannot be inserted this way.
-                int idTransp = entity.TRANSPORTADORAs
-                    .Where(transp => transp.IDTRA != 998 && transp.IDTRA != 999).Max(transp => transp.IDTRA) + 1;
+                // values never move the next id; with no other row the first carrier gets 1.
+                int idTransp = (entity.TRANSPORTADORAs
+                    .Where(transp => transp.IDTRA != 998 && transp.IDTRA != 999).Max(transp => (int?)transp.IDTRA) ?? 0) + 1;
 
                 TRANSPORTADORA transportadora = new TRANSPORTADORA
                 {

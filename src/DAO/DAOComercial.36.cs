@@ -186,10 +186,8 @@ namespace CamadaDados.DAO
         {
             try
             {
-                // Max over an empty table raises an exception instead of returning 0, and the
-                // catch below wraps it. Callers that number a new group from this value need at
-                // least one existing row.
-                int idVin = ConexaoEntity.uNIPRODEntities.PEDFATURARJUNTO.Max(row => row.IDVIN);
+                // An empty table gives 0, so a new group numbered from this value starts at 1.
+                int idVin = ConexaoEntity.uNIPRODEntities.PEDFATURARJUNTO.Max(row => (int?)row.IDVIN) ?? 0;
                 return idVin;
             }
             catch (Exception ex)

@@ -131,10 +131,9 @@ namespace CamadaDados.DAO
 
             try
             {
-                // New IDPROD is the current maximum plus one, read outside any transaction, so two
-                // inserts running at once can compute the same value. Max throws on an empty
-                // table, which reaches the catch and is rethrown.
-                int c = ConexaoEntity.uNIPRODEntities.PRODUTOes.Max(row => row.IDPROD) + 1;
+                // New IDPROD is the current maximum plus one (1 on an empty table), read outside any
+                // transaction, so two inserts running at once can compute the same value.
+                int c = (ConexaoEntity.uNIPRODEntities.PRODUTOes.Max(row => (int?)row.IDPROD) ?? 0) + 1;
                 // CODREDUZIDO is stored as a string but parsed here as an int; one non-numeric
                 // value in the column makes Convert.ToInt32 throw. Example: a maximum of "1042"
                 // gives a new code of "1043".

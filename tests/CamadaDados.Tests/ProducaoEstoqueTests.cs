@@ -138,9 +138,10 @@ namespace CamadaDados.Tests
         {
             using (var banco = new BancoTeste())
             {
+                var servico = new ServicoProducao();
+                Assert.Equal(1, InserirSacola(servico, "Primeira"));   // tabela vazia: o primeiro produto é o 1
                 InserirCadastroProduto(banco);
                 InserirProdutoSql(banco, 150, "Outro", 1, 1, 1, true, codReduzido: "900");
-                var servico = new ServicoProducao();
 
                 int idProd = InserirSacola(servico, "Sacola");
 
