@@ -732,7 +732,7 @@ namespace CamadaDados.Servicos
                 if (rL_ClienteAlvo.BD_ClienteAlvo != null)
                 {
                     if (tabelas == null || tabelas.Contains(RL_ClienteAlvo.TABELAS.BD_ClienteTipo))
-                        rL_ClienteAlvo.BD_ClienteTipo = dAOComercial.getClienteTipoByIdClienteTipo(rL_ClienteAlvo.BD_ClienteTipo.IDCLIENTETIPO);
+                        rL_ClienteAlvo.BD_ClienteTipo = dAOComercial.getClienteTipoByIdClienteTipo(rL_ClienteAlvo.BD_ClienteAlvo.IDCLIENTETIPO.GetValueOrDefault());
 
                     if (tabelas == null || tabelas.Contains(RL_ClienteAlvo.TABELAS.BD_Estado))
                         rL_ClienteAlvo.BD_Estado = dAOComercial.getEstadoBySigla(rL_ClienteAlvo.BD_ClienteAlvo.UF);
