@@ -602,8 +602,7 @@ namespace CamadaDados.DAO
         }
 
         /// <summary>
-        /// Maps a vehicle entity to its model. IDEMP is not copied, even though
-        /// getCarroByTodosIdEmp filters on it.
+        /// Maps a vehicle entity to its model.
         /// </summary>
         private BD_Carro getCarroByPK(CARRO carroEntity)
         {
@@ -615,6 +614,7 @@ namespace CamadaDados.DAO
                     car = new BD_Carro
                     {
                         IDCARRO = carroEntity.IDCARRO,
+                        IDEMP = carroEntity.IDEMP.GetValueOrDefault(),
                         DESCRICAO = carroEntity.DESCRICAO,
                         PLACA = carroEntity.PLACA,
                         RENAVAM = carroEntity.RENAVAM,
