@@ -156,6 +156,8 @@ namespace CamadaDados.DAO
                                             ORDEMRELAC = row.ORDEMRELAC.ToList(),
                                             CLIENTE = cli,
                                             EDICAO = row.EDICAO,
+                                            LINHAPRODUTIVA = row.LINHAPRODUTIVA,
+                                            ORDEMPRODSTATUS = row.ORDEMPRODSTATUS,
                                             PRODUTO = new { PROD = prod, PAPEL = prod.PRODPAPEL },
                                         };
 
@@ -164,8 +166,8 @@ namespace CamadaDados.DAO
                 List<SC_OrdemProducao> listaOrdemProducao = new List<SC_OrdemProducao>();
 
                 // ToList runs the projection as one query; each order arrives with its linked
-                // ORDEMRELAC rows, client, edition and product already loaded, and the inner loop
-                // reads from that list.
+                // ORDEMRELAC rows, client, edition, line, status and product already loaded, and
+                // the inner loop reads from that list.
                 foreach (var rowOrdemProd in listaRowOrdemProd.ToList())
                 {
                     foreach (var rowOrdemRelac in rowOrdemProd.ORDEMRELAC)
@@ -182,8 +184,8 @@ namespace CamadaDados.DAO
                             var ordemProducaoScript = new SC_OrdemProducao
                             {
                                 NOMEEDICAO = rowOrdemProd.EDICAO?.DESCRICAO,
-                                NOMELINHAPRODUTIVA = rowOrdemProd.ORDEMPRODUCAO?.LINHAPRODUTIVA?.NOME,
-                                CODLINHAPRODUTIVA = rowOrdemProd.ORDEMPRODUCAO?.LINHAPRODUTIVA?.CODLINHAPRODUTIVA,
+                                NOMELINHAPRODUTIVA = rowOrdemProd.LINHAPRODUTIVA?.NOME,
+                                CODLINHAPRODUTIVA = rowOrdemProd.LINHAPRODUTIVA?.CODLINHAPRODUTIVA,
                                 NUMEROPED = pedidoEntity.NUMEROPED,
                                 NOMEFANTASIAPRODUTO = rowOrdemProd.PRODUTO?.PROD?.NOMEFANTASIA,
                                 CODUND = rowOrdemProd.PRODUTO?.PROD?.CODUND,
@@ -221,7 +223,7 @@ namespace CamadaDados.DAO
                                 IDSTATUSORDEM = rowOrdemProd?.ORDEMPRODUCAO?.IDSTATUSORDEM,
                                 IDSTATUSSEPCLICHE = rowOrdemProd?.ORDEMPRODUCAO?.IDSTATUSSEPCLICHE,
                                 TEMPOPREVISTOTOTAL = rowOrdemProd?.ORDEMPRODUCAO?.TEMPOPREVISTOTOTAL,
-                                DESCSTATUSORDEM = rowOrdemProd?.ORDEMPRODUCAO?.ORDEMPRODSTATUS?.DESCRICAO,
+                                DESCSTATUSORDEM = rowOrdemProd.ORDEMPRODSTATUS?.DESCRICAO,
                             };
 
                             listaOrdemProducao.Add(ordemProducaoScript);

@@ -273,6 +273,7 @@ namespace CamadaDados.Tests
                 InserirEdicaoSql(banco, 5, "Logo padaria");
                 InserirPedidoSql(banco, 10, 1, 1);
                 InserirPedidoSql(banco, 11, 1, 1);
+                banco.Executar("INSERT INTO ORDEMPRODSTATUS (IDSTATUSORDEM, DESCRICAO) VALUES (@p0, @p1)", 0, "Aberta");
                 var servico = new ServicoProducao();
                 int idLinha = servico.insertLinhaProdutiva("Impressora 1", null, true, null, "L1", null, null, null);
                 int idOrdem = servico.insertOrdemProducao(1, 200, 5, idLinha, new DateTime(2024, 3, 1), null, null, null, "01:00", null, 150m, null, null, null,
@@ -288,6 +289,8 @@ namespace CamadaDados.Tests
                 Assert.Equal(new[] { "P10", "P11" }, script.Select(o => o.NUMEROPED).OrderBy(n => n).ToArray());
                 Assert.All(script, o => Assert.Equal("Kraft", o.DESCPAPEL));
                 Assert.All(script, o => Assert.Equal("Sacola 40", o.NOMEFANTASIAPRODUTO));
+                Assert.All(script, o => Assert.Equal("Impressora 1", o.NOMELINHAPRODUTIVA));
+                Assert.All(script, o => Assert.Equal("Aberta", o.DESCSTATUSORDEM));
 
                 // Os lançamentos da ordem somam-se por linha: 150 peças de 0,2 pesam 30.
                 var pesq = servico.getOrdemProducaoPesqByIdCliente(1).Single();
