@@ -57,15 +57,14 @@ namespace CamadaDados.DAO
         #region NOTA - SCRIPT
 
         /// <summary>
-        /// Projeta as notas em SC_Nota numa só consulta. DESCSTATUSENTREGA (da tabela de etapas
-        /// MOVTEMPOSCONFIRMA, fora do modelo), DATAENTREGA e IDTIPOPRAZO (sem coluna em NOTA)
-        /// ficam nulos.
+        /// Projeta as notas em SC_Nota numa só consulta; DESCSTATUSENTREGA vem depois da tabela de
+        /// etapas MOVTEMPOSCONFIRMA. DATAENTREGA e IDTIPOPRAZO (sem coluna em NOTA) ficam nulos.
         /// </summary>
         private List<SC_Nota> preencherNotaScript(IQueryable<NOTA> listaNotaEntity, UNIPRODEntities contexto)
         {
             try
             {
-                return (from row in juntarNotaScript(listaNotaEntity, contexto)
+                List<SC_Nota> lista = (from row in juntarNotaScript(listaNotaEntity, contexto)
                         select new SC_Nota()
                         {
                             //Dados de outras tabelas
@@ -145,6 +144,8 @@ namespace CamadaDados.DAO
                             TEMINCENTIVOCOFINS = row.NOTA.TEMINCENTIVOCOFINS,
                             TEXTOSUFRAMA = row.NOTA.TEXTOSUFRAMA
                         }).ToList();
+                lista.ForEach(row => row.DESCSTATUSENTREGA = getMovTemposConfirmaByConfirmaFormaPG(row.CONFIRMAENTREGA, row.FORMAPG)?.DESCRICAO);
+                return lista;
             }
             catch (Exception ex)
             {
@@ -399,7 +400,7 @@ namespace CamadaDados.DAO
         {
             try
             {
-                return (from row in juntarNotaScript(listaNotaEntity, contexto)
+                List<SC_NotaGerarCTRC> lista = (from row in juntarNotaScript(listaNotaEntity, contexto)
                         select new SC_NotaGerarCTRC()
                         {
                             NOMEEMPRESA = row.NOTA.EMPRESA.NOME,
@@ -480,6 +481,8 @@ namespace CamadaDados.DAO
                             TEMINCENTIVOCOFINS = row.NOTA.TEMINCENTIVOCOFINS,
                             TEXTOSUFRAMA = row.NOTA.TEXTOSUFRAMA
                         }).ToList();
+                lista.ForEach(row => row.DESCSTATUSENTREGA = getMovTemposConfirmaByConfirmaFormaPG(row.CONFIRMAENTREGA, row.FORMAPG)?.DESCRICAO);
+                return lista;
             }
             catch (Exception ex)
             {

@@ -146,6 +146,14 @@ namespace CamadaDados.DAO
         }
 
         /// <summary>
+        /// Etapa da linha de tempos de um script; nulo quando a nota não tem linha de tempos.
+        /// </summary>
+        private BD_MovTemposConfirma getMovTemposConfirmaByConfirmaFormaPG(short? confirmaEntrega, short? formaPG)
+        {
+            return confirmaEntrega == null || formaPG == null ? null : getMovTemposConfirmaByConfirmaFormaPG(confirmaEntrega.Value, formaPG.Value);
+        }
+
+        /// <summary>
         /// Quantas linhas de tempos de notas da transportadora estão na etapa dada e saíram no dia
         /// de dataSaida (a hora não conta).
         /// </summary>

@@ -12,9 +12,8 @@ namespace CamadaDados.DAO
         /// <summary>
         /// Notas não canceladas com transportadora e saída no dia de dataSaida (a hora não conta),
         /// com a coleta da linha de tempos que não é de reentrega (IDENTREGA 0 quando não há).
-        /// RESPLOGISTICA diz se a transportadora é a logística própria. Sem tabela de etapas no
-        /// modelo, DESCSTATUSENTREGA fica nulo; TMOVTEMPOS não guarda as datas da coleta, que
-        /// ficam nulas; NOTA não tem DATAENTREGA.
+        /// RESPLOGISTICA diz se a transportadora é a logística própria. DESCSTATUSENTREGA vem da
+        /// tabela de etapas MOVTEMPOSCONFIRMA; NOTA não tem DATAENTREGA.
         /// </summary>
         public List<SC_NotaColeta> getNotaColetaScriptByDataSaida(DateTime dataSaida)
         {
@@ -79,6 +78,9 @@ namespace CamadaDados.DAO
                     sC_NotaColeta.NOMECOLETOR = movTempos.Coletor;
                     sC_NotaColeta.IDSTATUSENTREGA = movTempos.CONFIRMAENTREGA;
                     sC_NotaColeta.IDENTREGA = movTempos.IDTEMPOS;
+                    sC_NotaColeta.DESCSTATUSENTREGA = getMovTemposConfirmaByConfirmaFormaPG(movTempos.CONFIRMAENTREGA, movTempos.FORMAPG)?.DESCRICAO;
+                    sC_NotaColeta.DATAINICIOCOLETA = movTempos.DATAINICIOCOLETA;
+                    sC_NotaColeta.DATAFIMCOLETA = movTempos.DATATERMINOCOLETA;
                 }
                 return lista;
             }

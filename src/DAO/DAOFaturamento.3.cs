@@ -12,8 +12,9 @@ namespace CamadaDados.DAO
         /// <summary>
         /// Script da pesquisa de notas. A consulta traz os valores como estão no banco e a cópia para
         /// SC_NotaPesq faz as conversões que o registro pede: ids como texto, ISFRETEFOB e
-        /// ISNOTAIMPRESSA como 1/0 (FRETECIFOUFOB 1 = FOB). DESCTIPOPRAZOENTREGA, DESCSTATUSENTREGA,
-        /// IDTIPOPRAZO e DATAENTREGA não têm origem no modelo e ficam nulos.
+        /// ISNOTAIMPRESSA como 1/0 (FRETECIFOUFOB 1 = FOB), DESCSTATUSENTREGA da tabela de etapas
+        /// MOVTEMPOSCONFIRMA. DESCTIPOPRAZOENTREGA, IDTIPOPRAZO e DATAENTREGA não têm origem no modelo
+        /// e ficam nulos.
         /// </summary>
         private List<SC_NotaPesq> preencherNotaScriptPesq(IQueryable<NOTA> listaNotaEntity, UNIPRODEntities contexto)
         {
@@ -70,6 +71,7 @@ namespace CamadaDados.DAO
                     CONFIRMAENTREGA = row.CONFIRMAENTREGA,
                     FORMAPG = row.FORMAPG,
                     NUMCOLETA = row.NUMCOLETA,
+                    DESCSTATUSENTREGA = getMovTemposConfirmaByConfirmaFormaPG(row.CONFIRMAENTREGA, row.FORMAPG)?.DESCRICAO,
                     RELCANCELADO = row.RELCANCELADO,
 
                     //Dados da tabela NOTA

@@ -153,13 +153,13 @@ namespace CamadaDados.DAO
         /// <summary>
         /// Entregas baixadas: uma linha por duplicata não cancelada da nota (uma linha sem
         /// duplicata quando não há nenhuma). DESCCONFIRMAENTREGA e SEQUENCIA vêm da tabela de
-        /// etapas MOVTEMPOSCONFIRMA, fora do modelo, e ficam nulos.
+        /// etapas MOVTEMPOSCONFIRMA.
         /// </summary>
         private List<SC_NotaEntregaBaixada> preencherNotaScriptEntregaBaixada(IQueryable<NOTA> listaNotaEntity, UNIPRODEntities contexto)
         {
             try
             {
-                return (from row in juntarNotaScript(listaNotaEntity, contexto)
+                List<SC_NotaEntregaBaixada> lista = (from row in juntarNotaScript(listaNotaEntity, contexto)
                         join dup in contexto.DUPLICATA.Where(dup => dup.DATACANCEL == null) on (int?)row.NOTA.IDNOTA equals dup.IDNOTA into listaDup
                         from dup in listaDup.DefaultIfEmpty()
                         select new SC_NotaEntregaBaixada()
@@ -187,6 +187,13 @@ namespace CamadaDados.DAO
                             CONFIRMAENTREGA = row.MOVTEMPOS.CONFIRMAENTREGA,
                             FORMAPG = row.MOVTEMPOS.FORMAPG
                         }).ToList();
+                foreach (SC_NotaEntregaBaixada nota in lista)
+                {
+                    BD_MovTemposConfirma etapa = getMovTemposConfirmaByConfirmaFormaPG(nota.CONFIRMAENTREGA, nota.FORMAPG);
+                    nota.DESCCONFIRMAENTREGA = etapa?.DESCRICAO;
+                    nota.SEQUENCIA = etapa?.SEQUENCIA;
+                }
+                return lista;
             }
             catch (Exception ex)
             {

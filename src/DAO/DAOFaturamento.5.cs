@@ -12,7 +12,7 @@ namespace CamadaDados.DAO
         /// <summary>
         /// Script da montagem de rota: endereço de entrega, carro, transportadora e a linha de
         /// tempos atual (IDMOVTEMPOS 0 quando a nota não tem). DESCSIMPLESCONFIRMAENTREGA e
-        /// SEQUENCIA vêm da tabela de etapas MOVTEMPOSCONFIRMA, fora do modelo, e ficam nulos. O
+        /// SEQUENCIA vêm da tabela de etapas MOVTEMPOSCONFIRMA. O
         /// número da transportadora é texto no registro: a cópia converte depois da consulta.
         /// </summary>
         private List<SC_NotaMontagemRota> preencherNotaScriptMontagemRota(IQueryable<NOTA> listaNotaEntity, UNIPRODEntities contexto)
@@ -56,7 +56,7 @@ namespace CamadaDados.DAO
                                  NUMEROTRANSP = row.NOTA.TRANSPORTADORA.NUMERO
                              }).ToList();
 
-                return lista.Select(row => new SC_NotaMontagemRota()
+                List<SC_NotaMontagemRota> listaRota = lista.Select(row => new SC_NotaMontagemRota()
                 {
                     DESCCARRO = row.DESCCARRO,
                     NOMEFANTASIACLIENTE = row.NOMEFANTASIACLIENTE,
@@ -91,6 +91,13 @@ namespace CamadaDados.DAO
                     RUATRANSP = row.RUATRANSP,
                     NUMEROTRANSP = row.NUMEROTRANSP?.ToString()
                 }).ToList();
+                foreach (SC_NotaMontagemRota nota in listaRota)
+                {
+                    BD_MovTemposConfirma etapa = getMovTemposConfirmaByConfirmaFormaPG(nota.CONFIRMAENTREGA, nota.FORMAPG);
+                    nota.DESCSIMPLESCONFIRMAENTREGA = etapa?.DESCRICAOSIMPLES;
+                    nota.SEQUENCIA = etapa?.SEQUENCIA;
+                }
+                return listaRota;
             }
             catch (Exception ex)
             {

@@ -76,7 +76,7 @@ namespace CamadaDados.DAO
         /// <summary>
         /// Alertas do romaneio com o tipo dado. IDDEV é a devolução da nota ainda não confirmada
         /// (a de menor IDDEV), nula quando não há. DESCSIMPLESCONFIRMAENTREGA e SEQUENCIA vêm da
-        /// tabela de etapas MOVTEMPOSCONFIRMA, fora do modelo, e ficam nulos.
+        /// tabela de etapas MOVTEMPOSCONFIRMA.
         /// </summary>
         private List<SC_NotaRomaneioAlerta> preencherNotaScriptRomaneioAlerta(IQueryable<NOTA> listaNotaEntity, UNIPRODEntities contexto, SC_NotaRomaneioAlerta.ENUMTIPOALERTA tipoAlerta)
         {
@@ -109,7 +109,7 @@ namespace CamadaDados.DAO
                                  IDDEV = contexto.ZZDevolvidas.Where(dev => dev.IDMOV == row.NOTA.IDNOTA && dev.CONFIRMADO != 1).Min(dev => (int?)dev.IDDEV)
                              }).ToList();
 
-                return lista.Select(row => new SC_NotaRomaneioAlerta()
+                List<SC_NotaRomaneioAlerta> listaAlerta = lista.Select(row => new SC_NotaRomaneioAlerta()
                 {
                     NOMEFANTASIACLIENTE = row.NOMEFANTASIACLIENTE,
                     IDEMP = row.IDEMP,
@@ -135,6 +135,13 @@ namespace CamadaDados.DAO
                     TIPOALERTA = tipoAlerta,
                     IDDEV = row.IDDEV
                 }).ToList();
+                foreach (SC_NotaRomaneioAlerta nota in listaAlerta)
+                {
+                    BD_MovTemposConfirma etapa = getMovTemposConfirmaByConfirmaFormaPG(nota.CONFIRMAENTREGA, nota.FORMAPG);
+                    nota.DESCSIMPLESCONFIRMAENTREGA = etapa?.DESCRICAOSIMPLES;
+                    nota.SEQUENCIA = etapa?.SEQUENCIA;
+                }
+                return listaAlerta;
             }
             catch (Exception ex)
             {

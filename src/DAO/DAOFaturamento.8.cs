@@ -11,15 +11,13 @@ namespace CamadaDados.DAO
 
         /// <summary>
         /// Linha de tempos atual da nota (a mais recente que não é de reentrega); nulo quando não
-        /// há. TMOVTEMPOS não tem as datas de início, competência, término e coleta, e a descrição
-        /// da etapa (DESCSIMPLESCONFIRMA) vem da tabela MOVTEMPOSCONFIRMA, fora do modelo: ficam
-        /// nulas.
+        /// há. A descrição da etapa (DESCSIMPLESCONFIRMA) vem da tabela MOVTEMPOSCONFIRMA.
         /// </summary>
         public SC_MovTempos getMovTemposScriptByIdNotaNaoReentrega(int idNota)
         {
             try
             {
-                return filtrarMovTemposByIdNotaNaoReentrega(idNota)
+                SC_MovTempos sC_MovTempos = filtrarMovTemposByIdNotaNaoReentrega(idNota)
                     .Select(row => new SC_MovTempos()
                     {
                         IDMOVTEMPOS = row.IDTEMPOS,
@@ -28,8 +26,16 @@ namespace CamadaDados.DAO
                         FORMAPG = row.FORMAPG,
                         NUMCOLETA = row.NumColeta,
                         COLETOR = row.Coletor,
-                        DATASAIDA = row.DATASAIDA
+                        DATASAIDA = row.DATASAIDA,
+                        DATAINICIO = row.DATAINICIO,
+                        DATACOMPETENCIA = row.DATACOMPETENCIA,
+                        DATATERMINO = row.DATATERMINO,
+                        DATAINICIOCOLETA = row.DATAINICIOCOLETA,
+                        DATATERMINOCOLETA = row.DATATERMINOCOLETA
                     }).FirstOrDefault();
+                if (sC_MovTempos != null)
+                    sC_MovTempos.DESCSIMPLESCONFIRMA = getMovTemposConfirmaByConfirmaFormaPG(sC_MovTempos.CONFIRMAENTREGA, sC_MovTempos.FORMAPG)?.DESCRICAOSIMPLES;
+                return sC_MovTempos;
             }
             catch (Exception ex)
             {
@@ -43,14 +49,14 @@ namespace CamadaDados.DAO
 
         /// <summary>
         /// Uma linha por linha de tempos (reentregas incluídas), com a nota e o cliente. O carro da
-        /// nota e o da linha de tempos vêm separados. DESCSTATUSENTREGA (tabela MOVTEMPOSCONFIRMA,
-        /// fora do modelo) e as datas que TMOVTEMPOS não tem ficam nulos.
+        /// nota e o da linha de tempos vêm separados. DESCSTATUSENTREGA vem da tabela de etapas
+        /// MOVTEMPOSCONFIRMA.
         /// </summary>
         private List<SC_MovTemposPerformance> preencherMovTemposScriptPerformance(IQueryable<TMOVTEMPOS> listaMovTemposEntity, UNIPRODEntities contexto)
         {
             try
             {
-                return (from tempos in listaMovTemposEntity
+                List<SC_MovTemposPerformance> lista = (from tempos in listaMovTemposEntity
                         join nota in contexto.NOTA on tempos.IDMOV equals nota.IDNOTA
                         select new SC_MovTemposPerformance()
                         {
@@ -65,8 +71,15 @@ namespace CamadaDados.DAO
                             NUMCOLETA = tempos.NumColeta,
                             COLETOR = tempos.Coletor,
                             DATASAIDA = tempos.DATASAIDA,
+                            DATAINICIO = tempos.DATAINICIO,
+                            DATACOMPETENCIA = tempos.DATACOMPETENCIA,
+                            DATATERMINO = tempos.DATATERMINO,
+                            DATAINICIOCOLETA = tempos.DATAINICIOCOLETA,
+                            DATATERMINOCOLETA = tempos.DATATERMINOCOLETA,
                             IDCARROTEMPOS = tempos.IDCARRO
                         }).ToList();
+                lista.ForEach(row => row.DESCSTATUSENTREGA = getMovTemposConfirmaByConfirmaFormaPG(row.CONFIRMAENTREGA, row.FORMAPG)?.DESCRICAO);
+                return lista;
             }
             catch (Exception ex)
             {

@@ -98,7 +98,8 @@ namespace CamadaDados.Tests
                 var saida = new DateTime(2025, 3, 10, 8, 30, 0);
                 InserirNota(servico, 100, "1001", "1", saida, idTra: 7);
 
-                int idMovTempos = servico.insertMovTempos(100, null, null, null, "COL-1", null, null, "Joao", 2, true, saida);
+                banco.Executar("INSERT INTO MOVTEMPOSCONFIRMA (CONFIRMAENTREGA, FORMAPG, DESCRICAO, DESCRICAOSIMPLES) VALUES (8, 1, 'Entregue ao cliente', 'Entregue')");
+                int idMovTempos = servico.insertMovTempos(100, saida, saida.Date, saida.AddHours(5), "COL-1", saida.AddHours(1), saida.AddHours(2), "Joao", 2, true, saida);
                 servico.updateMovTemposConfirmaByIdMovTempos(idMovTempos, 8);
                 servico.updateMovTemposDadosColetaByIdMovTempos(idMovTempos, "COL-2", "Maria");
 
@@ -109,6 +110,15 @@ namespace CamadaDados.Tests
                 Assert.Equal(1, tempos.FORMAPG);
                 Assert.Equal(8, servico.scalarMovTemposConfirmaByIdMovTempos(idMovTempos));
                 Assert.Equal(1, servico.scalarMovTemposCountByIdTraConfirmaDataSaida(7, 8, saida.Date));
+
+                // Os scripts trazem a etapa (MOVTEMPOSCONFIRMA) e as datas da linha de tempos.
+                SC_MovTempos script = servico.getMovTemposScriptByIdNotaNaoReentrega(100);
+                Assert.Equal("Entregue", script.DESCSIMPLESCONFIRMA);
+                Assert.Equal(saida.AddHours(5), script.DATATERMINO);
+                Assert.Equal(saida.AddHours(2), script.DATATERMINOCOLETA);
+                SC_MovTemposPerformance performance = servico.getMovTemposScriptPerformanceByPeriodoSaidaIdTra(7, saida, saida, Matriz).Single();
+                Assert.Equal("Entregue ao cliente", performance.DESCSTATUSENTREGA);
+                Assert.Equal(saida.Date, performance.DATACOMPETENCIA);
             }
         }
 
