@@ -49,7 +49,7 @@ def ler_tipo(b, p):
     t = b[p]; p += 1
     if t in FIXOS or t in (0x3A, 0x3C, 0x3D, 0x7A):
         return (t, None, 0, 0), p
-    if t in (0x26, 0x68, 0x6D, 0x6E, 0x6F, 0x24):
+    if t in (0x26, 0x68, 0x6D, 0x6E, 0x6F):
         return (t, b[p], 0, 0), p + 1
     if t in (0x6A, 0x6C):
         return (t, b[p], b[p + 1], b[p + 2]), p + 3
@@ -100,8 +100,6 @@ def ler_valor(b, p, tipo):
         d = decimal.Decimal(int.from_bytes(v[1:], 'little')).scaleb(-tipo[3])
         d = d if v[0] else -d
         return (int(d) if tipo[3] == 0 else float(d)), p
-    if t == 0x24:
-        return str(v.hex()), p
     return num_fixo({0x6E: 0x3C if k == 8 else 0x7A, 0x6F: 0x3D if k == 8 else 0x3A}[t], v), p
 
 
