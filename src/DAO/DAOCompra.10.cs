@@ -11,7 +11,7 @@ namespace CamadaDados.DAO {
 		/// assessment row is missing, or whose assessment has CONFIRMADO equal to 0 or 1. Rows with
 		/// any other CONFIRMADO value are not counted.
 		/// </summary>
-		public int scalarInventarioApuracaoCountByExisteSaldoInicial(int idProd, int idEmp) {try {return (from row in ConexaoEntity.uNIPRODEntities.INVENTARIO where row.IDPRD == idProd && row.IDEMP == idEmp select new { INVENTARIO = row, INVENTARIOAPURACAO = (from apura in ConexaoEntity.uNIPRODEntities.INVENTARIOAPURACAO where apura.IDAPURACAO == row.IDAPURACAO select apura).FirstOrDefault() }).Select(row => row).Where(row => row.INVENTARIO.IDAPURACAO == null || row.INVENTARIOAPURACAO == null || row.INVENTARIOAPURACAO.CONFIRMADO == 0 || row.INVENTARIOAPURACAO.CONFIRMADO == 1).Count();} catch (Exception ex) {throw Excecao.lancarExcecaoInnerException(ex);}}
+		public int scalarInventarioApuracaoCountByExisteSaldoInicial(int idProd, int idEmp) {try {return (from row in ConexaoEntity.uNIPRODEntities.INVENTARIO where row.IDPRD == idProd && row.IDEMP == idEmp select new { INVENTARIO = row, INVENTARIOAPURACAO = row.INVENTARIOAPURACAO }).Select(row => row).Where(row => row.INVENTARIO.IDAPURACAO == null || row.INVENTARIOAPURACAO == null || row.INVENTARIOAPURACAO.CONFIRMADO == 0 || row.INVENTARIOAPURACAO.CONFIRMADO == 1).Count();} catch (Exception ex) {throw Excecao.lancarExcecaoInnerException(ex);}}
 		#endregion
 		#region BD_PeriodoApuracao
 		/// <summary>

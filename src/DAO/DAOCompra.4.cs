@@ -271,7 +271,13 @@ namespace CamadaDados.DAO
         {
             try
             {
-                List<SC_Ctrc> lista = listaEntity.Select(row => new SC_Ctrc
+                // A UF do destinatário é a do primeiro endereço (menor id) do cliente com o CNPJ, por um
+                // left join (o substituto SQLite não traduz um FirstOrDefault na projeção, que vira APPLY).
+                List<SC_Ctrc> lista = (from row in listaEntity
+                                       let idEnderecoDest = uNIPRODEntities.ENDERECOes.Where(endereco => endereco.CLIENTE.CNPJCPF == row.CNPJDESTINATARIO).Min(endereco => (int?)endereco.IDENDERECO)
+                                       join end in uNIPRODEntities.ENDERECOes on idEnderecoDest equals (int?)end.IDENDERECO into enderecos
+                                       from end in enderecos.DefaultIfEmpty()
+                                       select new SC_Ctrc
                 {
                     IDCTRC = row.IDCTRC,
                     IDEMP = row.IDEMP,
@@ -282,7 +288,7 @@ namespace CamadaDados.DAO
                     NOMEREMETENTE = row.NOMEREMETENTE,
                     CNPJDESTINATARIO = row.CNPJDESTINATARIO,
                     NOMEDESTINATARIO = row.NOMEDESTINATARIO,
-                    UFDESTINATARIO = uNIPRODEntities.ENDERECOes.FirstOrDefault( endereco => endereco.CLIENTE.CNPJCPF == row.CNPJDESTINATARIO).UF,
+                    UFDESTINATARIO = end.UF,
                     NUMERO = row.NUMERO,
                     SERIE = row.SERIE,
                     CHAVEACESSO = row.CHAVEACESSO,

@@ -69,11 +69,11 @@ namespace CamadaDados.DAO
         {
             try
             {
-                // The let with FirstOrDefault acts as a left join. Entries with no run, or whose
+                // The let over the navigation acts as a left join. Entries with no run, or whose
                 // run has CONFIRMADO null or 0, get the new balance; entries in a confirmed run
                 // are left as they are.
                 var result = from row in ConexaoEntity.uNIPRODEntities.INVENTARIO
-                             let ultimoInvApura = ConexaoEntity.uNIPRODEntities.INVENTARIOAPURACAO.FirstOrDefault(invApura => invApura.IDAPURACAO == row.IDAPURACAO)//left join
+                             let ultimoInvApura = row.INVENTARIOAPURACAO//left join
                              where row.IDEMP == idEmp && row.IDPRD == idProd &&
                              (ultimoInvApura == null || (ultimoInvApura.CONFIRMADO ?? 0) == 0)
                              select row;

@@ -16,7 +16,7 @@ namespace CamadaDados.DAO
                 // 15 and 3. Only reconciliations with CONFIRMADO 0 or 1 take part.
                 var aux =
                     from row in ConexaoEntity.uNIPRODEntities.INVENTARIO
-                    select new { INVENTARIO = row, INVENTARIOAPURACAO = ConexaoEntity.uNIPRODEntities.INVENTARIOAPURACAO.FirstOrDefault(invApura => invApura.IDAPURACAO == row.IDAPURACAO) } into row
+                    select new { INVENTARIO = row, INVENTARIOAPURACAO = row.INVENTARIOAPURACAO } into row
                     where row.INVENTARIO.IDPRD == idProd && row.INVENTARIO.IDEMP == idEmp && row.INVENTARIOAPURACAO != null && (row.INVENTARIOAPURACAO.CONFIRMADO == 0 || row.INVENTARIOAPURACAO.CONFIRMADO == 1)
                     group row by new { row.INVENTARIO.IDAPURACAO } into grupo
                     where grupo.Sum(row => row.INVENTARIO.SALDOINICIAL) == saldoInicial && grupo.Average(row => row.INVENTARIO.PRECOMEDIO) == precoMedioInicial
@@ -157,7 +157,7 @@ namespace CamadaDados.DAO
                 var aux =
                     from row in ConexaoEntity.uNIPRODEntities.INVENTARIO
                     where row.IDPRD == idProd && row.IDEMP == idEmp
-                    select new { INVENTARIO = row, INVENTARIOAPURACAO = ConexaoEntity.uNIPRODEntities.INVENTARIOAPURACAO.FirstOrDefault(apura => apura.IDAPURACAO == row.IDAPURACAO) } into row
+                    select new { INVENTARIO = row, INVENTARIOAPURACAO = row.INVENTARIOAPURACAO } into row
                     where row.INVENTARIO.IDAPURACAO == null || row.INVENTARIOAPURACAO == null || row.INVENTARIOAPURACAO.CONFIRMADO == 0 || row.INVENTARIOAPURACAO.CONFIRMADO == 1
                     group row by new { row.INVENTARIO.IDPRD } into grupo
                     where grupo.Sum(row => row.INVENTARIO.SALDOINICIAL) == saldoInicial && grupo.Average(row => row.INVENTARIO.PRECOMEDIO) == precoMedioInicial

@@ -336,10 +336,13 @@ namespace CamadaDados.DAO
         {
             try
             {
-                // The let with FirstOrDefault acts as a left join. Natures without a region still
+                // A left join (o substituto SQLite não traduz um FirstOrDefault na projeção, que vira
+                // APPLY; vale a região de menor coligada). Natures without a region still
                 // appear, and DESCREGIAO is null for them.
                 var dnaturezaPesquisaEntity = from row in listaNaturezaEntity
-                                              let reg = ConexaoEntity.uNIPRODEntities.DREGIAO.FirstOrDefault(reg => reg.IDREGIAO == row.IDREGIAO)
+                                              let codColigadaReg = ConexaoEntity.uNIPRODEntities.DREGIAO.Where(reg => reg.IDREGIAO == row.IDREGIAO).Min(reg => (int?)reg.CODCOLIGADA)
+                                              join regiao in ConexaoEntity.uNIPRODEntities.DREGIAO on new { CODCOLIGADA = codColigadaReg, IDREGIAO = row.IDREGIAO } equals new { CODCOLIGADA = (int?)regiao.CODCOLIGADA, IDREGIAO = (short?)regiao.IDREGIAO } into regioes
+                                              from reg in regioes.DefaultIfEmpty()
                                               select new { DNATUREZA = row, REGIAO = reg };
                 return (from row in dnaturezaPesquisaEntity
                         select new SC_DNaturezaPesquisa()

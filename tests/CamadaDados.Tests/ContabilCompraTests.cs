@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using CamadaDados.DAO;
+using CamadaDados.Modelos;
 using CamadaDados.Servicos;
 using Xunit;
 
@@ -96,6 +97,11 @@ namespace CamadaDados.Tests
                 servico.updateCtrcHomologarByIdCtrc(idCtrc, null, true, true, true);
                 Assert.True(servico.getCTRCByIdCTRC(idCtrc).ISHOMOLOGADO);
                 Assert.Equal(new[] { "TODOS", "IMPORTADO", "CANCELADO" }, servico.getCtrcStatusComTodos().Select(s => s.DESCRICAO).ToArray());
+
+                // A UF do destinatário é a do primeiro endereço do cliente com o CNPJ.
+                banco.Executar("INSERT INTO CLIENTE (IDCLIENTE, NOME, CNPJCPF, CODUSUARIOCRIACAO, IDCLIENTEALVO) VALUES (10, 'Destinatário', '333', 'ANA', '')");
+                banco.Executar("INSERT INTO ENDERECO (IDENDERECO, IDCLIENTE, IDENDTIPO, UF) VALUES (5, 10, 1, 'MG'), (6, 10, 1, 'SP')");
+                Assert.Equal("MG", servico.getCtrcScriptByIdCtrc(idCtrc, new List<BD_Empresa> { new BD_Empresa { IDEMP = Empresa } }).Single().UFDESTINATARIO);
             }
         }
 
@@ -113,6 +119,9 @@ namespace CamadaDados.Tests
                 Assert.Equal(idEstoque, servico.scalarInventarioIdEstoqueByExisteSaldoInicial(60, Empresa));
                 var linha = servico.getInventarioScriptByImplantarSaldo(DateTime.Today, Empresa).Single(r => r.IDPROD == 60);
                 Assert.Equal(40m, linha.SALDOINICIALKG);
+                servico.updateInventarioSaldoInicial(60, 50m, 2.5m, Empresa);
+                Assert.Equal(1, servico.scalarInventarioApuracaoCountByExisteSaldoInicial(60, 50m, 2.5m, Empresa));
+                Assert.Equal(1, servico.scalarInventarioApuracaoCountByExisteSaldoInicial(60, Empresa));
 
                 servico.insertPeriodoApuracao(Empresa, DateTime.Today.AddMonths(-1), null, "ANA");
                 Assert.Equal(1, servico.scalarPeriodoApuracaoCountByIniciada(Empresa));
@@ -151,6 +160,12 @@ namespace CamadaDados.Tests
                 var naturezas = servico.getTributoRelByMovClieProd(Empresa, TipoMov, "10", 50);
                 Assert.Equal(new[] { 101 }, naturezas.Select(n => n.IDNAT).ToArray());
                 Assert.Equal(new[] { "5.101.01", "5.101.02" }, servico.getDNaturezaByTipoMovimento(Empresa, "2.2.01").Select(n => n.CODNAT).OrderBy(c => c).ToArray());
+
+                // Na pesquisa, a região da natureza é a de menor coligada; sem região, DESCREGIAO nulo.
+                banco.Executar("INSERT INTO DREGIAO (CODCOLIGADA, IDREGIAO, DESCRICAO) VALUES (2, 1, 'Outra'), (1, 1, 'Sudeste')");
+                banco.Executar("UPDATE DNATUREZA SET IDREGIAO = 1 WHERE IDNAT = 101");
+                var pesquisa = servico.getDNaturezaPesquisasByTodos(new List<BD_Empresa> { new BD_Empresa { IDEMP = Empresa } });
+                Assert.Equal(new[] { "Sudeste", null }, pesquisa.OrderBy(n => n.IDNAT).Select(n => n.DESCREGIAO).ToArray());
             }
         }
 
