@@ -319,7 +319,7 @@ namespace CamadaDados
             modelBuilder.Entity<CIDADEINSENTIVOFISCAL>().HasKey(e => e.CODMUNICIPIO);
             modelBuilder.Entity<CLIENTE>().HasKey(e => e.IDCLIENTE);
             modelBuilder.Entity<CLIENTEALVO>().HasKey(e => e.IDCLIENTE);
-            modelBuilder.Entity<CLIENTECONTATO>().HasKey(e => new { e.IDCLIENTE, e.IDCONTATO });
+            modelBuilder.Entity<CLIENTECONTATO>().HasKey(e => new { e.IDCLIENTE, e.IDCONTATO }).Property(e => e.IDCONTATO).HasDatabaseGeneratedOption(DatabaseGeneratedOption.Identity);
             modelBuilder.Entity<CLIENTEPRODEDICAO>().HasKey(e => new { e.IDCLIENTE, e.IDPRD, e.IDEDICAO });
             modelBuilder.Entity<CLIENTERAMOATIVIDADE>().HasKey(e => e.IDRAMOATIVIDADE);
             modelBuilder.Entity<CLIENTESEGMENTO>().HasKey(e => e.IDSEGMENTO);
@@ -331,7 +331,7 @@ namespace CamadaDados
             modelBuilder.Entity<CTRC>().HasKey(e => e.IDCTRC);
             modelBuilder.Entity<CTRCEMITIDO>().HasKey(e => e.IDCTRCEMITIDO);
             modelBuilder.Entity<CTRCEMITIDONOTARELAC>().HasKey(e => e.IDCTRCEMTIDONOTARELAC);
-            modelBuilder.Entity<CTRCEMITIDORECNUM>().HasKey(e => e.NUMEROCTE);
+            modelBuilder.Entity<CTRCEMITIDORECNUM>().HasKey(e => new { e.SERIECODIGO, e.NUMEROCTE });
             modelBuilder.Entity<CTRCEMITIDOTRIBUTACAOCFOP>().HasKey(e => e.IDTRIBCFOPCTRC);
             modelBuilder.Entity<CTRCEMITIDOTRIBUTACAOICMS>().HasKey(e => e.IDTRIBICMSCTRC);
             modelBuilder.Entity<CTRCNOTARELAC>().HasKey(e => e.IDCTRCNOTARELAC);
@@ -428,7 +428,7 @@ namespace CamadaDados
             modelBuilder.Entity<NOTACOMPRAITEM>().HasKey(e => new { e.IDNOTACOMPRA, e.IDSEQITEM });
             modelBuilder.Entity<NOTACOMPRAMODFRETE>().HasKey(e => e.IDMODFRETE);
             modelBuilder.Entity<NOTACOMPRAPAGAMENTO>().HasKey(e => new { e.IDNOTACOMPRA, e.IDSEQPAGAMENTO });
-            modelBuilder.Entity<NOTACOMPRARELACPRODUTO>().HasKey(e => new { e.NOMEPRODUTOSEFAZ, e.IDNATFIN });
+            modelBuilder.Entity<NOTACOMPRARELACPRODUTO>().HasKey(e => e.NOMEPRODUTOSEFAZ);
             modelBuilder.Entity<NOTAINTERACAO>().HasKey(e => e.IDNOTAINTERACAO);
             modelBuilder.Entity<NOTAITEM>().HasKey(e => new { e.IDNOTA, e.IDSEQITEM });
             modelBuilder.Entity<NOTANFEEVENTO>().HasKey(e => new { e.IDNOTA, e.NSEQEVENTO });
@@ -520,7 +520,7 @@ namespace CamadaDados
             modelBuilder.Entity<TipoCSTPIS_COFINS>().HasKey(e => e.CodCSTPIS_COFINS);
             modelBuilder.Entity<TipoIPI>().HasKey(e => new { e.CODCOLIGADA, e.CODTIPOIPI });
             modelBuilder.Entity<USUARIO>().HasKey(e => e.CODUSUARIO);
-            modelBuilder.Entity<USUARIOLOGADO>().HasKey(e => e.IDPROCESSADOR);
+            modelBuilder.Entity<USUARIOLOGADO>().HasKey(e => new { e.IDPROCESSADOR, e.USUARIOWINDOWS });
             modelBuilder.Entity<USUARIOPERMISSAO>().HasKey(e => new { e.IDEMP, e.CODUSUARIO, e.IDPERMISSAO });
             modelBuilder.Entity<VELOCIDADEPRODUCAO>().HasKey(e => e.IDVELOCIDADE);
             modelBuilder.Entity<VENDEDOR>().HasKey(e => e.IDVEN);

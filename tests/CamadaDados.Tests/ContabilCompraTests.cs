@@ -77,6 +77,9 @@ namespace CamadaDados.Tests
                 Assert.Equal(100m, servico.getNotaCompraPagamentoByIdNotaCompra(idNota).Single().VALORPAGAMENTO);
                 Assert.Equal(1, servico.scalarNotaCompraPagamentoMaxSeqByIdNotaCompra(idNota));
                 Assert.Equal(1, servico.scalarNotaCompraEventoCountByNumProtocolo("PROT1"));
+                servico.insertNotaCompraRelacProduto("Papel A4", 50, null, 1, 1m);
+                servico.updateNotaCompraRelacProdutoIdNatFinByNomeProdutoSefaz("Papel A4", 2);
+                Assert.Equal(2, servico.getNotaCompraRelacProdutoByNomeProdutoSefaz("Papel A4").IDNATFIN);
             }
         }
 

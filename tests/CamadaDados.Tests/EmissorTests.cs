@@ -346,6 +346,7 @@ namespace CamadaDados.Tests
 
                 servico.insertCTRCEmitidoRecNum("CTE1", 15);
                 servico.insertCTRCEmitidoRecNum("CTE1", 12);
+                servico.insertCTRCEmitidoRecNum("CTE2", 12);
                 Assert.Equal(12, servico.scalarCTRCEmitidoRecNumMinNumeroBySerie("CTE1"));
                 servico.deleteCTRCEmitidoRecNumBySerieNumero("CTE1", 12);
                 Assert.Equal(15, servico.scalarCTRCEmitidoRecNumMinNumeroBySerie("CTE1"));

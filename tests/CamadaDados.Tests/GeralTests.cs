@@ -91,6 +91,8 @@ namespace CamadaDados.Tests
                 servico.setUsuarioLogado("ana.win", "MAC1", "ANA", 1);
                 servico.setUsuarioLogado("ana.win", "MAC1", "ANA", 2);
                 Assert.Equal(2, servico.getUsuarioLogado("ana.win", "MAC1").IDEMPRESA);
+                servico.setUsuarioLogado("bia.win", "MAC1", "BIA", 1);
+                Assert.Equal("BIA", servico.getUsuarioLogado("bia.win", "MAC1").CODUSUARIO);
 
                 var contexto = ConexaoEntity.uNIPRODEntitiesModificacao;
                 var setor = new SETOR { NOME = "Vendas", CODUSUARIOLIDER = "CHEFE" };
