@@ -21,6 +21,7 @@ namespace CamadaDados
             SetProviderServices("System.Data.SQLite", (DbProviderServices)SQLiteProviderFactory.Instance.GetService(typeof(DbProviderServices)));
             SetProviderFactoryResolver(new ResolvedorFabrica());
             SQLiteFunction.RegisterFunction(typeof(SQLiteGetDate));
+            SQLiteFunction.RegisterFunction(typeof(SQLiteCharIndex));
             AddInterceptor(new DecimalComoNumero());
         }
 

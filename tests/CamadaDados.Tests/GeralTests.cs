@@ -112,12 +112,13 @@ namespace CamadaDados.Tests
                 int idModulo = servico.insertModulo("Comercial");
                 servico.insertFormulario(5, "frmPedido", idModulo);
                 Assert.Equal("frmPedido", servico.getFormularioByIdModulo(idModulo).Single().NOMEFORM);
-                Assert.Equal("frmPedido", servico.getFormularioByNomeFormNomeModulo("frmPedido", "Comercial").NOMEFORM);
+                Assert.Equal("frmPedido", servico.getFormularioByNomeFormNomeModulo("FRMPEDIDO", "comercial").NOMEFORM);
 
                 servico.setLogFoco("abriu", "c:\\", "frmPedido", "ANA", "10", "IDPED");
                 var log = servico.getLogFocoByPeriodo(DateTime.Now.AddMinutes(-1), DateTime.Now.AddMinutes(1)).Single();
                 Assert.Equal("frmPedido", log.FORMULARIO);
                 Assert.Empty(servico.getLogFocoByPeriodo(DateTime.Now.AddDays(-3), DateTime.Now.AddDays(-2)));
+                Assert.Single(servico.getLogFocoByDescricao("abriu", DateTime.Now.AddMinutes(-1), DateTime.Now.AddMinutes(1)));
             }
         }
 
