@@ -119,6 +119,9 @@ namespace CamadaDados.Tests
                 Assert.Equal("frmPedido", log.FORMULARIO);
                 Assert.Empty(servico.getLogFocoByPeriodo(DateTime.Now.AddDays(-3), DateTime.Now.AddDays(-2)));
                 Assert.Single(servico.getLogFocoByDescricao("abriu", DateTime.Now.AddMinutes(-1), DateTime.Now.AddMinutes(1)));
+
+                servico.deleteModuloByIdModulo(idModulo);
+                Assert.Empty(servico.getFormularioScriptByTodos());
             }
         }
 
