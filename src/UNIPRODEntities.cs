@@ -282,9 +282,6 @@ namespace CamadaDados
             modelBuilder.Conventions.Remove<PluralizingTableNameConvention>();
             modelBuilder.Conventions.Remove<OneToManyCascadeDeleteConvention>();
 
-            // O SQLite do substituto não tem tipo para TimeSpan (Edm.Time): estas horas ficam fora do modelo.
-            modelBuilder.Entity<LINHAPRODUTIVA>().Ignore(e => e.HORASDISPONIVEIS);
-            modelBuilder.Entity<ZZGPARAMS>().Ignore(e => e.LIMITEHORATRANSP).Ignore(e => e.LIMITEHORACASASOL);
             // Chaves que o próprio código preenche (não são geradas pelo banco).
             modelBuilder.Entity<BAIRROPORDIA>().Property(e => e.IDBAIRRO).HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
             modelBuilder.Entity<CLIENTE>().Property(e => e.IDCLIENTE).HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);

@@ -18,7 +18,7 @@ namespace CamadaDados
         {
             SetProviderFactory("System.Data.SQLite", SQLiteFactory.Instance);
             SetProviderFactory("System.Data.SQLite.EF6", SQLiteProviderFactory.Instance);
-            SetProviderServices("System.Data.SQLite", (DbProviderServices)SQLiteProviderFactory.Instance.GetService(typeof(DbProviderServices)));
+            SetProviderServices("System.Data.SQLite", new ServicosComTempo((DbProviderServices)SQLiteProviderFactory.Instance.GetService(typeof(DbProviderServices))));
             SetProviderFactoryResolver(new ResolvedorFabrica());
             SQLiteFunction.RegisterFunction(typeof(SQLiteGetDate));
             SQLiteFunction.RegisterFunction(typeof(SQLiteCharIndex));
@@ -26,7 +26,8 @@ namespace CamadaDados
         }
 
         // O SQLite recebe um parâmetro decimal como texto, e lá '-1' = -1 é falso; no SQL Server ele é
-        // número. Os decimais vão como número (double).
+        // número. Os decimais vão como número (double). As colunas TIME voltam como TimeSpan
+        // (LeitorComTempo).
         private class DecimalComoNumero : DbCommandInterceptor
         {
             private static void Converter(DbCommand command)
@@ -42,6 +43,10 @@ namespace CamadaDados
             }
 
             public override void ReaderExecuting(DbCommand command, DbCommandInterceptionContext<DbDataReader> interceptionContext) { Converter(command); }
+            public override void ReaderExecuted(DbCommand command, DbCommandInterceptionContext<DbDataReader> interceptionContext)
+            {
+                if (interceptionContext.Result != null) interceptionContext.Result = new LeitorComTempo(interceptionContext.Result);
+            }
             public override void ScalarExecuting(DbCommand command, DbCommandInterceptionContext<object> interceptionContext) { Converter(command); }
             public override void NonQueryExecuting(DbCommand command, DbCommandInterceptionContext<int> interceptionContext) { Converter(command); }
         }

@@ -43,8 +43,7 @@ namespace CamadaDados.DAO
                     NOMELINHAPRODUTIVA = grupo.ORDEMPRODUCAO.LINHAPRODUTIVA.NOME,
                     IDOPERADORLINHAPROD = grupo.ORDEMPRODUCAO.LINHAPRODUTIVA.IDOPERADOR,
                     IDOPERADORCOORDLINHAPROD = grupo.ORDEMPRODUCAO.LINHAPRODUTIVA.IDOPERADORCOORD,
-                    // HORASDISPONIVEIS is left out: the SQLite stand-in has no TimeSpan type, so it
-                    // is not in the model.
+                    HORASDISPONIVEIS = grupo.ORDEMPRODUCAO.LINHAPRODUTIVA.HORASDISPONIVEIS,
                     IDORDEM = grupo.ORDEMPRODUCAO.IDORDEM,
                     IDCLIENTE = grupo.ORDEMPRODUCAO.IDCLIENTE,
                     IDPROD = grupo.ORDEMPRODUCAO.IDPROD,

@@ -166,8 +166,7 @@ namespace CamadaDados.DAO
                     CODLINHAPRODUTIVA = row.CODLINHAPRODUTIVA,
                     DESCRICAOTECNICA = row.DESCRICAOTECNICA,
                     IDOPERADORCOORD = row.IDOPERADORCOORD,
-                    // HORASDISPONIVEIS is left out: the SQLite stand-in has no TimeSpan type, so it
-                    // is not in the model.
+                    HORASDISPONIVEIS = row.HORASDISPONIVEIS,
 
                     NOMEOPERADOR = row.OPERADOR.NOME,
                     NOMECOORDENADOR = row.COORDENADOR.NOME,

@@ -74,8 +74,7 @@ namespace CamadaDados.DAO
                     CODLINHAPRODUTIVA = grupo.LINHAPRODUTIVA.CODLINHAPRODUTIVA,
 
                     IDCENTROCUSTO = grupo.LINHAPRODUTIVA.IDCENTROCUSTO,
-                    // HORASDISPONIVEIS is left out: the SQLite stand-in has no TimeSpan type, so it
-                    // is not in the model.
+                    HORASDISPONIVEIS = grupo.LINHAPRODUTIVA.HORASDISPONIVEIS,
                     IDORDEM = grupo.ORDEMPRODUCAO.IDORDEM,
                     IDCLIENTE = grupo.ORDEMPRODUCAO.IDCLIENTE,
                     IDPROD = grupo.ORDEMPRODUCAO.IDPROD,

@@ -149,7 +149,7 @@ namespace CamadaDados.Tests
                 contexto.EMPRESAs.Add(new EMPRESA { IDEMP = 1, NOME = "Matriz", ATIVO = true });
                 contexto.EMPRESAs.Add(new EMPRESA { IDEMP = 2, NOME = "Filial", ATIVO = true });
                 contexto.EMPRESAPERCFATURA.Add(new EMPRESAPERCFATURA { IDEMP = 1, IDSUBCATEGORIA = 7, PERCFATURA = 12.5m });
-                contexto.ZZGPARAMS.Add(new ZZGPARAMS { IDPARAMS = 1, IDEMP = 2, IDMOV = 99 });
+                contexto.ZZGPARAMS.Add(new ZZGPARAMS { IDPARAMS = 1, IDEMP = 2, IDMOV = 99, LIMITEHORATRANSP = new TimeSpan(17, 30, 0), LIMITEHORACASASOL = new TimeSpan(12, 0, 0) });
                 contexto.SaveChanges();
                 var servico = new ServicoGeral();
 
@@ -158,6 +158,8 @@ namespace CamadaDados.Tests
                 Assert.Equal(12.5m, servico.scalarEmpresaPercFaturaByEmpSubCat(1, 7));
                 Assert.Null(servico.scalarEmpresaPercFaturaByEmpSubCat(2, 7));
                 Assert.Equal(99, servico.getParamsByIdEmp(2).IDMOV);
+                Assert.Equal(new TimeSpan(17, 30, 0), servico.scalarParamsLimiteHoraTranspByIdEmp(2));
+                Assert.Equal(new TimeSpan(12, 0, 0), servico.scalarParamsLimiteHoraCasaSolByIdEmp(2));
             }
         }
     }

@@ -478,9 +478,12 @@ namespace CamadaDados.Tests
                 Assert.Equal(new[] { "João", "Chefe" }, servico.getOperadorByAtivoIdTipo(1).Select(o => o.NOME).ToArray());
                 Assert.Equal("Impressor", servico.getOperadorScriptByTodos().First().DESCTIPO);
 
-                int idLinha = servico.insertLinhaProdutiva("Impressora 1", 1, true, joao, "L1", "4 cores", chefe, null);
+                int idLinha = servico.insertLinhaProdutiva("Impressora 1", 1, true, joao, "L1", "4 cores", chefe, new TimeSpan(7, 30, 0));
                 Assert.Equal(new[] { idLinha }, servico.getLinhaProdutivaByIdCentroCusto(1).Select(l => l.IDLINHAPRODUTIVA).ToArray());
                 var linha = servico.getLinhaProdutivaScriptByTodos().Single();
+                Assert.Equal(new TimeSpan(7, 30, 0), linha.HORASDISPONIVEIS);
+                servico.updateLinhaProdutivaByIdLinhaProdutiva(idLinha, "Impressora 1", 1, true, joao, "L1", "4 cores", chefe, new TimeSpan(8, 0, 0));
+                Assert.Equal(new TimeSpan(8, 0, 0), servico.getLinhaProdutivaByIdCentroCusto(1).Single().HORASDISPONIVEIS);
                 Assert.Equal("João", linha.NOMEOPERADOR);
                 Assert.Equal("Chefe", linha.NOMECOORDENADOR);
 
