@@ -91,6 +91,8 @@ namespace CamadaDados.Tests
                 servico.setUsuarioLogado("ana.win", "MAC1", "ANA", 1);
                 servico.setUsuarioLogado("ana.win", "MAC1", "ANA", 2);
                 Assert.Equal(2, servico.getUsuarioLogado("ana.win", "MAC1").IDEMPRESA);
+                servico.setUsuarioLogado("bia.win", "MAC1", "BIA", 1);
+                Assert.Equal("BIA", servico.getUsuarioLogado("bia.win", "MAC1").CODUSUARIO);
 
                 var contexto = ConexaoEntity.uNIPRODEntitiesModificacao;
                 var setor = new SETOR { NOME = "Vendas", CODUSUARIOLIDER = "CHEFE" };
@@ -110,12 +112,16 @@ namespace CamadaDados.Tests
                 int idModulo = servico.insertModulo("Comercial");
                 servico.insertFormulario(5, "frmPedido", idModulo);
                 Assert.Equal("frmPedido", servico.getFormularioByIdModulo(idModulo).Single().NOMEFORM);
-                Assert.Equal("frmPedido", servico.getFormularioByNomeFormNomeModulo("frmPedido", "Comercial").NOMEFORM);
+                Assert.Equal("frmPedido", servico.getFormularioByNomeFormNomeModulo("FRMPEDIDO", "comercial").NOMEFORM);
 
                 servico.setLogFoco("abriu", "c:\\", "frmPedido", "ANA", "10", "IDPED");
                 var log = servico.getLogFocoByPeriodo(DateTime.Now.AddMinutes(-1), DateTime.Now.AddMinutes(1)).Single();
                 Assert.Equal("frmPedido", log.FORMULARIO);
                 Assert.Empty(servico.getLogFocoByPeriodo(DateTime.Now.AddDays(-3), DateTime.Now.AddDays(-2)));
+                Assert.Single(servico.getLogFocoByDescricao("abriu", DateTime.Now.AddMinutes(-1), DateTime.Now.AddMinutes(1)));
+
+                servico.deleteModuloByIdModulo(idModulo);
+                Assert.Empty(servico.getFormularioScriptByTodos());
             }
         }
 
@@ -143,7 +149,7 @@ namespace CamadaDados.Tests
                 contexto.EMPRESAs.Add(new EMPRESA { IDEMP = 1, NOME = "Matriz", ATIVO = true });
                 contexto.EMPRESAs.Add(new EMPRESA { IDEMP = 2, NOME = "Filial", ATIVO = true });
                 contexto.EMPRESAPERCFATURA.Add(new EMPRESAPERCFATURA { IDEMP = 1, IDSUBCATEGORIA = 7, PERCFATURA = 12.5m });
-                contexto.ZZGPARAMS.Add(new ZZGPARAMS { IDPARAMS = 1, IDEMP = 2, IDMOV = 99 });
+                contexto.ZZGPARAMS.Add(new ZZGPARAMS { IDPARAMS = 1, IDEMP = 2, IDMOV = 99, LIMITEHORATRANSP = new TimeSpan(17, 30, 0), LIMITEHORACASASOL = new TimeSpan(12, 0, 0) });
                 contexto.SaveChanges();
                 var servico = new ServicoGeral();
 
@@ -152,6 +158,8 @@ namespace CamadaDados.Tests
                 Assert.Equal(12.5m, servico.scalarEmpresaPercFaturaByEmpSubCat(1, 7));
                 Assert.Null(servico.scalarEmpresaPercFaturaByEmpSubCat(2, 7));
                 Assert.Equal(99, servico.getParamsByIdEmp(2).IDMOV);
+                Assert.Equal(new TimeSpan(17, 30, 0), servico.scalarParamsLimiteHoraTranspByIdEmp(2));
+                Assert.Equal(new TimeSpan(12, 0, 0), servico.scalarParamsLimiteHoraCasaSolByIdEmp(2));
             }
         }
     }
