@@ -87,6 +87,150 @@ CREATE VIEW ENG_PosicaoEstrutura AS
     JOIN ENG_Componentes c ON c.id_projeto = u.id_projeto AND c.cod_tipo_torre = u.cod_tipo_torre
                           AND c.cod_componente = u.cod_componente;
 
+-- DGenericosEdicao (D3): tabelas que os procedimentos de nome fixo de DGenericosEdicao.5–.7 gravam
+-- (materiais, informática, telefonia, instalador, admissão, fornecedores, lançamentos financeiros).
+CREATE TABLE IF NOT EXISTS POP_Materiais_ItensSolicitacao (
+    idItem INTEGER PRIMARY KEY AUTOINCREMENT,
+    idSolicitacao INTEGER,
+    idMaterial INTEGER,
+    idSituacao INTEGER,
+    qtdSolicitada DECIMAL(18,4),
+    qtdAprovada DECIMAL(18,4),
+    qtdPreAprovada DECIMAL(18,4),
+    qtdAtendida DECIMAL(18,4),
+    qtdSaldo DECIMAL(18,4),
+    url NVARCHAR(500),
+    localCompra NVARCHAR(200),
+    observacao NVARCHAR(500)
+);
+CREATE TABLE IF NOT EXISTS POP_Materiais_ComprasItem (
+    idItem INTEGER PRIMARY KEY AUTOINCREMENT,
+    idSolicitacao INTEGER,
+    idMaterial INTEGER,
+    idSituacao INTEGER,
+    unidade NVARCHAR(20),
+    url NVARCHAR(500),
+    qtdSolicitada DECIMAL(18,4)
+);
+CREATE TABLE IF NOT EXISTS INF_Atributos (
+    idAtributo INTEGER,
+    idEquipamento INTEGER,
+    nomeAtributo NVARCHAR(100),
+    PRIMARY KEY (idAtributo, idEquipamento)
+);
+CREATE TABLE IF NOT EXISTS INF_UsrEquipamento (
+    idUsrEquipamento INTEGER PRIMARY KEY AUTOINCREMENT,
+    idUser INTEGER,
+    idTipoEquipamento INTEGER,
+    idEquipamento INTEGER,
+    usrRegistro INTEGER,
+    dtRegistro DATETIME
+);
+CREATE TABLE IF NOT EXISTS INF_Computador (
+    idpc INTEGER PRIMARY KEY AUTOINCREMENT,
+    tipo NVARCHAR(50),
+    marca NVARCHAR(50),
+    placaVideo NVARCHAR(100),
+    modelo NVARCHAR(100),
+    processador NVARCHAR(100),
+    memoria NVARCHAR(50),
+    hd NVARCHAR(50),
+    ssd NVARCHAR(50),
+    so NVARCHAR(50),
+    sn NVARCHAR(100),
+    estado NVARCHAR(50),
+    observacao NVARCHAR(500),
+    nomeMaquina NVARCHAR(100)
+);
+CREATE TABLE IF NOT EXISTS Aparelho (
+    idaparelho INTEGER PRIMARY KEY AUTOINCREMENT,
+    marca NVARCHAR(50),
+    modelo NVARCHAR(100),
+    imei NVARCHAR(50),
+    situacao NVARCHAR(50),
+    observacao NVARCHAR(500),
+    datacompra DATETIME
+);
+CREATE TABLE IF NOT EXISTS Linha (
+    idlinha INTEGER PRIMARY KEY AUTOINCREMENT,
+    idoperadora INTEGER,
+    iddados INTEGER,
+    idgrupo INTEGER,
+    situacao INTEGER,
+    numero NVARCHAR(20),
+    observacao NVARCHAR(500)
+);
+CREATE TABLE IF NOT EXISTS SIS_Instalador (
+    idInstalador INTEGER PRIMARY KEY AUTOINCREMENT,
+    dataUpload DATETIME,
+    nomeArquivo NVARCHAR(200),
+    arquivo VARBINARY
+);
+CREATE TABLE IF NOT EXISTS POP_Admissao_Solicitacao (
+    idSolicitacao INTEGER PRIMARY KEY AUTOINCREMENT,
+    idSolicitante INTEGER,
+    idProjeto INTEGER,
+    idAtividade INTEGER,
+    idQuadro INTEGER,
+    equipe INTEGER,
+    idLocalContratacao INTEGER,
+    idEncarregado INTEGER,
+    efetivo BIT NOT NULL,
+    observacao NVARCHAR(500),
+    data DATETIME,
+    dataSolicitacao DATETIME,
+    dataTermino DATETIME
+);
+CREATE TABLE IF NOT EXISTS POP_Admissao_Candidato (
+    idCandidato INTEGER PRIMARY KEY AUTOINCREMENT,
+    idSolicitacao INTEGER,
+    idFuncao INTEGER,
+    nivel INTEGER,
+    sequencia INTEGER,
+    situacao INTEGER,
+    nome NVARCHAR(200),
+    pis NVARCHAR(20),
+    cpf NVARCHAR(20),
+    observacao NVARCHAR(500),
+    dtNascimento DATETIME,
+    dtAprovacao DATETIME
+);
+CREATE TABLE IF NOT EXISTS Fornecedor (
+    idfornecedor INTEGER PRIMARY KEY AUTOINCREMENT,
+    idcidade INTEGER,
+    nome NVARCHAR(200),
+    cpf_cnpj NVARCHAR(20),
+    contato NVARCHAR(100),
+    telefone NVARCHAR(20),
+    celular NVARCHAR(20),
+    email NVARCHAR(200),
+    website NVARCHAR(200),
+    ie NVARCHAR(20),
+    logradouro NVARCHAR(200),
+    numero NVARCHAR(20),
+    bairro NVARCHAR(100),
+    CEP NVARCHAR(10),
+    emailNF NVARCHAR(200),
+    terceirizado BIT
+);
+CREATE TABLE IF NOT EXISTS LancFin_Lancamento (
+    idlancamento INTEGER PRIMARY KEY AUTOINCREMENT,
+    idfuncionario INTEGER,
+    iditem INTEGER,
+    idfornecedor INTEGER,
+    codcoligada INTEGER,
+    tipolancamento INTEGER,
+    placa NVARCHAR(10),
+    cidade NVARCHAR(100),
+    uf NVARCHAR(2),
+    numeronf NVARCHAR(20),
+    numeroordem NVARCHAR(20),
+    valor DECIMAL(18,2),
+    emissao DATETIME,
+    vencimento DATETIME,
+    ent_financeiro DATETIME
+);
+
 -- ===== DEngGeral =====
 -- PROC spUSR_Acesso_AlterarProj
 INSERT INTO USR_Acesso (user_id, user_maq, id_projeto, ult_acesso) VALUES (@user_id, @user_maq, @id_projeto, @ult_acesso)
@@ -257,3 +401,147 @@ WITH projeto AS (SELECT posicao, SUM(qtd_total) AS qtd, SUM(peso_total) AS peso 
 SELECT pos.posicao, COALESCE(p.qtd, 0) AS qtd_projeto, COALESCE(r.qtd, 0) AS qtd_romaneio,
        COALESCE(p.qtd, 0) - COALESCE(r.qtd, 0) AS diferenca, COALESCE(p.peso, 0.0) AS peso_projeto, COALESCE(r.peso, 0.0) AS peso_romaneio
 FROM pos LEFT JOIN projeto p ON p.posicao = pos.posicao LEFT JOIN romaneio r ON r.posicao = pos.posicao ORDER BY pos.posicao;
+
+-- ===== DGenericosEdicao (D3) =====
+-- Procedimentos de nome fixo de DGenericosEdicao.5–.7. Os que gravam devolvem o número de
+-- linhas (ele confere "== 1"), e os de fornecedor e de lançamento devolvem o id novo no parâmetro de saída.
+
+-- PROC spPOP_Materiais_ItensSolicitacaoSalvar
+-- Item de uma solicitação de materiais (SalvarListaMateriais).
+INSERT INTO POP_Materiais_ItensSolicitacao (idSolicitacao, idMaterial, idSituacao, qtdSolicitada, qtdAtendida, qtdSaldo, url)
+VALUES (@idSolicitacao, @idMaterial, @idSituacao, @qtdSolicitada, @qtdAtendida, @qtdSaldo, @url);
+
+-- PROC spPOP_Materiais_ItensSolicitacaoAnalisar
+-- A análise do item: quantidades aprovada e pré-aprovada, local de compra (SalvarListaMateriaisAnalisados).
+UPDATE POP_Materiais_ItensSolicitacao
+SET idSituacao = @idSituacao, qtdSolicitada = @qtdSolicitada, qtdAprovada = @qtdAprovada, qtdPreAprovada = @qtdPreAprovada,
+    qtdAtendida = @qtdAtendida, qtdSaldo = @qtdSaldo, url = @url, localCompra = @localCompra
+WHERE idSolicitacao = @idSolicitacao AND idMaterial = @idMaterial;
+
+-- PROC spPOP_Materiais_ItensSolicitacaoAtualizarAnalisados_TEMP
+-- Só a quantidade aprovada e a observação de um item já analisado (AtualizarListaMateriaisAnalisados).
+UPDATE POP_Materiais_ItensSolicitacao
+SET idSituacao = @idSituacao, qtdAprovada = @qtdAprovada, observacao = @observacao
+WHERE idSolicitacao = @idSolicitacao AND idMaterial = @idMaterial;
+
+-- PROC spPOP_Materiais_ItensSolicitacaoAtualizarAnalisadosAlmox_TEMP
+-- O almoxarifado: aprovada, atendida, saldo e observação (AtualizarListaMateriaisAnalisadosAlmox).
+UPDATE POP_Materiais_ItensSolicitacao
+SET idSituacao = @idSituacao, qtdAprovada = @qtdAprovada, qtdAtendida = @qtdAtendida, qtdSaldo = @qtdSaldo, observacao = @observacao
+WHERE idSolicitacao = @idSolicitacao AND idMaterial = @idMaterial;
+
+-- PROC spPOP_Materiais_ItensSolicitacaoAtualizar
+UPDATE POP_Materiais_ItensSolicitacao
+SET idSituacao = @idSituacao, qtdSolicitada = @qtdSolicitada, qtdAtendida = @qtdAtendida, qtdSaldo = @qtdSaldo, url = @url
+WHERE idSolicitacao = @idSolicitacao AND idMaterial = @idMaterial;
+
+-- PROC spPOP_Materiais_ComprasItemSalvar
+-- Item de compra de uma solicitação (SalvarListaMateriaisCompras).
+INSERT INTO POP_Materiais_ComprasItem (idSolicitacao, idMaterial, idSituacao, unidade, url, qtdSolicitada)
+VALUES (@idSolicitacao, @idMaterial, @idSituacao, @unidade, @url, @qtdSolicitada);
+
+-- PROC spINF_Atributos_Incluir
+-- Atributo ligado a um equipamento (InserirAtributo).
+INSERT INTO INF_Atributos (idAtributo, idEquipamento, nomeAtributo)
+VALUES (@idAtributo, @idEquipamento, @nomeAtributo);
+
+-- PROC spAparelho_inseriraparelho
+INSERT INTO Aparelho (marca, modelo, imei, situacao, observacao, datacompra)
+VALUES (@marca, @modelo, @imei, @situacao, @observacao, @datacompra);
+
+-- PROC spAparelho_editaraparelho
+UPDATE Aparelho
+SET marca = @marca, modelo = @modelo, imei = @imei, situacao = @situacao, observacao = @observacao, datacompra = @datacompra
+WHERE idaparelho = @idaparelho;
+
+-- PROC spLinha_inserirlinha
+INSERT INTO Linha (idoperadora, iddados, idgrupo, situacao, numero, observacao)
+VALUES (@idoperadora, @iddados, @idgrupo, @situacao, @numero, @observacao);
+
+-- PROC spLinha_editarlinha
+UPDATE Linha
+SET idoperadora = @idoperadora, iddados = @iddados, idgrupo = @idgrupo, situacao = @situacao, numero = @numero, observacao = @observacao
+WHERE idlinha = @idlinha;
+
+-- PROC spSIS_InstaladorInserir
+-- O arquivo do instalador do sistema (UpInstalador).
+INSERT INTO SIS_Instalador (dataUpload, nomeArquivo, arquivo)
+VALUES (@dataUpload, @nomeArquivo, @arquivo);
+
+-- PROC spINF_UsrEquipamento_Incluir
+-- Equipamento entregue a um usuário (UsrEquipamentoInserir).
+INSERT INTO INF_UsrEquipamento (idUser, idTipoEquipamento, idEquipamento, usrRegistro, dtRegistro)
+VALUES (@idUser, @idTipoEquipamento, @idEquipamento, @usrRegistro, @dtRegistro);
+
+-- PROC spINF_Inserir_Computador
+INSERT INTO INF_Computador (tipo, marca, placaVideo, modelo, processador, memoria, hd, ssd, so, sn, estado, observacao, nomeMaquina)
+VALUES (@tipo, @marca, @placaVideo, @modelo, @processador, @memoria, @hd, @ssd, @so, @sn, @estado, @observacao, @nomeMaquina);
+
+-- PROC spINF_Editar_Computador
+UPDATE INF_Computador
+SET tipo = @tipo, marca = @marca, placaVideo = @placaVideo, modelo = @modelo, processador = @processador, memoria = @memoria,
+    hd = @hd, ssd = @ssd, so = @so, sn = @sn, estado = @estado, observacao = @observacao, nomeMaquina = @nomeMaquina
+WHERE idpc = @idpc;
+
+-- PROC spPOP_Admissao_SolicitacaoSemEncarregadoInserir_
+-- Solicitação de admissão: temporária (com data de término) ou de efetivo (sem), com ou sem encarregado.
+INSERT INTO POP_Admissao_Solicitacao (idSolicitante, idProjeto, idAtividade, idQuadro, equipe, idLocalContratacao, efetivo, observacao, data, dataSolicitacao, dataTermino)
+VALUES (@idSolicitante, @idProjeto, @idAtividade, @idQuadro, @equipe, @idLocalContratacao, 0, @observacao, @data, @dataSolicitacao, @dataTermino);
+
+-- PROC spPOP_Admissao_SolicitacaoComEncarregadoInserir_
+INSERT INTO POP_Admissao_Solicitacao (idSolicitante, idProjeto, idAtividade, idQuadro, equipe, idLocalContratacao, idEncarregado, efetivo, observacao, data, dataSolicitacao, dataTermino)
+VALUES (@idSolicitante, @idProjeto, @idAtividade, @idQuadro, @equipe, @idLocalContratacao, @idEncarregado, 0, @observacao, @data, @dataSolicitacao, @dataTermino);
+
+-- PROC spPOP_Admissao_SolicitacaoEfetivoSemEncarregadoInserir
+INSERT INTO POP_Admissao_Solicitacao (idSolicitante, idProjeto, idAtividade, idQuadro, equipe, idLocalContratacao, efetivo, observacao, data, dataSolicitacao)
+VALUES (@idSolicitante, @idProjeto, @idAtividade, @idQuadro, @equipe, @idLocalContratacao, 1, @observacao, @data, @dataSolicitacao);
+
+-- PROC spPOP_Admissao_SolicitacaoEfetivoComEncarregadoInserir
+INSERT INTO POP_Admissao_Solicitacao (idSolicitante, idProjeto, idAtividade, idQuadro, equipe, idLocalContratacao, idEncarregado, efetivo, observacao, data, dataSolicitacao)
+VALUES (@idSolicitante, @idProjeto, @idAtividade, @idQuadro, @equipe, @idLocalContratacao, @idEncarregado, 1, @observacao, @data, @dataSolicitacao);
+
+-- PROC spPOP_Admissao_Candidato_Inserir_SemAprovacao
+-- Candidato de uma solicitação de admissão, e a alteração com aprovação grava também a data da aprovação.
+INSERT INTO POP_Admissao_Candidato (idSolicitacao, idFuncao, nivel, sequencia, situacao, nome, pis, cpf, observacao, dtNascimento)
+VALUES (@idSolicitacao, @idFuncao, @nivel, @sequencia, @situacao, @nome, @pis, @cpf, @observacao, @dtNascimento);
+
+-- PROC spPOP_Admissao_Candidato_Alterar_SemAprovacao
+UPDATE POP_Admissao_Candidato
+SET situacao = @situacao, nome = @nome, pis = @pis, cpf = @cpf, observacao = @observacao, dtNascimento = @dtNascimento
+WHERE idCandidato = @idCandidato;
+
+-- PROC spPOP_Admissao_Candidato_Alterar_ComAprovacao
+UPDATE POP_Admissao_Candidato
+SET situacao = @situacao, nome = @nome, pis = @pis, cpf = @cpf, observacao = @observacao, dtNascimento = @dtNascimento, dtAprovacao = @dtAprovacao
+WHERE idCandidato = @idCandidato;
+
+-- PROC spForn_inserirfornecedor
+-- O fornecedor novo. @idfornecedor é de saída: o valor que chega é ignorado e volta o id gerado.
+INSERT INTO Fornecedor (idcidade, nome, cpf_cnpj, contato, telefone, celular, email, website, ie, logradouro, numero, bairro, CEP, emailNF, terceirizado)
+VALUES (@idcidade, @nome, @cpf_cnpj, @contato, @telefone, @celular, @email, @website, @ie, @logradouro, @numero, @bairro, @CEP, @emailNF, @terceirizado);
+SELECT last_insert_rowid() AS "@idfornecedor";
+
+-- PROC spForn_editarfornecedor
+UPDATE Fornecedor
+SET idcidade = @idcidade, nome = @nome, cpf_cnpj = @cpf_cnpj, contato = @contato, telefone = @telefone, celular = @celular,
+    email = @email, website = @website, ie = @ie, logradouro = @logradouro, numero = @numero, bairro = @bairro, CEP = @CEP,
+    emailNF = @emailNF, terceirizado = @terceirizado
+WHERE idfornecedor = @idfornecedor;
+
+-- PROC spLancFin_inserirlancamento
+-- Lançamento de nota fiscal. @idlancamento é de saída, como o @idfornecedor acima.
+INSERT INTO LancFin_Lancamento (idfuncionario, iditem, idfornecedor, codcoligada, tipolancamento, placa, cidade, uf, numeronf, numeroordem, valor, emissao, vencimento, ent_financeiro)
+VALUES (@idfuncionario, @iditem, @idfornecedor, @codcoligada, @tipolancamento, @placa, @cidade, @uf, @numeronf, @numeroordem, @valor, @emissao, @vencimento, @ent_financeiro);
+SELECT last_insert_rowid() AS "@idlancamento";
+
+-- PROC spLancFin_editarlancamento
+UPDATE LancFin_Lancamento
+SET idfuncionario = @idfuncionario, iditem = @iditem, idfornecedor = @idfornecedor, codcoligada = @codcoligada, tipolancamento = @tipolancamento,
+    placa = @placa, cidade = @cidade, uf = @uf, numeronf = @numeronf, numeroordem = @numeroordem, valor = @valor,
+    emissao = @emissao, vencimento = @vencimento, ent_financeiro = @ent_financeiro
+WHERE idlancamento = @idlancamento;
+
+-- PROC spLancFin_inserirlancamento_Admin
+-- O lançamento administrativo: sem item, placa nem tipo de lançamento.
+INSERT INTO LancFin_Lancamento (idfuncionario, idfornecedor, codcoligada, cidade, uf, numeronf, numeroordem, valor, emissao, vencimento, ent_financeiro)
+VALUES (@idfuncionario, @idfornecedor, @codcoligada, @cidade, @uf, @numeronf, @numeroordem, @valor, @emissao, @vencimento, @ent_financeiro);
