@@ -132,8 +132,8 @@ def bv(s):
 
 def tipo_da_coluna(valores):
     vs = [v for v in valores if v is not None]
-    if vs and all(isinstance(v, int) for v in vs):
-        return (0x26, 8, 0, 0)
+    if vs and all(isinstance(v, int) for v in vs):  # int, como o SQL Server; bigint só o que não cabe
+        return (0x26, 4 if all(-2 ** 31 <= v < 2 ** 31 for v in vs) else 8, 0, 0)
     if vs and all(isinstance(v, (int, float)) for v in vs):
         return (0x6D, 8, 0, 0)
     if vs and all(isinstance(v, str) and DATA_ISO.match(v) for v in vs):
