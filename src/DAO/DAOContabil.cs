@@ -336,9 +336,9 @@ namespace CamadaDados.DAO
         {
             try
             {
-                // A left join (o substituto SQLite não traduz um FirstOrDefault na projeção, que vira
-                // APPLY; vale a região de menor coligada). Natures without a region still
-                // appear, and DESCREGIAO is null for them.
+                // A left join on the region with the lowest CODCOLIGADA (the SQLite stand-in cannot
+                // translate a FirstOrDefault in a projection, which becomes APPLY). Natures without a
+                // region still appear, and DESCREGIAO is null for them.
                 var dnaturezaPesquisaEntity = from row in listaNaturezaEntity
                                               let codColigadaReg = ConexaoEntity.uNIPRODEntities.DREGIAO.Where(reg => reg.IDREGIAO == row.IDREGIAO).Min(reg => (int?)reg.CODCOLIGADA)
                                               join regiao in ConexaoEntity.uNIPRODEntities.DREGIAO on new { CODCOLIGADA = codColigadaReg, IDREGIAO = row.IDREGIAO } equals new { CODCOLIGADA = (int?)regiao.CODCOLIGADA, IDREGIAO = (short?)regiao.IDREGIAO } into regioes
