@@ -148,7 +148,7 @@ namespace CamadaDados.DAO
         /// <summary>
         /// Etapa da linha de tempos de um script; nulo quando a nota não tem linha de tempos.
         /// </summary>
-        private BD_MovTemposConfirma getMovTemposConfirmaByConfirmaFormaPG(short? confirmaEntrega, short? formaPG)
+        internal BD_MovTemposConfirma getMovTemposConfirmaByConfirmaFormaPG(short? confirmaEntrega, short? formaPG)
         {
             return confirmaEntrega == null || formaPG == null ? null : getMovTemposConfirmaByConfirmaFormaPG(confirmaEntrega.Value, formaPG.Value);
         }

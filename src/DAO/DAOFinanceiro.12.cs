@@ -17,8 +17,8 @@ namespace CamadaDados.DAO
         /// Monta SC_DupInadAcertoCarro de cada duplicata da consulta que tem nota, com empresa,
         /// transportadora, cliente e dados da nota numa consulta só; o endereço de entrega
         /// (IDENDTIPO 3) e a linha de tempos mais recente são lidos à parte (o provedor SQLite não
-        /// traduz FirstOrDefault dentro da projeção, que vira APPLY). DESCRICAOSTATUSENTREGA fica
-        /// null: a tabela das etapas (MOVTEMPOSCONFIRMA) não está no modelo.
+        /// traduz FirstOrDefault dentro da projeção, que vira APPLY). DESCRICAOSTATUSENTREGA é a
+        /// etapa (MOVTEMPOSCONFIRMA) da linha de tempos, lida por getMovTemposConfirmaByConfirmaFormaPG.
         /// </summary>
         private List<SC_DupInadAcertoCarro> preencheDupInadAcertoCarroScript(UNIPRODEntities contexto, IQueryable<DUPLICATAINAD> listaDuplicataInadEntity)
         {
@@ -58,7 +58,7 @@ namespace CamadaDados.DAO
                     List<int> listaIdNota = lista.Select(dup => dup.IDNOTA).Distinct().ToList();
                     var tempos = contexto.TMOVTEMPOS.Where(movTempos => listaIdNota.Contains(movTempos.IDMOV))
                                          .OrderByDescending(movTempos => movTempos.IDTEMPOS)
-                                         .Select(movTempos => new { movTempos.IDMOV, movTempos.CONFIRMAENTREGA, movTempos.IDCARRO }).ToList();
+                                         .Select(movTempos => new { movTempos.IDMOV, movTempos.CONFIRMAENTREGA, movTempos.FORMAPG, movTempos.IDCARRO }).ToList();
                     foreach (SC_DupInadAcertoCarro dup in lista)
                     {
                         var enderecoEnt = enderecos.FirstOrDefault(end => end.IDCLIENTE == dup.IDCLIENTE);
@@ -74,6 +74,7 @@ namespace CamadaDados.DAO
                         {
                             dup.CONFIRMAENTREGA = temposNota.CONFIRMAENTREGA;
                             dup.IDCARRO = temposNota.IDCARRO ?? dup.IDCARRO;
+                            dup.DESCRICAOSTATUSENTREGA = new DAOFaturamento().getMovTemposConfirmaByConfirmaFormaPG(temposNota.CONFIRMAENTREGA, temposNota.FORMAPG)?.DESCRICAO;
                         }
                     }
                 }

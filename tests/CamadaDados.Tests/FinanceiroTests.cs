@@ -130,6 +130,26 @@ namespace CamadaDados.Tests
             }
         }
 
+        // N3: as listas do acerto de carros trazem a etapa da entrega da linha de tempos mais recente.
+        [Fact]
+        public void N3_AcertoDeCarros_EtapaDaEntrega()
+        {
+            using (var banco = new BancoTeste())
+            {
+                SemearCadastros(banco);
+                banco.Executar("INSERT INTO NOTA (IDNOTA, IDEMP, CODFORMAFISCAL, CODSTATUSMOV, CODUSUARIO, IDTIPOMOV, DATASAIDA) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6)", 30, 1, "F", "E", "ANA", 1, Dia);
+                banco.Executar("INSERT INTO DUPSTATUS (IDSTATUSDUP, DESCRICAO, RELCANCELADO, ISPODEBAIXAR, ISCREDITOGERADO) VALUES (@p0, @p1, 0, 1, 0)", 1, "Aberta");
+                banco.Executar("INSERT INTO MOVTEMPOSCONFIRMA (CONFIRMAENTREGA, FORMAPG, DESCRICAO, DESCRICAOSIMPLES) VALUES (8, 1, 'Entregue ao cliente', 'Entregue')");
+                new ServicoFaturamento().insertMovTempos(30, Dia, Dia, null, null, null, null, null, 8, true, Dia);
+                var servico = new ServicoFinanceiro();
+                InserirDuplicata(servico, 500, 1, "30/1", 5, 100m, idNota: 30);
+                servico.insertDuplicataInadByDuplicata(500);
+
+                var acerto = servico.getDupInadAcertoCarroByConfirma(8, 9, Empresas(1)).Single();
+                Assert.Equal("Entregue ao cliente", acerto.DESCRICAOSTATUSENTREGA);
+            }
+        }
+
         [Fact]
         public void N4_DuplicataCompra_CopiadaDaDuplicata()
         {
