@@ -44,14 +44,14 @@ namespace CamadaDados.DAO
                     DateTime dataPrimeiroPedido = pedidosDataEmAnoAnterior.Min(pedido => pedido.DATAEMISSAO) ?? new DateTime(1900, 1, 1);
                     dataPrimeiroPedido = dataPrimeiroPedido.Date;
                     int tempoDias = Convert.ToInt32(Math.Truncate((dataUltimoPedido - dataPrimeiroPedido).TotalDays));
-                    // The count includes the last order itself, so with 7 orders the gap is
-                    // averaged over 7 rather than the 6 intervals between them.
+                    // The count includes the last order itself, so 7 orders give the 6
+                    // intervals the gap is averaged over.
                     int quantidadePedidos = pedidosDataEmAnoAnterior.Count();
                     decimal valorTotalPedidos = pedidosDataEmAnoAnterior.Sum(pedido => pedido.VALORLIQUIDO ?? 0);
                     // Integer division runs before the cast, so the average gap is truncated to
                     // whole days; the outer truncate and the multiply by 1 change nothing.
-                    // Example: 365 days over 7 orders gives 52.
-                    int padraoCompra = Convert.ToInt32(Math.Truncate((decimal)(tempoDias / (quantidadePedidos == 0 ? 1 : quantidadePedidos)) * 1));
+                    // Example: 365 days over 7 orders (6 intervals) gives 60.
+                    int padraoCompra = Convert.ToInt32(Math.Truncate((decimal)(tempoDias / (quantidadePedidos <= 1 ? 1 : quantidadePedidos - 1)) * 1));
                     DateTime dataProximoEsperado = dataUltimoPedido.AddDays(padraoCompra);
                     // With a 52-day gap and a 20% tolerance this adds 62 days (52 × 1.2 = 62.4),
                     // and Convert.ToInt32 rounds to the nearest integer rather than truncating.
