@@ -64,15 +64,15 @@ namespace CamadaDados.DAO
                                                                                                 pedFatJunto.PEDIDO.STATUSMOV.RELCANCELADO == 0 &&
                                                                                                 pedFatJunto.PEDIDO.ISBALCAO == false &&
                                                                                                 pedFatJunto.PEDIDO.IDSTATUSPROD < (int)STATUSPROD.FINALIZADO &&
-                                                                                                pedFatJunto.PEDIDO.PEDIDOITEM.Sum(a => a.FATURARHOJE.Count(entregaHj => entregaHj.ISPREVISAO == false)) == 0),
+                                                                                                (pedFatJunto.PEDIDO.PEDIDOITEM.Sum(a => (int?)a.FATURARHOJE.Count(entregaHj => entregaHj.ISPREVISAO == false)) ?? 0) == 0),
                     QUANTFATJUNTOPRODUZIDO = ConexaoEntity.uNIPRODEntities.PEDFATURARJUNTO.Count(pedFatJunto => pedFatJunto.IDVIN == row.PEDFATURARJUNTO.FirstOrDefault().IDVIN &&
                                                                                               pedFatJunto.IDPED != row.IDPED &&
                                                                                               pedFatJunto.PEDIDO.STATUSMOV.RELCANCELADO == 0 &&
                                                                                               pedFatJunto.PEDIDO.ISBALCAO == false &&
                                                                                               (pedFatJunto.PEDIDO.IDSTATUSPROD >= (int)STATUSPROD.FINALIZADO ||
-                                                                                              pedFatJunto.PEDIDO.PEDIDOITEM.Sum(a => a.FATURARHOJE.Count(entregaHj => entregaHj.ISPREVISAO == false)) > 0)),
-                    QUANTITENSFATURARHOJE = row.PEDIDOITEM.Sum(a => a.FATURARHOJE.Count(entregaHj => entregaHj.ISPREVISAO == false)),
-                    QUANTITENSFATURARHOJEPREV = row.PEDIDOITEM.Sum(a => a.FATURARHOJE.Count(entregaHj => entregaHj.ISPREVISAO == true))
+                                                                                              (pedFatJunto.PEDIDO.PEDIDOITEM.Sum(a => (int?)a.FATURARHOJE.Count(entregaHj => entregaHj.ISPREVISAO == false)) ?? 0) > 0)),
+                    QUANTITENSFATURARHOJE = row.PEDIDOITEM.Sum(a => (int?)a.FATURARHOJE.Count(entregaHj => entregaHj.ISPREVISAO == false)) ?? 0,
+                    QUANTITENSFATURARHOJEPREV = row.PEDIDOITEM.Sum(a => (int?)a.FATURARHOJE.Count(entregaHj => entregaHj.ISPREVISAO == true)) ?? 0
                 }).Select(row => new SC_PedidoPersonalizadoAFaturar
                 {
                     NOMEFANTASIACLIENTE = row.CLIENTE.NOMEFANTASIA,
