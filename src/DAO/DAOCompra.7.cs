@@ -112,15 +112,12 @@ namespace CamadaDados.DAO
                                                                            DESCCONFIRMADO = grupo.Key.DESCCONFIRMADO,
                                                                            SALDOINICIALKG = (from row in grupo select row.INVENTARIO.SALDOINICIAL ?? 0.0M).Sum(),
                                                                            SALDOINICIALRSKG = (from row in grupo select row.INVENTARIO.PRECOMEDIO ?? 0.0M).Average(),
-                                                                           ENTRADASKG = (from row in grupo
-                                                                                         select (from item in row.LISTANOTACOMPRAITEM
-                                                                                                 select item.QUANTIDADE).Sum()).Sum(),
-                                                                           ENTRADASRS = (from row in grupo
-                                                                                         select (from item in row.LISTANOTACOMPRAITEM
-                                                                                                 select item.CUSTOCOMFRETE).Sum()).Sum(),
-                                                                           FINALKG = (from row in grupo
-                                                                                      select (row.INVENTARIOAPURACAO != null ?
-                                                                                      row.INVENTARIOAPURACAO.QUANTFINAL.Value : 0.0M)).Sum()
+                                                                           ENTRADASKG = (from item in grupo.First().LISTANOTACOMPRAITEM
+                                                                                         select item.QUANTIDADE).Sum(),
+                                                                           ENTRADASRS = (from item in grupo.First().LISTANOTACOMPRAITEM
+                                                                                         select item.CUSTOCOMFRETE).Sum(),
+                                                                           FINALKG = (grupo.First().INVENTARIOAPURACAO != null ?
+                                                                                      grupo.First().INVENTARIOAPURACAO.QUANTFINAL.GetValueOrDefault() : 0.0M)
                                                                        }).ToList();
 
                 if (!isConsulta)
