@@ -112,7 +112,7 @@ namespace CamadaDados.DAO
             }
             catch (Exception e)
             {
-                Excecao.lancarExcecaoInnerException(e);
+                throw Excecao.lancarExcecaoInnerException(e);
             }
         }
 
@@ -134,7 +134,7 @@ namespace CamadaDados.DAO
             }
             catch (Exception e)
             {
-                Excecao.lancarExcecaoInnerException(e);
+                throw Excecao.lancarExcecaoInnerException(e);
             }
         }
 
