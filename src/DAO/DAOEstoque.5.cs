@@ -234,7 +234,7 @@ namespace CamadaDados.DAO
                 short shortConfirmado = Convert.ToInt16(isConfirmado);
 
                 IQueryable<ZNTEstoque> listaEstoque = ConexaoEntity.uNIPRODEntities.ZNTEstoque
-                .Where(row => row.IDMOV == idMov && row.CONFIRMADO <= 0);
+                .Where(row => row.IDMOV == idMov && (row.CONFIRMADO == null || row.CONFIRMADO <= 0));
 
                 foreach (var row in listaEstoque)
                 {
