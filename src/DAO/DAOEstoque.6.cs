@@ -25,11 +25,14 @@ namespace CamadaDados.DAO
                 // The product is projected with each item so its stock location can be read
                 // without another query per item.
                 var oq = ConexaoEntity.uNIPRODEntities.NOTAITEM.Where(row => row.IDNOTA == idNota).Select(row => new { NOTAITEM = row, PRODUTO = row.PRODUTO });
-                oq.ToList().ForEach(
+                var itens = oq.ToList();
+                using (TransactionScope scope = new TransactionScope())
+                {
+                itens.ForEach(
                     row =>
                     {
                         // A product with no stock location stops the whole loop at this item. The
-                        // items before it have already been saved.
+                        // items before it are rolled back with it.
                         if(row.PRODUTO.IDLOCALESTOQUE == null)
                         {
                             throw new NullReferenceException("A tabela ESTOQUE não aceita Local de Estoque nulo.");
@@ -57,11 +60,13 @@ namespace CamadaDados.DAO
                         // uNIPRODEntitiesModificacao, so the new movements are tracked only by the
                         // second context.
                         ConexaoEntity.uNIPRODEntitiesModificacao.ZNTEstoque.Add(i);
-                        // Each item is saved on its own, so if a later item throws, the movements
-                        // already written for earlier items of the same invoice stay in the table.
+                        // Each item is saved inside one transaction, so if a later item throws, the
+                        // movements written for earlier items of the same invoice are rolled back.
                         ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                     }
                 );
+                scope.Complete();
+                }
             }
             catch (Exception ex)
             {
@@ -83,7 +88,10 @@ namespace CamadaDados.DAO
             try
             {
                 var oq = ConexaoEntity.uNIPRODEntities.NOTAITEM.Where(row => row.IDNOTA == idNota).Select(row => new { NOTAITEM = row, PRODUTO = row.PRODUTO });
-                oq.ToList().ForEach(
+                var itens = oq.ToList();
+                using (TransactionScope scope = new TransactionScope())
+                {
+                itens.ForEach(
                     row =>
                     {
                         if (row.PRODUTO.IDLOCALESTOQUE == null)
@@ -110,12 +118,14 @@ namespace CamadaDados.DAO
                             CONFIRMADO = confirmado
                         };
 
-                        // As with entries, each item is committed separately, so a failure partway
-                        // through leaves the earlier exits recorded.
+                        // As with entries, all items share one transaction, so a failure partway
+                        // through rolls back the earlier exits.
                         ConexaoEntity.uNIPRODEntitiesModificacao.ZNTEstoque.Add(i);
                         ConexaoEntity.uNIPRODEntitiesModificacao.SaveChanges();
                     }
                 );
+                scope.Complete();
+                }
             }
             catch (Exception ex)
             {
