@@ -353,7 +353,7 @@ namespace CamadaDados
             }
             catch (Exception ex_)
             {
-                resp_ = Convert.ToInt32(ex_);
+                throw;
             }
             finally
             {
@@ -1142,7 +1142,10 @@ namespace CamadaDados
             {
                 // `ExecuteReader` needs an open connection, so this depends on `SqlCon()`
                 // returning one already open. `DataTable.Load` reads the reader to the end.
-                tabela.Load(cmd.ExecuteReader());
+                using (SqlDataReader dr = cmd.ExecuteReader(CommandBehavior.CloseConnection))
+                {
+                    tabela.Load(dr);
+                }
             }
             return tabela;
         }
@@ -1155,7 +1158,10 @@ namespace CamadaDados
             DataTable tabela = new DataTable("Projeto");
             using (SqlCommand cmd = new SqlCommand("select * from ENG_Cad_Projeto order by descricao", Conexao.SqlCon()))
             {
-                tabela.Load(cmd.ExecuteReader());
+                using (SqlDataReader dr = cmd.ExecuteReader(CommandBehavior.CloseConnection))
+                {
+                    tabela.Load(dr);
+                }
             }
             return tabela;
         }
@@ -1418,7 +1424,7 @@ namespace CamadaDados
             }
             catch (Exception ex_)
             {
-                resp_ = Convert.ToInt32(ex_);
+                throw;
             }
             finally
             {
@@ -1449,7 +1455,7 @@ namespace CamadaDados
             }
             catch (Exception ex_)
             {
-                resp_ = Convert.ToInt32(ex_);
+                throw;
             }
             finally
             {
@@ -1480,7 +1486,7 @@ namespace CamadaDados
             }
             catch (Exception ex_)
             {
-                resp_ = Convert.ToInt32(ex_);
+                throw;
             }
             finally
             {
@@ -1510,7 +1516,7 @@ namespace CamadaDados
             }
             catch (Exception ex_)
             {
-                resp_ = Convert.ToInt32(ex_);
+                throw;
             }
             finally
             {
@@ -1540,7 +1546,7 @@ namespace CamadaDados
             }
             catch (Exception ex_)
             {
-                resp_ = Convert.ToInt32(ex_);
+                throw;
             }
             finally
             {
@@ -1570,7 +1576,7 @@ namespace CamadaDados
             }
             catch (Exception ex_)
             {
-                resp_ = Convert.ToInt32(ex_);
+                throw;
             }
             finally
             {
@@ -1600,7 +1606,7 @@ namespace CamadaDados
             }
             catch (Exception ex_)
             {
-                resp_ = Convert.ToInt32(ex_);
+                throw;
             }
             finally
             {
@@ -1632,7 +1638,7 @@ namespace CamadaDados
                 }
                 catch (Exception ex_)
                 {
-                    resp_ = Convert.ToInt32(ex_);
+                    throw;
                 }
                 finally
                 {
