@@ -262,7 +262,7 @@ namespace CamadaDados
                 using (SqlCommand cmd = Sqlconn.CreateCommand())
                 {
 
-                    cmd.CommandText = "spENG_Projeto_Inserir";
+                    cmd.CommandText = "spENG_Projeto_Alterar";
                     cmd.CommandType = CommandType.StoredProcedure;
 
                     cmd.Parameters.Add(new SqlParameter("id_projeto", Torre.Id_projeto));

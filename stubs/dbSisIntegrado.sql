@@ -240,9 +240,8 @@ INSERT INTO ENG_Cad_Cliente (nome) VALUES (@nome);
 -- PROC spENG_Cliente_Alterar
 UPDATE ENG_Cad_Cliente SET nome = @nome WHERE id_cliente = @id_cliente;
 -- PROC spENG_Projeto_Inserir
--- Sem id_projeto insere; com ele (AlterarProjeto) altera esse projeto.
-INSERT INTO ENG_Cad_Projeto (id_cliente, descricao, tipo, extensao)
-    SELECT @id_cliente, @descricao, @tipo, @extensao WHERE @id_projeto IS NULL;
+INSERT INTO ENG_Cad_Projeto (id_cliente, descricao, tipo, extensao) VALUES (@id_cliente, @descricao, @tipo, @extensao);
+-- PROC spENG_Projeto_Alterar
 UPDATE ENG_Cad_Projeto SET id_cliente = @id_cliente, descricao = @descricao, tipo = @tipo, extensao = @extensao
     WHERE id_projeto = @id_projeto;
 -- PROC spENG_ExcluirPosicoesTipoEComp

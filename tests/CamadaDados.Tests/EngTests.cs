@@ -58,7 +58,7 @@ namespace CamadaDados.Tests
                 geral.InserirProjeto(new DEngGeral { Id_cliente = 1, Descricao = "LT Norte", Tipo = "LT" });
                 geral.InserirProjeto(new DEngGeral { Id_cliente = 1, Descricao = "LT Sul", Tipo = "LT" });
 
-                // AlterarProjeto chama o mesmo procedimento de InserirProjeto, com o id: altera, não insere.
+                // AlterarProjeto altera o projeto do id, não insere outro.
                 Assert.Equal("OK", geral.AlterarProjeto(new DEngGeral { Id_projeto = 2, Id_cliente = 1, Descricao = "LT Sul II", Tipo = "SE" }));
                 Assert.Equal(new[] { "LT Norte", "LT Sul II" }, Coluna(consultas.ListarProjetos(new DEngConsultas()), "descricao"));
                 Assert.Equal("OK", geral.AlterarCliente(new DEngGeral { Id_cliente = 1, Nome_cliente = "Energia Gama" }));
