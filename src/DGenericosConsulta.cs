@@ -106,11 +106,11 @@ namespace CamadaDados
                 var img = cmd.ExecuteScalar() as byte[];
                 if (img != null)
                 {
-                    string NomeAquirvo = Genericos.ParamStr1;
+                    string NomeAquirvo = System.IO.Path.GetFileName(Genericos.ParamStr1);
                     string Caminho = System.IO.Path.GetTempPath();
                     // A plain concatenation, not Path.Combine. GetTempPath already ends with a
-                    // separator, so "foto.jpg" becomes "<temp>\foto.jpg". A name with subfolders
-                    // needs those folders to exist already, or WriteAllBytes throws.
+                    // separator, so "foto.jpg" becomes "<temp>\foto.jpg". Only the last part of the
+                    // name is kept, so any folders in it are dropped.
                     Caminho = Caminho + NomeAquirvo;
                     // WriteAllBytes replaces any existing file with the same name, so opening the
                     // same record twice reuses one file.
