@@ -678,7 +678,7 @@ string parametro3)
                     Command.CommandText = procedure;
                     Command.CommandType = System.Data.CommandType.StoredProcedure;
                     Command.Parameters.Add(new SqlParameter(parametro1, Genericos.ParamInt1));
-                    Command.Parameters.Add(new SqlParameter(parametro2, Genericos.ParamStr2));
+                    Command.Parameters.Add(new SqlParameter(parametro2, Genericos.ParamStr1));
                     Command.Parameters.Add(new SqlParameter(parametro3, Genericos.ParamByte1));
                     resp = (Command.ExecuteNonQuery() >= 1) ? "OK" : "Erro ao Executar o Comando Solicitado";
                 }
