@@ -303,8 +303,7 @@ namespace CamadaDados.Modelos {
             get { return this.BD_Nota.DATAPREVENTREGA; }
         }
         public DateTime? DATACANCELAMENTOMOV {
-            // Reads DATAPREVENTREGA from the note, so it always equals DATAPREVENTREGA above.
-            get { return this.BD_Nota.DATAPREVENTREGA; }
+            get { return this.BD_Nota.DATACANCELAMENTOMOV; }
         }
         public decimal? VALORBRUTO {
             get { return this.BD_Nota.VALORBRUTO; }
