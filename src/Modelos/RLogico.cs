@@ -1649,9 +1649,9 @@ namespace CamadaDados.Modelos
         public int TRANSMITIDA { get; set; }
 
         /// <summary>
-        /// Collapses IDSTATUSTRANSMISSAO into a group code. A note never transmitted (null), an
-        /// authorized one (0) and any unlisted value all give 0, so 0 alone cannot tell them apart.
-        /// The codes returned are 0, 2, 3 and 4; 1 is never returned.
+        /// Collapses IDSTATUSTRANSMISSAO into a group code. A note never transmitted (null) and any
+        /// unlisted value both give 0, so 0 alone cannot tell them apart; an authorized one (0) gives 1.
+        /// The codes returned are 0, 1, 2, 3 and 4.
         /// </summary>
         public int CSTATGRUPO
         {
@@ -1665,7 +1665,7 @@ namespace CamadaDados.Modelos
                         return 0;
 
                     case 0:      // Nota que foi à SEFAZ e foi autorizada
-                        return 0;
+                        return 1;
 
                     case 1:      // Nota que foi à SEFAZ e foi cancelada
                         return 2;
@@ -1676,7 +1676,7 @@ namespace CamadaDados.Modelos
                     case 3:      // Nota que foi à SEFAZ, mas não foi nem autorizada nem rejeitada, ficando em pendência de consulta.
                         return 4;
 
-                    // Any status outside 0 to 3 falls into the same group as authorized notes.
+                    // Any status outside 0 to 3 falls into the same group as never-transmitted notes.
                     default:
                         return 0;
                 }
