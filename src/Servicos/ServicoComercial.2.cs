@@ -429,7 +429,8 @@ namespace CamadaDados.Servicos
         {
             try
             {
-                return dAOComercial.getPedidoItemVendaProdutoByPeriodoMostraRel(dataInicio, dataFim, isMostraRelVenda, isVendaFranquia);
+                List<SC_PedidoItemVendaProduto> raw = dAOComercial.getPedidoItemVendaProdutoByPeriodoMostraRel(dataInicio, dataFim, isMostraRelVenda, isVendaFranquia);
+                return filtraEmpresaPedidoItemVendaProduto(raw, listaEmpresaValida);
             }
             catch (Exception ex)
             {
