@@ -457,6 +457,20 @@ namespace CamadaDados.DAO
             }
         }
 
+        public List<SC_NotaCompraPesq> getNotaCompraScriptPesqByIsHomologado(bool isHomologado)
+        {
+            try
+            {
+                //Ocultando notas canceladas, que tiverem status de Cancelada, com o relatório cancelado = 2
+                IQueryable<NOTACOMPRA> listaEntity = ConexaoEntity.uNIPRODEntities.NOTACOMPRA.Where(row => row.ISHOMOLOGADO == isHomologado && row.STATUSMOV.RELCANCELADO < 2);
+                return preencherNotaCompraScriptPesq(listaEntity);
+            }
+            catch (Exception e)
+            {
+                throw Excecao.lancarExcecao(e, null);
+            }
+        }
+
         public List<SC_NotaCompraPesq> getNotaCompraScriptPesqByIsHomologadoNaoCancel(bool isHomologado)
         {
             try

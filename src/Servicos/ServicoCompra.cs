@@ -263,7 +263,7 @@ namespace CamadaDados.Servicos
         {
             try
             {
-                List<SC_NotaCompraPesq> listaSC_NotaCompra = this.dAOCompra.getNotaCompraScriptPesqByIsHomologadoNaoCancel(isHomologado);
+                List<SC_NotaCompraPesq> listaSC_NotaCompra = this.dAOCompra.getNotaCompraScriptPesqByIsHomologado(isHomologado);
                 listaSC_NotaCompra = this.filtrarEmpresaNotaCompraScriptPesq(listaSC_NotaCompra, listaEmpresaValida);
                 return listaSC_NotaCompra;
             }
