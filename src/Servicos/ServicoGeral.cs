@@ -347,6 +347,8 @@ namespace CamadaDados.Servicos
             // transaction joins them.
             try
             {
+                if (nomeModulo == null)
+                    return daoGeral.getModuloByTodos().SelectMany(row => daoGeral.getFormularioByIdModulo(row.IDMODULO)).ToList();
                 // If no module matches the name, bdModulo is null. Reading IDMODULO then throws a
                 // NullReferenceException, and it is wrapped with the "nomeModulo" message.
                 BD_Modulo bdModulo = daoGeral.getModuloByNomeModulo(nomeModulo);
