@@ -744,10 +744,6 @@ namespace CamadaDados.Servicos
             }
         }
 
-        /// <summary>
-        /// The result of Excecao.lancarExcecaoInnerException is not thrown here, so what a caller
-        /// sees on failure depends on that method alone.
-        /// </summary>
         public void deleteEstoqueMinimoByProdEdicao(int idProd, int idEdicao)
         {
             try
@@ -756,7 +752,7 @@ namespace CamadaDados.Servicos
             }
             catch (Exception ex)
             {
-                Excecao.lancarExcecaoInnerException(ex);
+                throw Excecao.lancarExcecaoInnerException(ex);
             }
         }
 
@@ -771,7 +767,7 @@ namespace CamadaDados.Servicos
             }
             catch (Exception ex)
             {
-                Excecao.lancarExcecaoInnerException(ex);
+                throw Excecao.lancarExcecaoInnerException(ex);
             }
         }
 
