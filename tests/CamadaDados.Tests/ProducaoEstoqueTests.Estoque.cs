@@ -176,6 +176,36 @@ namespace CamadaDados.Tests
             }
         }
 
+        [Fact]
+        public void S1_FalhasNaoSomem_NotaSemLocalNaoGravaNada_PendenteSemMarcaEConfirmado()
+        {
+            using (var banco = new BancoTeste())
+            {
+                InserirCadastroEstoque(banco);
+                banco.Executar("UPDATE PRODUTO SET IDLOCALESTOQUE = 4 WHERE IDPROD = 300");
+                banco.Executar("INSERT INTO NOTA (IDNOTA, IDEMP, IDCLIENTE, NUMERONOTA, CODFORMAFISCAL, CODSTATUSMOV, CODUSUARIO, IDTIPOMOV) VALUES (@p0, 1, 1, @p1, '00', 'A', 'ANA', 1)", 41, "N41");
+                foreach (var item in new[] { new[] { 1, 300 }, new[] { 2, 200 } })
+                    banco.Executar("INSERT INTO NOTAITEM (IDNOTA, IDSEQITEM, IDEMP, IDPROD, IDEDICAO, QUANTIDADE, VALORDESCONTOSUFRAMA, VALORBRUTO, VALORFINANCEIRO, VALORLIQUIDO) VALUES (41, @p0, 1, @p1, 5, 12, 0, 0, 0, 0)", item[0], item[1]);
+                var servico = new ServicoEstoque();
+                var dia = new DateTime(2024, 8, 2);
+
+                // O produto do segundo item não tem local de estoque: a nota não grava a saída de nenhum item.
+                Assert.ThrowsAny<Exception>(() => servico.insertEstoqueByNotaItemSaidas(41, dia, "S", 0));
+                Assert.Empty(servico.getEstoqueByIdmov(41));
+
+                // Um segundo estoque mínimo do mesmo produto e edição falha, e a falha chega ao chamador.
+                servico.insertEstoqueMinimo(300, 5, 50m);
+                Assert.ThrowsAny<Exception>(() => servico.insertEstoqueMinimo(300, 5, 60m));
+
+                // Um movimento sem marca de confirmação é pendente: é confirmado e leva a data.
+                servico.insertEstoque(3, "E", dia, 42, 1, 300, 5, 10m, 0m, 0m, 0m, 0);
+                banco.Executar("UPDATE ZNTEstoque SET CONFIRMADO = NULL WHERE IDMOV = 42");
+                servico.updateEstoqueUpdateConfirmadoPendentes(42, true, dia.AddDays(1));
+                var movimento = servico.getEstoqueByIdmov(42).Single();
+                Assert.Equal(new object[] { (short)1, dia.AddDays(1) }, new object[] { movimento.CONFIRMADO, movimento.DATAAPURACAO });
+            }
+        }
+
         #endregion
 
         #region S2 Bobinas
