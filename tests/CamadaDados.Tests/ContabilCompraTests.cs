@@ -131,6 +131,36 @@ namespace CamadaDados.Tests
             }
         }
 
+        [Fact]
+        public void Inventario_ContagensDoMesmoGrupoContamEntradasEFinalUmaVez()
+        {
+            using (var banco = new BancoTeste())
+            {
+                banco.Executar("INSERT INTO PRODUTO (IDPROD, NOMEFANTASIA, CODUND, CODFORMAFISCAL, ISFATURAFRANQUIA, ISINVENTARIAVEL, COMPRAVENDA, ATIVO) VALUES (60, 'Bobina', 'KG', 'P', 0, 1, 0, 1)");
+                banco.Executar("INSERT INTO STATUSMOV (CODSTATUSMOV, DESCRICAO, RELCANCELADO) VALUES ('N', 'Normal', 0)");
+                var servico = new ServicoCompra();
+                int idNota = servico.insertNotaCompra(Empresa, 10, "123", "Fornecedor", "555", "N", DateTime.Today, DateTime.Today, null, DateTime.Today,
+                    20m, 20m, null, null, null, null, "ANA", 1, null, null, "Compra", "CHAVE-NFE-1", "NSU1", true);
+                servico.insertNotaCompraItem(Empresa, idNota, 1, 60, null, "P1", "Bobina", "1101", "4811", 2m, 2m, 10m, 10m, "KG", 1m,
+                    0m, 0m, 0m, 0m, null, 0m, 0m, 0m, null, 0m, 0m, 0m, null, 0m, 0m, 0m, null, 0m, 0m, 0m, 0m, 0m, 0m, 0m, 0m, 0m);
+                // Duas contagens sem apuração, duas de uma apuração fechada em 25 kg e uma de outra ainda sem quantidade final.
+                servico.insertInventario(Empresa, 60, 40m, 0m, 0m, 2m, null);
+                servico.insertInventario(Empresa, 60, 30m, 0m, 0m, 2m, null);
+                int fechada = servico.insertInventarioApuracao(60, 10m, 25m, 2m, 2m, DateTime.Today, 1, "ANA", Empresa);
+                servico.insertInventario(Empresa, 60, 4m, 0m, 0m, 2m, fechada);
+                servico.insertInventario(Empresa, 60, 6m, 0m, 0m, 2m, fechada);
+                int aberta = servico.insertInventarioApuracao(60, 0m, 0m, 2m, 2m, DateTime.Today, 0, "ANA", Empresa);
+                servico.insertInventario(Empresa, 60, 1m, 0m, 0m, 2m, aberta);
+                banco.Executar("UPDATE INVENTARIOAPURACAO SET QUANTFINAL = NULL WHERE IDAPURACAO = @p0", aberta);
+
+                var linhas = servico.getInventarioScriptByImplantarSaldo(DateTime.Today, Empresa).OrderBy(r => r.IDAPURACAO ?? 0).ToList();
+                Assert.Equal(new decimal[] { 70m, 10m, 1m }, linhas.Select(r => r.SALDOINICIALKG).ToArray());
+                Assert.Equal(new decimal[] { 10m, 10m, 10m }, linhas.Select(r => r.ENTRADASKG).ToArray());
+                Assert.Equal(new decimal[] { 20m, 20m, 20m }, linhas.Select(r => r.ENTRADASRS).ToArray());
+                Assert.Equal(new decimal[] { 0m, 25m, 0m }, linhas.Select(r => r.FINALKG).ToArray());
+            }
+        }
+
         #endregion
 
         #region T1 T2 T3 T4
