@@ -84,6 +84,11 @@ namespace CamadaDados.Tests
                 Assert.Equal(3, servico.scalarNotaIdStatusTransmissaoByIdNota(100));
                 Assert.Equal("Autorizada", servico.getNotaStatusTransmissaoByIdStatusTransmissao(3).DESCRICAO);
                 Assert.Equal(new[] { 40 }, servico.getNotaDuplicataRelacByIdNota(100).Select(r => r.IDDUP).ToArray());
+
+                // A nota com as relações traz a data de cancelamento, não a de previsão de entrega.
+                banco.Executar("UPDATE NOTA SET DATAPREVENTREGA = @p0, DATACANCELAMENTO = @p1 WHERE IDNOTA = 100", new DateTime(2025, 3, 12), new DateTime(2025, 3, 11));
+                var relacionada = servico.preencheNotaRel(servico.getNotaByidNota(100), new List<RL_Nota.TABELAS>());
+                Assert.Equal(new DateTime?[] { new DateTime(2025, 3, 12), new DateTime(2025, 3, 11) }, new[] { relacionada.DATAPREVENTREGA, relacionada.DATACANCELAMENTOMOV });
             }
         }
 
