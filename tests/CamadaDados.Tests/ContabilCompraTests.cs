@@ -84,6 +84,24 @@ namespace CamadaDados.Tests
         }
 
         [Fact]
+        public void NotaCompra_PesquisaPorHomologacaoOcultaSoAsCanceladas()
+        {
+            using (var banco = new BancoTeste())
+            {
+                banco.Executar("INSERT INTO STATUSMOV (CODSTATUSMOV, DESCRICAO, RELCANCELADO) VALUES ('N', 'Normal', 0), ('D', 'Devolvida', 1), ('C', 'Cancelada', 2)");
+                banco.Executar("INSERT INTO EMPRESA (IDEMP, NOME, IDCLIENTE, ATIVO, USAEMISSORNFSE, USAIMPORTADORXML, ISFATURAFRANQUIA) VALUES (@p0, 'Fábrica', 900, 1, 0, 0, 0)", Empresa);
+                var servico = new ServicoCompra();
+                foreach (var status in new[] { "N", "D", "C" })
+                    servico.insertNotaCompra(Empresa, 10, "123", "Fornecedor", status, status, DateTime.Today, DateTime.Today, null, null,
+                        10m, 10m, null, null, null, null, "ANA", 1, null, null, "Compra", "CHAVE-" + status, "NSU1", true);
+                var empresas = new List<BD_Empresa> { new BD_Empresa { IDEMP = Empresa } };
+
+                Assert.Equal(new[] { "D", "N" }, servico.getNotaCompraScriptPesqByIsHomologado(true, empresas).Select(n => n.NUMERONOTA).OrderBy(n => n).ToArray());
+                Assert.Equal(new[] { "N" }, servico.getNotaCompraScriptPesqByIsHomologadoNaoCancel(true, empresas).Select(n => n.NUMERONOTA).ToArray());
+            }
+        }
+
+        [Fact]
         public void Ctrc_EntraImportadoComAsNotasLigadas()
         {
             using (var banco = new BancoTeste())
