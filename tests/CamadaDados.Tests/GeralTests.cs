@@ -122,6 +122,11 @@ namespace CamadaDados.Tests
 
                 servico.deleteModuloByIdModulo(idModulo);
                 Assert.Empty(servico.getFormularioScriptByTodos());
+
+                // Sem nome de módulo vêm os formulários de todos os módulos.
+                servico.insertFormulario(5, "frmOrdem", servico.insertModulo("Producao"));
+                servico.insertFormulario(5, "frmNota", servico.insertModulo("Faturamento"));
+                Assert.Equal(new[] { "frmNota", "frmOrdem" }, servico.getFormularioByNomeModulo(null).Select(f => f.NOMEFORM).OrderBy(f => f).ToArray());
             }
         }
 
