@@ -3638,7 +3638,7 @@ LEFT JOIN "VENDEDOR" v ON v."IDVEN" = COALESCE(pr."IDVEN", c."IDVEN");
 -- Padrão de compra de cada cliente (tipos de cadastro 1 e 3) com pedido não cancelado, pela mesma regra de
 -- DAOComercial.GetClienteScriptForaPadrao com a tolerância de 75% que o relatório pela visão usa: os pedidos do
 -- último ano até o último pedido (datas sem hora); TEMPODIAS do primeiro ao último desses; PADRAOCOMPRA =
--- TEMPODIAS / QUANTIDADEPEDIDOS (divisão inteira); DATAPROXIMOESPERADO = último + PADRAOCOMPRA dias;
+-- TEMPODIAS / (QUANTIDADEPEDIDOS - 1), os intervalos entre eles (divisão inteira); DATAPROXIMOESPERADO = último + PADRAOCOMPRA dias;
 -- DATAPROXIMOTOLERANCIA = último + PADRAOCOMPRA * 1,75 dias arredondado como Convert.ToInt32 (metade para o par);
 -- VALORPEDIDOESPERADO = valor líquido médio desses pedidos. Vendedor e ATIVO são os do cadastro do cliente.
 CREATE VIEW "VW_CLIENTEPADRAOCOMPRA" AS
@@ -3656,7 +3656,7 @@ WITH "ped" AS (
     JOIN "ped" p ON p."IDCLIENTE" = u."IDCLIENTE" AND p."DIA" >= julianday(date(u."ULTIMO", '-1 year'))
     GROUP BY u."IDCLIENTE", u."ULTIMO"
 ), "pad" AS (
-    SELECT "jan".*, "TEMPODIAS" / "QTD" AS "PADRAO", ("TEMPODIAS" / "QTD") * 7 AS "SETEVEZES" FROM "jan"
+    SELECT "jan".*, "TEMPODIAS" / MAX("QTD" - 1, 1) AS "PADRAO", ("TEMPODIAS" / MAX("QTD" - 1, 1)) * 7 AS "SETEVEZES" FROM "jan"
 ), "tol" AS (
     SELECT "pad".*, "SETEVEZES" / 4 + CASE WHEN "SETEVEZES" % 4 > 2 THEN 1 WHEN "SETEVEZES" % 4 = 2 THEN ("SETEVEZES" / 4) % 2 ELSE 0 END AS "DIASTOLERANCIA"
     FROM "pad"
@@ -3693,7 +3693,7 @@ WITH "ped" AS (
     FROM "ant" a
     WHERE a."ANTERIOR" IS NOT NULL
 ), "pad" AS (
-    SELECT "jan".*, (CAST("ANTERIOR" - "PRIMEIRO" AS INTEGER) / "QTD") * 7 AS "SETEVEZES" FROM "jan"
+    SELECT "jan".*, (CAST("ANTERIOR" - "PRIMEIRO" AS INTEGER) / MAX("QTD" - 1, 1)) * 7 AS "SETEVEZES" FROM "jan"
 ), "tol" AS (
     SELECT "pad".*, "SETEVEZES" / 4 + CASE WHEN "SETEVEZES" % 4 > 2 THEN 1 WHEN "SETEVEZES" % 4 = 2 THEN ("SETEVEZES" / 4) % 2 ELSE 0 END AS "DIASTOLERANCIA"
     FROM "pad"
