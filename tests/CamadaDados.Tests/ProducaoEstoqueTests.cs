@@ -307,6 +307,12 @@ namespace CamadaDados.Tests
                 Assert.Equal(30m, desempenho.PESOPRODUZIDO);
                 Assert.Equal(3, desempenho.VOLUMES);
                 Assert.Empty(servico.getOrdemDesempenhoProducaoByDataFimProd(fim.Date.AddDays(1)));
+
+                // Lançada também noutra linha, a ordem dá uma linha de pesquisa por linha produtiva, cada uma com o seu id.
+                int idLinha2 = servico.insertLinhaProdutiva("Impressora 2", null, true, null, "L2", null, null, null);
+                servico.insertOrdemProdLanc(idOrdem, 3, idLinha2, null, null, null, null, null, fim, 10m, 0.1m, null, 1, "ANA", 0m);
+                Assert.Equal(new[] { "Impressora 1 " + idLinha, "Impressora 2 " + idLinha2 },
+                    servico.getOrdemProducaoPesqByIdCliente(1).Select(o => o.NOMELINHAPRODUTIVA + " " + o.IDLINHAPRODUTIVA).OrderBy(l => l).ToArray());
             }
         }
 
