@@ -87,7 +87,7 @@ CREATE VIEW ENG_PosicaoEstrutura AS
     JOIN ENG_Componentes c ON c.id_projeto = u.id_projeto AND c.cod_tipo_torre = u.cod_tipo_torre
                           AND c.cod_componente = u.cod_componente;
 
--- DGenericosEdicao (D3): tabelas que os procedimentos de nome fixo de DGenericosEdicao.5–.7 gravam
+-- DGenericosEdicao (D3): tabelas que os procedimentos de nome fixo de DGenericosEdicao (Materiais, Admissao, LancamentoNF) gravam
 -- (materiais, informática, telefonia, instalador, admissão, fornecedores, lançamentos financeiros).
 CREATE TABLE IF NOT EXISTS POP_Materiais_ItensSolicitacao (
     idItem INTEGER PRIMARY KEY AUTOINCREMENT,
@@ -402,7 +402,7 @@ SELECT pos.posicao, COALESCE(p.qtd, 0) AS qtd_projeto, COALESCE(r.qtd, 0) AS qtd
 FROM pos LEFT JOIN projeto p ON p.posicao = pos.posicao LEFT JOIN romaneio r ON r.posicao = pos.posicao ORDER BY pos.posicao;
 
 -- ===== DGenericosEdicao (D3) =====
--- Procedimentos de nome fixo de DGenericosEdicao.5–.7. Os que gravam devolvem o número de
+-- Procedimentos de nome fixo de DGenericosEdicao (Materiais, Admissao, LancamentoNF). Os que gravam devolvem o número de
 -- linhas (ele confere "== 1"), e os de fornecedor e de lançamento devolvem o id novo no parâmetro de saída.
 
 -- PROC spPOP_Materiais_ItensSolicitacaoSalvar
