@@ -351,10 +351,6 @@ namespace CamadaDados
                 // duplicate name are ignored.
                 resp_ = Convert.ToInt32(Sqlcmd.ExecuteScalar());
             }
-            catch (Exception ex_)
-            {
-                throw;
-            }
             finally
             {
                 if (Sqlconn.State == ConnectionState.Open) { Sqlconn.Close(); }
@@ -1422,10 +1418,6 @@ namespace CamadaDados
                 Sqlcmd.Parameters.Add(new SqlParameter("cod_tipo_torre", Torre.Cod_tipotorre));
                 resp_ = Convert.ToInt32(Sqlcmd.ExecuteScalar());
             }
-            catch (Exception ex_)
-            {
-                throw;
-            }
             finally
             {
                 if (Sqlconn.State == ConnectionState.Open) { Sqlconn.Close(); }
@@ -1452,10 +1444,6 @@ namespace CamadaDados
                 Sqlcmd.Parameters.Add(new SqlParameter("cod_tipo_torre", Torre.Cod_tipotorre));
                 Sqlcmd.Parameters.Add(new SqlParameter("cod_componente", Torre.Cod_componente));
                 resp_ = Convert.ToInt32(Sqlcmd.ExecuteScalar());
-            }
-            catch (Exception ex_)
-            {
-                throw;
             }
             finally
             {
@@ -1484,10 +1472,6 @@ namespace CamadaDados
                 Sqlcmd.Parameters.Add(new SqlParameter("cod_componente", Torre.Cod_componente));
                 resp_ = Convert.ToInt32(Sqlcmd.ExecuteScalar());
             }
-            catch (Exception ex_)
-            {
-                throw;
-            }
             finally
             {
                 if (Sqlconn.State == ConnectionState.Open) { Sqlconn.Close(); }
@@ -1513,10 +1497,6 @@ namespace CamadaDados
                 Sqlcmd.Parameters.Add(new SqlParameter("id_projeto", Torre.Id_projeto));
                 Sqlcmd.Parameters.Add(new SqlParameter("cod_tipo_torre", Torre.Cod_tipotorre));
                 resp_ = Convert.ToInt32(Sqlcmd.ExecuteScalar());
-            }
-            catch (Exception ex_)
-            {
-                throw;
             }
             finally
             {
@@ -1544,10 +1524,6 @@ namespace CamadaDados
                 Sqlcmd.Parameters.Add(new SqlParameter("cod_tipo_torre", Torre.Cod_tipotorre));
                 resp_ = Convert.ToInt32(Sqlcmd.ExecuteScalar());
             }
-            catch (Exception ex_)
-            {
-                throw;
-            }
             finally
             {
                 if (Sqlconn.State == ConnectionState.Open) { Sqlconn.Close(); }
@@ -1574,10 +1550,6 @@ namespace CamadaDados
                 Sqlcmd.Parameters.Add(new SqlParameter("cod_tipo_torre", Torre.Cod_tipotorre));
                 resp_ = Convert.ToInt32(Sqlcmd.ExecuteScalar());
             }
-            catch (Exception ex_)
-            {
-                throw;
-            }
             finally
             {
                 if (Sqlconn.State == ConnectionState.Open) { Sqlconn.Close(); }
@@ -1603,10 +1575,6 @@ namespace CamadaDados
                 Sqlcmd.Parameters.Add(new SqlParameter("id_projeto", Torre.Id_projeto));
                 Sqlcmd.Parameters.Add(new SqlParameter("cod_tipo_torre", Torre.Cod_tipotorre));
                 resp_ = Convert.ToInt32(Sqlcmd.ExecuteScalar());
-            }
-            catch (Exception ex_)
-            {
-                throw;
             }
             finally
             {
@@ -1635,10 +1603,6 @@ namespace CamadaDados
                     Sqlcmd.Parameters.Add(new SqlParameter("id_projeto", Torre.Id_projeto));
                     Sqlcmd.Parameters.Add(new SqlParameter("cod_tipo_torre", Torre.Cod_tipotorre));
                     resp_ = Convert.ToInt32(Sqlcmd.ExecuteScalar());
-                }
-                catch (Exception ex_)
-                {
-                    throw;
                 }
                 finally
                 {
