@@ -48,10 +48,9 @@ namespace CamadaDados.DAO
                     // intervals the gap is averaged over.
                     int quantidadePedidos = pedidosDataEmAnoAnterior.Count();
                     decimal valorTotalPedidos = pedidosDataEmAnoAnterior.Sum(pedido => pedido.VALORLIQUIDO ?? 0);
-                    // Integer division runs before the cast, so the average gap is truncated to
-                    // whole days; the outer truncate and the multiply by 1 change nothing.
+                    // Integer division truncates the average gap to whole days.
                     // Example: 365 days over 7 orders (6 intervals) gives 60.
-                    int padraoCompra = Convert.ToInt32(Math.Truncate((decimal)(tempoDias / (quantidadePedidos <= 1 ? 1 : quantidadePedidos - 1)) * 1));
+                    int padraoCompra = tempoDias / (quantidadePedidos <= 1 ? 1 : quantidadePedidos - 1);
                     DateTime dataProximoEsperado = dataUltimoPedido.AddDays(padraoCompra);
                     // With a 52-day gap and a 20% tolerance this adds 62 days (52 × 1.2 = 62.4),
                     // and Convert.ToInt32 rounds to the nearest integer rather than truncating.
