@@ -114,7 +114,7 @@ namespace CamadaDados
                     Caminho = Caminho + NomeAquirvo;
                     // WriteAllBytes replaces any existing file with the same name, so opening the
                     // same record twice reuses one file.
-                    System.IO.File.WriteAllBytes(Caminho, (byte[])img);
+                    System.IO.File.WriteAllBytes(Caminho, img);
                     // The file extension in ParamStr1 decides which program opens the file. A name
                     // with no registered association makes Process.Start throw, and the message
                     // goes to resp.
