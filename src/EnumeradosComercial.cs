@@ -19,7 +19,7 @@ namespace CamadaDados
 
     /// <summary>
     /// Situações de produção do pedido (PEDSTATUSPROD.IDSTATUSPROD): a partir de FINALIZADO o
-    /// pedido conta como produzido (o mesmo 3 que ServicoComercial e a lista de balcão comparam);
+    /// pedido conta como produzido (o mesmo 3 de ID_STATUS_PROD_PRODUZIDO em ServicoComercial);
     /// abaixo dele, EMPRODUCAO é a que StatusProdPedido dá ao pedido com itens já em produção.
     /// </summary>
     internal enum STATUSPROD

@@ -38,12 +38,12 @@ namespace CamadaDados.DAO
                         pedFatJunto.IDVIN == (row.PEDFATURARJUNTO.FirstOrDefault().IDVIN) 
                         && pedFatJunto.IDPED != row.IDPED 
                         && pedFatJunto.PEDIDO.ISBALCAO == false
-                        && pedFatJunto.PEDIDO.IDSTATUSPROD < 3)
+                        && pedFatJunto.PEDIDO.IDSTATUSPROD < (int)STATUSPROD.FINALIZADO)
                     , QUANTFATJUNTOPRODUZIDO = ConexaoEntity.uNIPRODEntities.PEDFATURARJUNTO.Count(pedFatJunto => 
                         pedFatJunto.IDVIN == (row.PEDFATURARJUNTO.FirstOrDefault().IDVIN) 
                         && pedFatJunto.IDPED != row.IDPED 
                         && pedFatJunto.PEDIDO.ISBALCAO == false
-                        && pedFatJunto.PEDIDO.IDSTATUSPROD >= 3)
+                        && pedFatJunto.PEDIDO.IDSTATUSPROD >= (int)STATUSPROD.FINALIZADO)
                 }).Select(row => new SC_PedidoBalcaoAFaturar
                 {
                     NOMEFANTASIACLIENTE = row.CLIENTE.NOMEFANTASIA
