@@ -134,10 +134,12 @@ namespace CamadaDados.DAO
                 // New IDPROD is the current maximum plus one (1 on an empty table), read outside any
                 // transaction, so two inserts running at once can compute the same value.
                 int c = (ConexaoEntity.uNIPRODEntities.PRODUTOes.Max(row => (int?)row.IDPROD) ?? 0) + 1;
-                // CODREDUZIDO is stored as a string but parsed here as an int; one non-numeric
-                // value in the column makes Convert.ToInt32 throw. Example: a maximum of "1042"
+                // CODREDUZIDO is stored as a string, so the largest number is the longest text and,
+                // among those, the greatest ("1042" beats "999"); it is parsed here as an int, and a
+                // non-numeric value there makes Convert.ToInt32 throw. Example: a maximum of "1042"
                 // gives a new code of "1043".
-                int codReduzido = Convert.ToInt32(ConexaoEntity.uNIPRODEntities.PRODUTOes.Max(row => row.CODREDUZIDO)) + 1;
+                int codReduzido = Convert.ToInt32(ConexaoEntity.uNIPRODEntities.PRODUTOes.OrderByDescending(row => row.CODREDUZIDO.Length)
+                    .ThenByDescending(row => row.CODREDUZIDO).Select(row => row.CODREDUZIDO).FirstOrDefault()) + 1;
 
                 PRODUTO prod = new PRODUTO()
                 {

@@ -1011,7 +1011,7 @@ namespace CamadaDados.Servicos
         {
             try
             {
-                List<SC_NotaEmissorNFSe> temp = dAOFaturamento.getNotaScriptEmissorNFSeByServicosPeriodoEmissao(dataEmissaoInicio, dataEmissaoFim, idStatusTransmissao);
+                List<SC_NotaEmissorNFSe> temp = dAOFaturamento.getNotaScriptEmissorNFSeByPesquisaEmissaoNumero(dataEmissaoInicio, dataEmissaoFim, 0, 0, idStatusTransmissao, isNotaImpressa, -1, -1);
                 temp = filtrarEmpresaNotaScriptEmissorNFSe(temp, listaEmpresaValida);
                 return temp;
             }

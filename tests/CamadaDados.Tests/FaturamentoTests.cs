@@ -89,6 +89,13 @@ namespace CamadaDados.Tests
                 banco.Executar("UPDATE NOTA SET DATAPREVENTREGA = @p0, DATACANCELAMENTO = @p1 WHERE IDNOTA = 100", new DateTime(2025, 3, 12), new DateTime(2025, 3, 11));
                 var relacionada = servico.preencheNotaRel(servico.getNotaByidNota(100), new List<RL_Nota.TABELAS>());
                 Assert.Equal(new DateTime?[] { new DateTime(2025, 3, 12), new DateTime(2025, 3, 11) }, new[] { relacionada.DATAPREVENTREGA, relacionada.DATACANCELAMENTOMOV });
+
+                // O emissor de NFS-e do período com o filtro de impressão: 1 só as impressas, 0 só as não impressas.
+                banco.Executar("UPDATE TIPOMOVIMENTO SET ISNOTASERVICO = 1");
+                banco.Executar("UPDATE NOTA SET ISNOTAIMPRESSA = 1 WHERE IDNOTA = 100");
+                InserirNota(servico, 101, "1002", "1", new DateTime(2025, 3, 10));
+                Assert.Equal(new[] { 100 }, servico.getNotaScriptEmissorNFSeByServicosPeriodoEmissao(new DateTime(2025, 3, 1), new DateTime(2025, 3, 31), -1, 1, Matriz).Select(n => n.IDNOTA).ToArray());
+                Assert.Equal(new[] { 101 }, servico.getNotaScriptEmissorNFSeByServicosPeriodoEmissao(new DateTime(2025, 3, 1), new DateTime(2025, 3, 31), -1, 0, Matriz).Select(n => n.IDNOTA).ToArray());
             }
         }
 

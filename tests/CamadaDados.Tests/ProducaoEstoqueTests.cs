@@ -150,6 +150,10 @@ namespace CamadaDados.Tests
                 Assert.Equal("901", produto.CODREDUZIDO);
                 Assert.Equal(151, produto.IDPRODCOV);
                 Assert.Equal(100, servico.scalarProdutoIdProdInsumoByIdProd(idProd));
+
+                // "1000" vem antes de "901" como texto, mas é o maior código.
+                InserirProdutoSql(banco, 160, "Mil", 1, 1, 1, true, codReduzido: "1000");
+                Assert.Equal("1001", servico.getProdutoByIdProd(InserirSacola(servico, "Depois")).CODREDUZIDO);
             }
         }
 
